@@ -1,0 +1,643 @@
+public partial class MainF : UnityEngine.MonoBehaviour {
+    /// <summary>
+    /// Handles a press or release for the race viewer and highlights the button under the pointer.
+    /// isPress makes the first matching button win, so the order of the blocks below is the
+    /// priority order.
+    /// </summary>
+    public void MouseUp() {
+        bool z;
+        z = true;
+
+        int a;
+        a = default(int);
+
+        UnityEngine.Event g;
+        g = UnityEngine.Event.current;
+
+        lPressPos.x = g.mousePosition.x;
+        lPressPos.y = g.mousePosition.y;
+
+        lButtonUp = false;
+
+        // A mouse-up counts as a click. On devices 1 and 2 with no touches left, the position is
+        // moved off-screen to -100, so hover tests cannot match a stale point.
+        if (UnityEngine.Input.GetMouseButtonUp(0)) lButtonUp = true;
+        else {
+        if (PubF.gDevice == 1 || PubF.gDevice == 2) {
+        if (UnityEngine.Input.touchCount == 0) {
+        lPressPos.x = -100;
+        lPressPos.y = -100;
+        }
+        }
+
+        PubF.gButUpLastStr = string.Empty;
+        }
+
+        isPress = false;
+
+        // While sharing is active, all input is ignored.
+        if (lShareStatus > 0) {
+        } else if (RaceCard.gDisplayErrMsg == z) {
+        if (!isPress) {
+        // The error dialog swallows every other button until it is dismissed.
+        if (lButtonUp == z && PubF.isButtonUp(ButMessageQuit, lPressPos.x, lPressPos.y, "ButMessageQuit", RunV.gTimeElapsed)) {
+        // lPressHold at 1000 appears to block repeated handling right after a click.
+        lPressHold = (float)1000;
+        RaceCard.gDisplayErrMsg = false;
+        SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
+        isPress = true;
+        }
+        }
+        } else if (lResultScreen == z) {
+        if (!(lPressHold > 0)) {
+        if (!isPress) {
+        // The back button only works outside the tutorial, or at tutorial steps 5 and 11.
+        if (StartupF.gShowHowToPlay == 0 || StartupF.gShowHowToPlay == 1 && (StartupF.gHowToPlayStep == 5 || StartupF.gHowToPlayStep == 11)) {
+        if (lButtonUp == z && PubF.isButtonUp(ButCloseResult, lPressPos.x, lPressPos.y, "ButCloseResult", RunV.gTimeElapsed)) {
+        SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
+
+        // Saves the finishing order (1st to 3rd) into whichever tip source was chosen. Only the
+        // system-tip branch saves prefs at once.
+        if (RaceCard.gSelectTip == 1) {
+        RaceCard.SaveResultToSysTipStr((float)StartupF.gSysTempTipNo[RaceCard.gCurTipLineNo], RunV.gRacNo, RunV.gRacRunResult[1], RunV.gRacRunResult[2], RunV.gRacRunResult[3], false);
+        StartupF.PrefsSave();
+        } else if (RaceCard.gSelectTip == 2) {
+        RaceCard.SaveResultToUserInputStr(RaceCard.gCurUserInputNo, RunV.gRacNo, RunV.gRacRunResult[1], RunV.gRacRunResult[2], RunV.gRacRunResult[3], false);
+        }
+
+        // The sound preference is written only if it changed during the race.
+        if (lDefStopSound != SoundF.gStopSound) {
+        UnityEngine.PlayerPrefs.SetInt("StopSound", SoundF.gStopSound);
+
+        UnityEngine.PlayerPrefs.Save();
+        }
+
+        lBackLoading = z;
+        lPressHold = (float)1000;
+        isPress = true;
+        } else if (PubF.isMouseOver(ButCloseResult, lPressPos.x, lPressPos.y)) {
+        UnityEngine.GUI.DrawTexture(PubF.ARect((float)879, (float)2, (float)TexResult_back_light.width, (float)TexResult_back_light.height), TexResult_back_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+
+        StartupF.DrawTagMouseOver((int)ButCloseResult.xMin, (int)ButCloseResult.yMin, "Back", "返回");
+
+        isPress = true;
+        }
+        }
+
+        if (!isPress) {
+        if (RunV.gRacNo == 0 && StartupF.gShowHowToPlay == 1) {
+
+        if (StartupF.gHowToPlayStep == 4 || StartupF.gHowToPlayStep == 11) {
+        if (StartupF.gHowToPlayStep == 4 && lButtonUp == z && PubF.isButtonUp(ButHowToPlayNext, lPressPos.x, lPressPos.y, "ButHowToPlayNext", RunV.gTimeElapsed)) {
+        StartupF.gHowToPlayStep = 5;
+        SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
+        isPress = true;
+        }
+
+        if (lButtonUp == z && PubF.isButtonUp(ButHowToPlayClose, lPressPos.x, lPressPos.y, "ButHowToPlayClose", RunV.gTimeElapsed)) {
+        StartupF.ClearHowToPlayTexture();
+        StartupF.gShowHowToPlay = 0;
+        SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
+        isPress = true;
+        }
+        }
+        }
+        }
+
+        if (!isPress) {
+        if (RunV.gRacNo == 0 && StartupF.gShowHowToPlay == 1) {
+
+        if (StartupF.gHowToPlayStep == 5 && lButtonUp == z && PubF.isButtonUp(ButHowToPlayClose, lPressPos.x, lPressPos.y, "ButHowToPlayClose", RunV.gTimeElapsed)) {
+        StartupF.ClearHowToPlayTexture();
+        StartupF.gShowHowToPlay = 0;
+        SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
+        isPress = true;
+        }
+        }
+        }
+        }
+        }
+        } else {
+        if (!isPress) {
+        // Horse boxes are clickable only once the last horse has started, and until the leader is
+        // 5000 past the last distance mark.
+        if (!(RunV.gRacRunHor[RunV.gNoofRacingHorse] <= 0) && !(RunV.gRacRunHor[RunV.gRacRunSortHor[1]] >= RunV.gRacLastDistance[1] + 5000)) {
+        a = 1;
+        while (a <= RunV.gNoofRacingHorse) {
+        if (lButtonUp == z && PubF.isButtonUp(ButRace_box_no[a], lPressPos.x, lPressPos.y, "Race_Box_no" + a, RunV.gTimeElapsed)) {
+        // Clicking the box of the horse already in focus clears the focus, shown as 0.
+        if (lRunViewerFocusHorse == RunV.gRacRunSortHor[a]) lRunViewerFocusHorse = 0;
+        else lRunViewerFocusHorse = RunV.gRacRunSortHor[a];
+
+        SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
+        lPressHold = (float)1000;
+        isPress = true;
+        break;
+        } else if (PubF.isMouseOver(ButRace_box_no[a], lPressPos.x, lPressPos.y)) {
+        DrawRaceBoxMouseOver(a);
+        isPress = true;
+        break;
+        }
+
+        a++;
+        }
+        }
+        }
+
+        if (!isPress) {
+        if (lButtonUp == z && PubF.isButtonUp(ButSoundOnOff, lPressPos.x, lPressPos.y, "ButSoundOnOff", RunV.gTimeElapsed)) {
+        if (SoundF.gStopSound == 0) {
+        SoundF.gStopSound = 1;
+
+        SoundF.StopAllSound();
+        } else {
+        SoundF.gStopSound = 0;
+        }
+
+        SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
+        lPressHold = (float)1000;
+        isPress = true;
+        } else if (PubF.isMouseOver(ButSoundOnOff, lPressPos.x, lPressPos.y)) {
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButSoundOnOff.xMin, ButSoundOnOff.yMin, PubF.AWidth(TexRace_music_light.width), PubF.AHeight(TexRace_music_light.height)), TexRace_music_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+
+        isPress = true;
+        }
+        }
+
+        if (!isPress) {
+        if (lButtonUp == z && PubF.isButtonUp(ButPauseOnOff, lPressPos.x, lPressPos.y, "ButPauseOnOff", RunV.gTimeElapsed)) {
+        if (!lProgramPause) lProgramPause = true;
+        else lProgramPause = false;
+
+        SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
+        lPressHold = (float)1000;
+        isPress = true;
+        } else if (PubF.isMouseOver(ButPauseOnOff, lPressPos.x, lPressPos.y)) {
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButPauseOnOff.xMin, ButPauseOnOff.yMin, PubF.AWidth(TexRace_play_pause_light.width), PubF.AHeight(TexRace_play_pause_light.height)), TexRace_play_pause_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+
+        isPress = true;
+        }
+        }
+
+        if (!isPress) {
+        if (!lLast200) {
+        // The skip is offered only after the leader starts and before it reaches the second last
+        // distance mark. It is also hidden once it has been used.
+        if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]] <= 0) && !(RunV.gRacRunHor[RunV.gRacRunSortHor[1]] >= RunV.gRacLastDistance[2])) {
+        if (lButtonUp == z && PubF.isButtonUp(ButLast200, lPressPos.x, lPressPos.y, "ButLast200", RunV.gTimeElapsed)) {
+        lLast200 = z;
+        SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
+        lPressHold = (float)1000;
+        isPress = true;
+        } else if (PubF.isMouseOver(ButLast200, lPressPos.x, lPressPos.y)) {
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButLast200.xMin, ButLast200.yMin, PubF.AWidth(TexRace_last200m_light.width), PubF.AHeight(TexRace_last200m_light.height)), TexRace_last200m_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+
+        isPress = true;
+        }
+        }
+        }
+        }
+
+        if (!isPress) {
+        if (lButtonUp == z && PubF.isButtonUp(ButCloseOnOff, lPressPos.x, lPressPos.y, "ButCloseOnOff", RunV.gTimeElapsed)) {
+        // Closing also unpauses the race, so the close can go ahead.
+        lProgramPause = false;
+        lProgramClose = z;
+        SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
+        lPressHold = (float)1000;
+        isPress = true;
+        } else if (PubF.isMouseOver(ButCloseOnOff, lPressPos.x, lPressPos.y)) {
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButCloseOnOff.xMin, ButCloseOnOff.yMin, PubF.AWidth(TexRace_cancel_light.width), PubF.AHeight(TexRace_cancel_light.height)), TexRace_cancel_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+
+        isPress = true;
+        }
+        }
+        }
+
+        // With nothing pressed or hovered, the hover tag timer resets.
+        if (!isPress) StartupF.PopMenuMouseOverInterval = (float)0;
+    }
+
+    public void DrawRaceBoxMouseOver(int x) {
+        bool z;
+        z = true;
+
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButRace_box_no[x].xMin, ButRace_box_no[x].yMin, PubF.AWidth(TexRace_box_light.width), PubF.AHeight(TexRace_box_light.height)), TexRace_box_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+    }
+
+    /// <summary>
+    /// Places one horse (or, with lCalPosOnly, just a look-at point) on the track from its distance
+    /// along it and its lateral offset. First finds which straight or bend the distance falls in,
+    /// then interpolates along it and pushes outward by the offset.
+    /// </summary>
+    public void CalHVActualHorPosition(int lHorse, bool lCamOnly, float lHorseHor, float lHorseVer, bool lCalPosOnly, float lPosHor, float lPosVer) {
+        bool av;
+        av = true;
+
+        float a;
+        a = default(float);
+
+        UnityEngine.Vector3 b;
+        b = default(UnityEngine.Vector3);
+
+        UnityEngine.Vector3 g;
+        g = default(UnityEngine.Vector3);
+
+        int r;
+        r = default(int);
+
+        float w;
+        w = default(float);
+
+        float x;
+        x = default(float);
+
+        int y;
+        y = default(int);
+
+        float z;
+        z = default(float);
+
+        float aa;
+        aa = default(float);
+
+        bool ab;
+        ab = false;
+        float ac;
+        ac = default(float);
+
+        bool ad;
+        ad = false;
+        float ae;
+        ae = default(float);
+
+        bool af;
+        af = false;
+        float ag;
+        ag = default(float);
+
+        bool ah;
+        ah = false;
+        float ai;
+        ai = default(float);
+
+        bool aj;
+        aj = false;
+        float ak;
+        ak = default(float);
+
+        bool al;
+        al = false;
+        float am;
+        am = default(float);
+
+        bool an;
+        an = false;
+        float ao;
+        ao = default(float);
+
+        bool ap;
+        ap = false;
+        float aq;
+        aq = default(float);
+
+        bool ar;
+        ar = false;
+        float @as;
+        @as = default(float);
+
+        bool at;
+        at = false;
+        float au;
+        au = default(float);
+
+        r = 0;
+
+        // Camera mode uses the given distance. With horse 0, it takes the lane of the horse whose
+        // stand number is 7; if none matches, the lane stays 0.
+        if (lCamOnly == av) {
+        w = lHorseHor;
+
+        if (lHorse == 0) {
+        y = 1;
+        while (y <= RunV.gNoofRacingHorse) {
+        if (RunV.gRacRunStandNo[y] == 7) {
+        x = (float)RunV.gRacRunVer[y];
+        break;
+        }
+
+        y++;
+        }
+        } else {
+        x = (float)RunV.gRacRunVer[lHorse];
+        }
+        } 
+        else if (lCalPosOnly == av) {
+        w = lPosHor;
+        x = lPosVer;
+        } 
+        else {
+        // Until 10 units short of the finish (in hundredths), the position is drawn 215 behind the
+        // raw distance. Near the finish, the separately kept actual value is used instead.
+        if (!(RunV.gRacRunHor[lHorse] >= (RunV.gRacDistance - 10) * 100)) {
+        w = (float)(RunV.gRacRunHor[lHorse] - 215f);
+        } else {
+        w = RunV.gRacRunActualHor[lHorse];
+        }
+
+        x = (float)RunV.gRacRunVer[lHorse];
+        }
+
+        // Past the race distance the horse keeps running on the after-finish sections. They are
+        // tested from the farthest bound down, so the first bound exceeded picks the section and
+        // its start offset.
+        if (!(w <= RunV.gRacDistance * 100)) {
+        if (!(w <= RunV.gRunHVAfterPartDistance[7])) {
+        ah = av;
+        ai = RunV.gRunHVAfterPartDistance[7];
+        } else if (!(w <= RunV.gRunHVAfterPartDistance[6])) {
+        ar = av;
+        @as = RunV.gRunHVAfterPartDistance[6];
+        } else if (!(w <= RunV.gRunHVAfterPartDistance[5])) {
+        ap = av;
+        aq = RunV.gRunHVAfterPartDistance[5];
+        } else if (!(w <= RunV.gRunHVAfterPartDistance[4])) {
+        af = av;
+        ag = RunV.gRunHVAfterPartDistance[4];
+        } else if (!(w <= RunV.gRunHVAfterPartDistance[3])) {
+        an = av;
+        ao = RunV.gRunHVAfterPartDistance[3];
+        } else if (!(w <= RunV.gRunHVAfterPartDistance[2])) {
+        al = av;
+        am = RunV.gRunHVAfterPartDistance[2];
+        } else if (!(w <= RunV.gRunHVAfterPartDistance[1])) {
+        aj = av;
+        ak = RunV.gRunHVAfterPartDistance[1];
+        } else if (!(w <= RunV.gRacDistance * 100)) {
+        ad = av;
+        ae = RunV.gRacDistance * 100;
+        }
+        } else if (!(w < RunV.gRunHVPartDistance[14]) && !(w > RunV.gRacDistance * 100)) {
+        ab = av;
+        ac = RunV.gRunHVPartDistance[14];
+        } else if (!(w < RunV.gRunHVPartDistance[13]) && !(w > RunV.gRunHVPartDistance[14])) {
+        at = av;
+        au = RunV.gRunHVPartDistance[13];
+        } else if (!(w < RunV.gRunHVPartDistance[12]) && !(w > RunV.gRunHVPartDistance[13])) {
+        ah = av;
+        ai = RunV.gRunHVPartDistance[12];
+        } else if (!(w < RunV.gRunHVPartDistance[11]) && !(w > RunV.gRunHVPartDistance[12])) {
+        // A 1000 race starts on this stretch, so it is lerped from its own start point. The
+        // fraction is the distance over the whole span to part 12, e.g. w 3000 of 6000 gives 0.5.
+        if (RunV.gRacDistance == 1000) {
+        a = w / RunV.gRunHVPartDistance[12];
+        b = UnityEngine.Vector3.Lerp(RunV.gRunHV1000Start, RunV.gRunHVRoundE_End, a);
+        g.y = RunV.gRunHVStraightD_Angle;
+        } 
+        else {
+        ar = av;
+        @as = RunV.gRunHVPartDistance[11];
+        }
+        } else if (!(w < RunV.gRunHVPartDistance[10]) && !(w > RunV.gRunHVPartDistance[11])) {
+        if (RunV.gRacDistance == 1000) {
+        a = w / RunV.gRunHVPartDistance[12];
+        b = UnityEngine.Vector3.Lerp(RunV.gRunHV1000Start, RunV.gRunHVRoundE_End, a);
+        g.y = RunV.gRunHVStraightD_Angle;
+        } 
+        else {
+        ap = av;
+        aq = RunV.gRunHVPartDistance[10];
+        }
+        } else if (!(w < RunV.gRunHVPartDistance[9]) && !(w > RunV.gRunHVPartDistance[10])) {
+        af = av;
+        ag = RunV.gRunHVPartDistance[9];
+        } else if (!(w < RunV.gRunHVPartDistance[8]) && !(w > RunV.gRunHVPartDistance[9])) {
+        // A 1200 race starts here and is lerped from its own start point, the same way as the 1000
+        // case.
+        if (RunV.gRacDistance == 1200) {
+        a = w / RunV.gRunHVPartDistance[9];
+        b = UnityEngine.Vector3.Lerp(RunV.gRunHV1200Start, RunV.gRunHVRoundC_End, a);
+        g.y = RunV.gRunHVStraightC_Angle;
+        } 
+        else {
+        an = av;
+        ao = RunV.gRunHVPartDistance[8];
+        }
+        } else if (!(w < RunV.gRunHVPartDistance[7]) && !(w > RunV.gRunHVPartDistance[8])) {
+        al = av;
+        am = RunV.gRunHVPartDistance[7];
+        } else if (!(w < RunV.gRunHVPartDistance[6]) && !(w > RunV.gRunHVPartDistance[7])) {
+        aj = av;
+        ak = RunV.gRunHVPartDistance[6];
+        } else if (!(w < RunV.gRunHVPartDistance[5]) && !(w > RunV.gRunHVPartDistance[6])) {
+        ad = av;
+        ae = RunV.gRunHVPartDistance[5];
+        } else if (!(w < RunV.gRunHVPartDistance[4]) && !(w > RunV.gRunHVPartDistance[5])) {
+        ab = av;
+        ac = RunV.gRunHVPartDistance[4];
+        } else if (!(w < RunV.gRunHVPartDistance[3]) && !(w > RunV.gRunHVPartDistance[4])) {
+        // An 1800 race starts here and is lerped from its own start point, the same way as the
+        // 1000 case.
+        if (RunV.gRacDistance == 1800) {
+        a = w / RunV.gRunHVPartDistance[4];
+        b = UnityEngine.Vector3.Lerp(RunV.gRunHV1800Start, RunV.gRunHVRoundF_End, a);
+        g.y = RunV.gRunHVStraightA_Angle;
+        } 
+        else {
+        at = av;
+        au = RunV.gRunHVPartDistance[3];
+        }
+        } else if (!(w < RunV.gRunHVPartDistance[2]) && !(w > RunV.gRunHVPartDistance[3])) {
+        ah = av;
+        ai = RunV.gRunHVPartDistance[2];
+        } else if (!(w < RunV.gRunHVPartDistance[1]) && !(w > RunV.gRunHVPartDistance[2])) {
+        // The first part is always lerped from the 2400 start point, with no distance check.
+        a = w / RunV.gRunHVPartDistance[2];
+        b = UnityEngine.Vector3.Lerp(RunV.gRunHV2400Start, RunV.gRunHVRoundE_End, a);
+        g.y = RunV.gRunHVStraightD_Angle;
+        }
+
+        // Straights are linear lerps from the section start, e.g. 50 units into a 200-long
+        // straight gives a = 0.25. No clamp is applied, so a distance past the section's length
+        // extrapolates beyond its end point.
+        if (ab == av) {
+        a = (w - ac) / RunV.gRunHVStraightA_Length;
+        b = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundF_End, RunV.gRunHVDist, a);
+        g.y = RunV.gRunHVStraightA_Angle;
+        } else if (ad == av) {
+        a = (w - ae) / RunV.gRunHVStraightB_Length;
+        b = UnityEngine.Vector3.Lerp(RunV.gRunHVDist, RunV.gRunHVRoundA_Start, a);
+        g.y = RunV.gRunHVStraightB_Angle;
+        } else if (af == av) {
+        a = (w - ag) / RunV.gRunHVStraightC_Length;
+        b = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundC_End, RunV.gRunHVRoundD_Start, a);
+        g.y = RunV.gRunHVStraightC_Angle;
+        } else if (ah == av) {
+        a = (w - ai) / RunV.gRunHVStraightD_Length;
+        b = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundE_End, RunV.gRunHVRoundF_Start, a);
+        g.y = RunV.gRunHVStraightD_Angle;
+        } else if (aj == av) {
+        // Bends map the distance covered into degrees of arc. Here a full RoundA_Length adds 28
+        // degrees to a starting angle of 161. The +90 turns the heading into the radial direction
+        // from the bend origin.
+        aa = (w - ak) / RunV.gRunHVRoundA_Length * 28;
+        z = 161 + aa;
+        b.x = RunV.gRunHVRoundA_Origin.x - RunV.gRunHVRoundA_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
+        b.z = RunV.gRunHVRoundA_Origin.z - RunV.gRunHVRoundA_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
+        // The facing angle runs in step with the arc angle, offset by a fixed amount per bend, so
+        // the horse stays tangent to the curve.
+        g.y = 160.852F + aa;
+        } else if (al == av) {
+        aa = (w - am) / RunV.gRunHVRoundB_Length * 47;
+        z = 187 + aa;
+        b.x = RunV.gRunHVRoundB_Origin.x - RunV.gRunHVRoundB_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
+        b.z = RunV.gRunHVRoundB_Origin.z - RunV.gRunHVRoundB_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
+        g.y = 188.852F + aa;
+        } else if (an == av) {
+        aa = (w - ao) / RunV.gRunHVRoundC_Length * 56;
+        z = 236 + aa;
+        b.x = RunV.gRunHVRoundC_Origin.x - RunV.gRunHVRoundC_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
+        b.z = RunV.gRunHVRoundC_Origin.z - RunV.gRunHVRoundC_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
+        g.y = 235.852F + aa;
+        } else if (ap == av) {
+        aa = (w - aq) / RunV.gRunHVRoundD_Length * 26;
+        z = 292 + aa;
+        b.x = RunV.gRunHVRoundD_Origin.x - RunV.gRunHVRoundD_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
+        b.z = RunV.gRunHVRoundD_Origin.z - RunV.gRunHVRoundD_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
+        g.y = 293.834F + aa;
+        } else if (ar == av) {
+        aa = (w - @as) / RunV.gRunHVRoundE_Length * 39;
+        z = 321 + aa;
+        b.x = RunV.gRunHVRoundE_Origin.x - RunV.gRunHVRoundE_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
+        b.z = RunV.gRunHVRoundE_Origin.z - RunV.gRunHVRoundE_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
+        g.y = 319.834F + aa;
+        } else if (at == av) {
+        aa = (w - au) / RunV.gRunHVRoundF_Length * 160;
+        z = 2 + aa;
+        b.x = RunV.gRunHVRoundF_Origin.x - RunV.gRunHVRoundF_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
+        b.z = RunV.gRunHVRoundF_Origin.z - RunV.gRunHVRoundF_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
+        g.y = RunV.gRunHVStraightD_Angle + aa;
+        }
+
+        // Height comes from a separate profile along the distance and is independent of the
+        // section chosen.
+        b.y = RunF.CalHVActualUpDown(w);
+
+        // A positive lateral offset shifts the point perpendicular to the heading. A zero or
+        // negative offset leaves it on the reference line.
+        if (!(x <= 0)) {
+        b.x = b.x - x * UnityEngine.Mathf.Sin((g.y + 90) / 180f * RunV.gPI);
+        b.z = b.z - x * UnityEngine.Mathf.Cos((g.y + 90) / 180f * RunV.gPI);
+        }
+
+        if (lCalPosOnly == av) {
+        lCCNewLookAt.x = b.x;
+        lCCNewLookAt.y = b.y;
+        lCCNewLookAt.z = b.z;
+        } 
+        else {
+        lHorsePos[lHorse].x = b.x;
+        lHorsePos[lHorse].y = b.y;
+        lHorsePos[lHorse].z = b.z;
+
+        lHorseRot[lHorse].y = g.y;
+
+        lHorseCamRot[lHorse].x = lHorseRot[lHorse].x;
+        lHorseCamRot[lHorse].y = lHorseRot[lHorse].y;
+        lHorseCamRot[lHorse].z = lHorseRot[lHorse].z;
+        }
+
+        // r is set to 0 above and never changed, so this always takes the else branch and zeroes
+        // the lean.
+        if (r == 1) {
+        if (!(lHorseLRRotZ[lHorse] >= 4)) {
+        lHorseLRRotZ[lHorse] = lHorseLRRotZ[lHorse] + 10 * RunV.gTimeElapsed * 0.001f;
+
+        if (!(lHorseLRRotZ[lHorse] <= 4)) lHorseLRRotZ[lHorse] = 4;
+        }
+        } else if (r == 2) {
+        if (!(lHorseLRRotZ[lHorse] <= 0)) {
+        lHorseLRRotZ[lHorse] = lHorseLRRotZ[lHorse] - 10 * RunV.gTimeElapsed * 0.001f;
+
+        if (!(lHorseLRRotZ[lHorse] >= 0)) lHorseLRRotZ[lHorse] = 0;
+        }
+        } else {
+        lHorseLRRotZ[lHorse] = 0;
+        }
+
+        // Bump animation runs the Z tilt out to ±1 and back to 0 at 40 degrees per second. Each
+        // half-swing uses up one count, so a count of 2 gives one full out-and-back.
+        if (RunV.gRacRunLeftBoom[lHorse] > 0) {
+        if (lHorseLRBoomMoveZ[lHorse] == 0) {
+        lHorseLRBoomZ[lHorse] = lHorseLRBoomZ[lHorse] + 40 * RunV.gTimeElapsed * 0.001f;
+
+        if (!(lHorseLRBoomZ[lHorse] <= 1)) {
+        lHorseLRBoomZ[lHorse] = 1;
+        lHorseLRBoomMoveZ[lHorse] = 1;
+        RunV.gRacRunLeftBoom[lHorse] = RunV.gRacRunLeftBoom[lHorse] - 1;
+        }
+        } else if (lHorseLRBoomMoveZ[lHorse] == 1) {
+        lHorseLRBoomZ[lHorse] = lHorseLRBoomZ[lHorse] - 40 * RunV.gTimeElapsed * 0.001f;
+
+        if (!(lHorseLRBoomZ[lHorse] >= 0)) {
+        lHorseLRBoomZ[lHorse] = 0;
+        lHorseLRBoomMoveZ[lHorse] = 0;
+        RunV.gRacRunLeftBoom[lHorse] = RunV.gRacRunLeftBoom[lHorse] - 1;
+        }
+        }
+        } else if (RunV.gRacRunRightBoom[lHorse] > 0) {
+        if (lHorseLRBoomMoveZ[lHorse] == 0) {
+        lHorseLRBoomZ[lHorse] = lHorseLRBoomZ[lHorse] - 40 * RunV.gTimeElapsed * 0.001f;
+
+        if (!(lHorseLRBoomZ[lHorse] >= -1)) {
+        lHorseLRBoomZ[lHorse] = -1;
+        lHorseLRBoomMoveZ[lHorse] = 1;
+        RunV.gRacRunRightBoom[lHorse] = RunV.gRacRunRightBoom[lHorse] - 1;
+        }
+        } else if (lHorseLRBoomMoveZ[lHorse] == 1) {
+        lHorseLRBoomZ[lHorse] = lHorseLRBoomZ[lHorse] + 40 * RunV.gTimeElapsed * 0.001f;
+
+        if (!(lHorseLRBoomZ[lHorse] <= 0)) {
+        lHorseLRBoomZ[lHorse] = 0;
+        lHorseLRBoomMoveZ[lHorse] = 0;
+        RunV.gRacRunRightBoom[lHorse] = RunV.gRacRunRightBoom[lHorse] - 1;
+        }
+        }
+        } else {
+        lHorseLRBoomZ[lHorse] = 0;
+        }
+
+        // The final roll is the lean plus the bump, and is recomputed every call.
+        lHorseRot[lHorse].z = lHorseLRRotZ[lHorse] + lHorseLRBoomZ[lHorse];
+
+        // A change in the lateral lane yaws the horse toward the move, by up to ±2 degrees at 20
+        // per second. When only forward progress changes, the yaw eases back to 0.
+        if (!(RunV.gRacRunTempVer[lHorse] <= RunV.gRacRunVer[lHorse])) {
+        lHorseLRRotY[lHorse] = lHorseLRRotY[lHorse] + 20 * RunV.gTimeElapsed * 0.001f;
+
+        if (!(lHorseLRRotY[lHorse] <= 2)) lHorseLRRotY[lHorse] = 2;
+        RunV.gRacRunTempVer[lHorse] = (float)RunV.gRacRunVer[lHorse];
+        } else if (!(RunV.gRacRunTempVer[lHorse] >= RunV.gRacRunVer[lHorse])) {
+        lHorseLRRotY[lHorse] = lHorseLRRotY[lHorse] - 20 * RunV.gTimeElapsed * 0.001f;
+
+        if (!(lHorseLRRotY[lHorse] >= -2)) lHorseLRRotY[lHorse] = -2;
+        RunV.gRacRunTempVer[lHorse] = (float)RunV.gRacRunVer[lHorse];
+        } else if (RunV.gRacRunTempHor[lHorse] != RunV.gRacRunHor[lHorse]) {
+        if (!(lHorseLRRotY[lHorse] <= 0)) {
+        lHorseLRRotY[lHorse] = lHorseLRRotY[lHorse] - 20 * RunV.gTimeElapsed * 0.001f;
+
+        if (!(lHorseLRRotY[lHorse] >= 0)) lHorseLRRotY[lHorse] = 0;
+        } else if (!(lHorseLRRotY[lHorse] >= 0)) {
+        lHorseLRRotY[lHorse] = lHorseLRRotY[lHorse] + 20 * RunV.gTimeElapsed * 0.001f;
+
+        if (!(lHorseLRRotY[lHorse] <= 0)) lHorseLRRotY[lHorse] = 0;
+        }
+
+        RunV.gRacRunTempHor[lHorse] = (float)RunV.gRacRunHor[lHorse];
+        }
+
+        // The yaw is added on top of the section heading set above. lHorseCamRot was copied before
+        // this, so the camera does not follow the yaw.
+        lHorseRot[lHorse].y = lHorseRot[lHorse].y + lHorseLRRotY[lHorse];
+    }
+}
