@@ -312,6 +312,7 @@ public class FBF : MonoBehaviour
 					}
 				}
 				gFBFriendID = new string[x + 1];
+				gFBFriendName = new string[x + 1];
 				gFBFriend = 0;
 				for (i = 1; i < gFBFriendID1.Length; i++) {
 					if (gFBFriendInstalled1[i] == "True") {

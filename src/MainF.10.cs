@@ -59,7 +59,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         // Saves the finishing order (1st to 3rd) into whichever tip source was chosen. Only the
         // system-tip branch saves prefs at once.
         if (RaceCard.gSelectTip == 1) {
-        RaceCard.SaveResultToSysTipStr((float)StartupF.gSysTempTipNo[RaceCard.gCurTipLineNo], RunV.gRacNo, RunV.gRacRunResult[1], RunV.gRacRunResult[2], RunV.gRacRunResult[3], false);
+        RaceCard.SaveResultToSysTipStr(StartupF.gSysTempTipNo[RaceCard.gCurTipLineNo], RunV.gRacNo, RunV.gRacRunResult[1], RunV.gRacRunResult[2], RunV.gRacRunResult[3], false);
         StartupF.PrefsSave();
         } else if (RaceCard.gSelectTip == 2) {
         RaceCard.SaveResultToUserInputStr(RaceCard.gCurUserInputNo, RunV.gRacNo, RunV.gRacRunResult[1], RunV.gRacRunResult[2], RunV.gRacRunResult[3], false);
@@ -80,6 +80,19 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 
         StartupF.DrawTagMouseOver((int)ButCloseResult.xMin, (int)ButCloseResult.yMin, "Back", "返回");
 
+        isPress = true;
+        }
+        }
+
+        // Share starts the chain in Result_Share: screenshot, sign-in, tips to the server, post.
+        if (!isPress && lShareType == 1) {
+        if (lButtonUp == z && PubF.isButtonUp(ButShareResult, lPressPos.x, lPressPos.y, "ButShareResult", RunV.gTimeElapsed)) {
+        SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
+        lShareStatus = 1;
+        lPressHold = (float)1000;
+        isPress = true;
+        } else if (PubF.isMouseOver(ButShareResult, lPressPos.x, lPressPos.y)) {
+        UnityEngine.GUI.DrawTexture(ButShareResult, TexResult_share_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
         isPress = true;
         }
         }

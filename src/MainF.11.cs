@@ -30,7 +30,7 @@ public virtual void getHVViewerCam () { // if RunViewer selected
 		// find out which horse are leading
 		for (a = 1; a <= RunV.gNoofRacingHorse; a++) {
 			if (RunV.gRacRunHor [a] > lCCTempHor) {
-				lCCTempHor = RunV.gRacRunHor [a];
+				lCCTempHor = (float)RunV.gRacRunHor[a];
 				lCCHorSortNo = a;
 			}
 		}
@@ -45,12 +45,12 @@ public virtual void getHVViewerCam () { // if RunViewer selected
 			// step, and it is capped at 1000.
 			lCCHorVer -= 200*RunV.gTimeElapsed*0.001f;   // this if is to ensure var not exceed the set
 			if (lCCHorVer < RunV.gRacRunVer [lCCHorSortNo]) {
-				lCCHorVer = RunV.gRacRunVer [lCCHorSortNo];
+				lCCHorVer = (float)RunV.gRacRunVer[lCCHorSortNo];
 			}
 		} else if (lCCHorVer < RunV.gRacRunVer [lCCHorSortNo]) { // if negative, need to bring it up
 			lCCHorVer += 200*RunV.gTimeElapsed*0.001f;
 			if (lCCHorVer > RunV.gRacRunVer [lCCHorSortNo]) {
-				lCCHorVer = RunV.gRacRunVer [lCCHorSortNo];
+				lCCHorVer = (float)RunV.gRacRunVer[lCCHorSortNo];
 			}
 		}
 		if (lCCHorVer > 1000) { // limit the top
@@ -433,7 +433,7 @@ public virtual void getHVViewerCam () { // if RunViewer selected
 
 		// This sets lCCNewLookAt to the tracked horse's world position, using the smoothed
 		// vertical value, before the camera position is derived from it.
-		CalHVActualHorPosition (lCCHorSortNo, false, 0, 0, true, RunV.gRacRunHor [lCCHorSortNo], lCCHorVer);
+		CalHVActualHorPosition (lCCHorSortNo, false, 0, 0, true, (float)RunV.gRacRunHor[lCCHorSortNo], lCCHorVer);
 
 		// The camera sits on the line from the fixed anchor vector towards the horse's point, the
 		// current distance away from that point. The anchor is the same for every preset except

@@ -443,11 +443,11 @@ public partial class MainF : MonoBehaviour
                     // drawn position equals the simulated position.
                     if (RunV.gRacRunHor[lHorNo] >= RunV.gRacDistance * 100 - 5000)
                     {
-                        RunV.gRacRunActualHor[lHorNo] = RunV.gRacRunHor[lHorNo] - RunF.CalDispHor(lHorNo);
+                        RunV.gRacRunActualHor[lHorNo] = (float)RunV.gRacRunHor[lHorNo] - RunF.CalDispHor(lHorNo);
                     }
                     else
                     {
-                        RunV.gRacRunActualHor[lHorNo] = RunV.gRacRunHor[lHorNo];
+                        RunV.gRacRunActualHor[lHorNo] = (float)RunV.gRacRunHor[lHorNo];
                     }
 
                     if (RunV.gRacLand == 2)

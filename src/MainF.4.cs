@@ -25,13 +25,13 @@ public partial class MainF : MonoBehaviour {
         if (lHorse == 0) {
           for (lRun = 1; lRun <= RunV.gNoofRacingHorse; lRun++) {
             if (RunV.gRacRunStandNo[lRun] == 7) {
-              lVer = RunV.gRacRunVer[lRun] + RunV.gRunHorseActualHeight / (float)2;
+              lVer = (float)RunV.gRacRunVer[lRun] + RunV.gRunHorseActualHeight / (float)2;
               break;
             }
           }
         }
         else {
-          lVer = RunV.gRacRunVer[lHorse] + RunV.gRunHorseActualHeight / (float)2;
+          lVer = (float)RunV.gRacRunVer[lHorse] + RunV.gRunHorseActualHeight / (float)2;
         }
       }
       else if (lCalPosOnly == b) {
@@ -45,9 +45,9 @@ public partial class MainF : MonoBehaviour {
           lHor = RunV.gRacRunActualHor[lHorse];
         }
         else {
-          lHor = RunV.gRacRunHor[lHorse] - 215;
+          lHor = (float)RunV.gRacRunHor[lHorse] - 215;
         }
-        lVer = RunV.gRacRunVer[lHorse] + RunV.gRunHorseActualHeight / (float)2;
+        lVer = (float)RunV.gRacRunVer[lHorse] + RunV.gRunHorseActualHeight / (float)2;
       }
       if (RunV.gRacLand == 1) {
         // Past finish + 5000 is the run-out. The gate is hidden there, then the horse takes the
@@ -348,14 +348,14 @@ public partial class MainF : MonoBehaviour {
         if (lHorseLRRotY[lHorse] > 2) {
           lHorseLRRotY[lHorse] = 2;
         }
-        RunV.gRacRunTempVer[lHorse] = RunV.gRacRunVer[lHorse];
+        RunV.gRacRunTempVer[lHorse] = (float)RunV.gRacRunVer[lHorse];
       }
       else if (RunV.gRacRunTempVer[lHorse] < RunV.gRacRunVer[lHorse]) {
         lHorseLRRotY[lHorse] = lHorseLRRotY[lHorse] - 20 * RunV.gTimeElapsed * 0.001f;
         if (lHorseLRRotY[lHorse] < -2) {
           lHorseLRRotY[lHorse] = -2;
         }
-        RunV.gRacRunTempVer[lHorse] = RunV.gRacRunVer[lHorse];
+        RunV.gRacRunTempVer[lHorse] = (float)RunV.gRacRunVer[lHorse];
       }
       else if (RunV.gRacRunTempHor[lHorse] != RunV.gRacRunHor[lHorse]) {
         if (lHorseLRRotY[lHorse] > 0) {
@@ -370,7 +370,7 @@ public partial class MainF : MonoBehaviour {
             lHorseLRRotY[lHorse] = 0;
           }
         }
-        RunV.gRacRunTempHor[lHorse] = RunV.gRacRunHor[lHorse];
+        RunV.gRacRunTempHor[lHorse] = (float)RunV.gRacRunHor[lHorse];
       }
       lHorseRot[lHorse].y = lHorseRot[lHorse].y + lHorseLRRotY[lHorse];
     }

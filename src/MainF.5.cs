@@ -30,7 +30,7 @@ public partial class MainF : MonoBehaviour
 				//if find max hor, that is focus horse
 			{
 				if (RunV.gRacRunHor[a] > lCCTempHor) {
-					lCCTempHor=RunV.gRacRunHor[a];
+					lCCTempHor=(float)RunV.gRacRunHor[a];
 					lCCHorSortNo=a;
 				}
 			}
@@ -43,23 +43,23 @@ public partial class MainF : MonoBehaviour
 		if (RunV.gRacRunHor[lCCHorSortNo] > RunV.gRacLastDistance[4]) {
 			if (lCCHorVer > RunV.gRacRunVer[lCCHorSortNo]) {
 				if (lCCHorVer < RunV.gRacRunVer[lCCHorSortNo]) {
-					lCCHorVer=RunV.gRacRunVer[lCCHorSortNo];
+					lCCHorVer=(float)RunV.gRacRunVer[lCCHorSortNo];
 				} else {
 					// This moves 200 units per 1000 of gTimeElapsed. For example, an elapsed value
 					// of 16 moves it by 3.2.
 					lCCHorVer=lCCHorVer - 200 * RunV.gTimeElapsed * 0.001f;
 				}
 				if (lCCHorVer < RunV.gRacRunVer[lCCHorSortNo])
-					lCCHorVer=RunV.gRacRunVer[lCCHorSortNo];
+					lCCHorVer=(float)RunV.gRacRunVer[lCCHorSortNo];
 			} else {
 				if (lCCHorVer < RunV.gRacRunVer[lCCHorSortNo]) {
 					if (lCCHorVer > RunV.gRacRunVer[lCCHorSortNo]) {
-						lCCHorVer=RunV.gRacRunVer[lCCHorSortNo];
+						lCCHorVer=(float)RunV.gRacRunVer[lCCHorSortNo];
 					} else {
 						lCCHorVer=lCCHorVer + 200 * RunV.gTimeElapsed * 0.001f;
 					}
 					if (lCCHorVer > RunV.gRacRunVer[lCCHorSortNo])
-						lCCHorVer=RunV.gRacRunVer[lCCHorSortNo];
+						lCCHorVer=(float)RunV.gRacRunVer[lCCHorSortNo];
 				}
 			}
 		} else {
@@ -713,7 +713,7 @@ public partial class MainF : MonoBehaviour
 			lCCCurAdj.y=RunF.CalNewCur(lCCAdj.y, lCCCurAdj.y, lCCFlagAdj.y, lCCSecond, RunV.gTimeElapsed);
 			lCCCurAdj.z=RunF.CalNewCur(lCCAdj.z, lCCCurAdj.z, lCCFlagAdj.z, lCCSecond, RunV.gTimeElapsed);
 			// This runs before lCCNewLookAt is read below, so keep the order.
-			CalActualHorPosition(lCCHorSortNo, false, 0, 0, true, RunV.gRacRunHor[lCCHorSortNo], lCCHorVer);
+			CalActualHorPosition(lCCHorSortNo, false, 0, 0, true, (float)RunV.gRacRunHor[lCCHorSortNo], lCCHorVer);
 			
 			// The cast to long drops the fractional part of the eased distance.
 			lCCNewPos=PubF.MovePointBetweenVector(lCCCamPosVector, lCCNewLookAt, (long)lCCCurDistance);

@@ -267,16 +267,16 @@ public partial class MainF : MonoBehaviour
 			{
 				RunV.gRacHORMaxSpeed[i] = RunV.gRacHORMaxSpeed[i] - 2;
 			}
-			// inStr returning 0 or less means the chosen running method is not among the listed
+			// inStr returning -1 means the chosen running method is not among the listed
 			// preferences.
-			if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], Convert.ToString(RunV.gRacHORRunningMethod[i])) <= 0)
+			if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], Convert.ToString(RunV.gRacHORRunningMethod[i])) < 0)
 			{
 				RunV.gRacHORMaxSpeed[i] = RunV.gRacHORMaxSpeed[i] - 2;
 				Debug.Log((object) "Less RM 1");
 			}
 			if (RunV.gRacHORRunningMethod[i] == 1)
 			{
-				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "1") <= 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "2") <= 0)
+				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "1") < 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "2") < 0)
 				{
 					RunV.gRacHORMaxSpeed[i] = RunV.gRacHORMaxSpeed[i] - 1;
 					Debug.Log((object) "Less RM 2");
@@ -284,7 +284,7 @@ public partial class MainF : MonoBehaviour
 			}
 			else if (RunV.gRacHORRunningMethod[i] == 2)
 			{
-				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "2") <= 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "1") <= 0)
+				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "2") < 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "1") < 0)
 				{
 					RunV.gRacHORMaxSpeed[i] = RunV.gRacHORMaxSpeed[i] - 1;
 					Debug.Log((object) "Less RM 3");
@@ -292,7 +292,7 @@ public partial class MainF : MonoBehaviour
 			}
 			else if (RunV.gRacHORRunningMethod[i] == 3)
 			{
-				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "3") <= 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "4") <= 0)
+				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "3") < 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "4") < 0)
 				{
 					RunV.gRacHORMaxSpeed[i] = RunV.gRacHORMaxSpeed[i] - 1;
 					Debug.Log((object) "Less RM 4");
@@ -300,7 +300,7 @@ public partial class MainF : MonoBehaviour
 			}
 			else if (RunV.gRacHORRunningMethod[i] == 4)
 			{
-				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "4") <= 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "3") <= 0)
+				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "4") < 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "3") < 0)
 				{
 					RunV.gRacHORMaxSpeed[i] = RunV.gRacHORMaxSpeed[i] - 1;
 					Debug.Log((object) "Less RM 5");
@@ -550,7 +550,7 @@ public partial class MainF : MonoBehaviour
 									// Moves every other unfinished horse back to where it was when
 									// this horse crossed. The distance it still had to run becomes
 									// the winning margin, and the smallest such gap is kept.
-									lTmpHor = (float) (RunV.gRacRunHor[i] - PubF.Int(RunV.gRacRunTempDiffTime[lHorse] / RunV.gRacTimeFlag * (RunV.gRacRunHor[i] - RunV.gRacRunTempHor[i])));
+									lTmpHor = (float) (RunV.gRacRunHor[i] - PubF.Int((double)RunV.gRacRunTempDiffTime[lHorse] / RunV.gRacTimeFlag * (RunV.gRacRunHor[i] - RunV.gRacRunTempHor[i])));
 									if (lTmpHor < RunV.gRacDistance * 100)
 									{
 										if (lTmpv0 == -110 || lTmpv0 > (RunV.gRacDistance) * 100 - lTmpHor)

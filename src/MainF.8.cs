@@ -22,7 +22,7 @@ public partial class MainF : MonoBehaviour
 		lisRound = false;
 		if (RunV.gRacLand == 2)
 		{
-			if (RunF.CheckisRound(RunV.gRacRunHor[lHorseNo]) > 0)
+			if (RunF.CheckisRound((float)RunV.gRacRunHor[lHorseNo]) > 0)
 			{
 				lisRound = true;
 			}

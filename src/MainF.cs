@@ -419,6 +419,7 @@ public partial class MainF : MonoBehaviour
 		this.ButPauseOnOff = new Rect(PubF.ALeft(80), PubF.ATop(5), PubF.AWidth(75), PubF.AHeight(52));
 		this.ButCloseOnOff = new Rect(PubF.ALeft(892), PubF.ATop(5), PubF.AWidth(64), PubF.AHeight(52));
 		this.ButCloseResult = new Rect(PubF.ALeft(879), PubF.ATop(5), PubF.AWidth(72), PubF.AHeight(75));
+		this.ButShareResult = new Rect(PubF.ALeft(800), PubF.ATop(5), PubF.AWidth(72), PubF.AHeight(75));
 		this.ButLast200 = new Rect(PubF.ALeft(742), PubF.ATop(5), PubF.AWidth(150), PubF.AHeight(52));
 		this.ButMessageQuit = new Rect(PubF.ALeft(678), PubF.ATop(192), PubF.AWidth(60), PubF.AHeight(60));
 		this.ButHowToPlayNext = new Rect(PubF.ALeft(798), PubF.ATop(587), PubF.AWidth(162), PubF.AHeight(53));

@@ -117,7 +117,7 @@ public partial class MainF : MonoBehaviour
 		// A hoof print is placed only after the horse has moved 250 run units since the last one.
 		if (RunV.gRacRunHor[lHorseNo] - lOldHorseHor[lHorseNo] >= 250)
 		{
-			lOldHorseHor[lHorseNo] = RunV.gRacRunHor[lHorseNo];
+			lOldHorseHor[lHorseNo] = (float)RunV.gRacRunHor[lHorseNo];
 		}
 		else
 		{
@@ -183,7 +183,7 @@ public partial class MainF : MonoBehaviour
 		// The view follows the leader but never starts before 6600; within 20 of the finish it
 		// freezes at distance + 10, and the offsets then use 9600 instead of 6600 so the finish
 		// stays on screen.
-		viewStart = RunV.gRacRunHor[RunV.gRacRunSortHor[1]];
+		viewStart = (float)RunV.gRacRunHor[RunV.gRacRunSortHor[1]];
 		if (!(viewStart >= 6600f))
 		{
 			viewStart = 6600f;
@@ -282,11 +282,11 @@ public partial class MainF : MonoBehaviour
 			}
 			if (nearFinish)
 			{
-				offset = (RunV.gRacRunHor[horse] - (viewStart - 9600f)) * 2f;
+				offset = ((float)RunV.gRacRunHor[horse] - (viewStart - 9600f)) * 2f;
 			}
 			else
 			{
-				offset = (RunV.gRacRunHor[horse] - (viewStart - 6600f)) * 2f;
+				offset = ((float)RunV.gRacRunHor[horse] - (viewStart - 6600f)) * 2f;
 			}
 			posX = (float)(960 - TexMM_Mine.width - 4) - (float)PubF.Int(offset / 20f);
 			if (!(posX <= (float)(960 - TexMM_Mine.width - 4)))
@@ -367,6 +367,10 @@ public partial class MainF : MonoBehaviour
 				GUI.DrawTexture(PubF.ARect(0, 108 + (row - 1) * 38, TexResult_bar2.width, TexResult_bar2.height), TexResult_bar2, ScaleMode.StretchToFill, false, 0f);
 				barStyle = 1;
 			}
+		}
+		if (lShareType == 1)
+		{
+			GUI.DrawTexture(ButShareResult, TexResult_share, ScaleMode.StretchToFill, true, 0f);
 		}
 		// Marks the result screen as drawn so the finish sequence can advance.
 		lFinishStep = 4;

@@ -50,7 +50,7 @@ public partial class RaceCard : MonoBehaviour
                     // replaces the race string, so every stored tip must have at least two parts.
                     RunV.gGDArr = PubF.getData(lSysTipRace[lTempLineNo], "/");
                     lSysTipRace[lTempLineNo] = RunV.gGDArr[1];
-                    lSysTipResult[i] = RunV.gGDArr[0];
+                    lSysTipResult[lTempLineNo] = RunV.gGDArr[0];
                 }
             }
 

@@ -2,7 +2,7 @@ using UnityEngine;
 public partial class RaceCard : MonoBehaviour
 {
 
-	public override void  Init_Button ()
+	public virtual void  Init_Button ()
 	{
 		int a;
 		
@@ -205,7 +205,7 @@ public partial class RaceCard : MonoBehaviour
 	/// ability, 5 min distance, 6 max distance, 7 condition, 8 running style). A row is lit only
 	/// when its lSel array holds 1, and both the name cell and that column's cell are drawn.
 	/// </summary>
-	public override void DrawSelectGrid ()
+	public virtual void DrawSelectGrid ()
 	{
 		int a;
 		// Scratched runners (gSRunScratch not 0) are skipped entirely, so a scratched row never
@@ -289,7 +289,7 @@ public partial class RaceCard : MonoBehaviour
 	/// the enlarged tag with that runner's value. x must be a valid row index for the Button arrays
 	/// and for the current race in StartupF tables.
 	/// </summary>
-	public override void DrawSelectGridMouseOver (int lSelGrid, int x)
+	public virtual void DrawSelectGridMouseOver (int lSelGrid, int x)
 	{
 		bool bIsDisplay=true;
 		bool bIsStop=true;

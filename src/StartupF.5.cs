@@ -108,6 +108,28 @@ public partial class StartupF : MonoBehaviour
 	}
 	
 	/// <summary>
+	/// Persists the menu settings under the keys Start reads back ("Lang" marks saved settings).
+	/// </summary>
+	public virtual void SaveMenuSetup()
+	{
+		PlayerPrefs.SetInt("Lang", RunV.gLang);
+		PlayerPrefs.SetInt("StopSound", SoundF.gStopSound);
+		PlayerPrefs.SetInt("HDSD", gHDSD);
+		PlayerPrefs.SetInt("RandomJockey", gRandomJockey);
+		PlayerPrefs.SetInt("InputHints", gInputHints);
+		PlayerPrefs.Save();
+	}
+
+	/// <summary>
+	/// Persists the how-to-play "don't show again" choice.
+	/// </summary>
+	public virtual void SaveDefaultHowToPlay()
+	{
+		PlayerPrefs.SetInt("ShowHowToPlay", gDefaultHowToPlay);
+		PlayerPrefs.Save();
+	}
+
+	/// <summary>
 	/// Persists the meeting header and flushes it to storage.
 	/// </summary>
 	public virtual void SaveStarterInfo()

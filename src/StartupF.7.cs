@@ -275,6 +275,20 @@ public partial class StartupF : MonoBehaviour
 	}
 	 
 	/// <summary>
+	/// Sets the English and Chinese day of the week of the meeting from gStrDate; an empty or
+	/// unreadable date leaves both empty.
+	/// </summary>
+	public virtual void getDateofWeek()
+	{
+		System.DateTime aDate;
+		gStrEngDayofWeek = "";
+		gStrChiDayofWeek = "";
+		if (gStrDate == null || !System.DateTime.TryParse(gStrDate, out aDate)) return;
+		gStrEngDayofWeek = aDate.DayOfWeek.ToString();
+		gStrChiDayofWeek = "星期" + "日一二三四五六".Substring((int)aDate.DayOfWeek, 1);
+	}
+
+	/// <summary>
 	/// Fills system tip slots 1 to Length-1 from keys "SystemTip_1", "SystemTip_2" and so on. Slot
 	/// 0 is unused, as with the race arrays.
 	/// </summary>

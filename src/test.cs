@@ -1107,7 +1107,7 @@ public class test : MonoBehaviour
                 RunV.gTimeElapsed);
             // Finds the followed horse's track point with the smoothed lane. This fills
             // lCCNewLookAt.
-            CalHVActualHorPosition(lCCHorSortNo, false, 0, 0, true, RunV.gRacRunHor[lCCHorSortNo], lCCHorVer);
+            CalHVActualHorPosition(lCCHorSortNo, false, 0, 0, true, (float)RunV.gRacRunHor[lCCHorSortNo], lCCHorVer);
             // The camera sits lCCCurDistance short of the horse, along the line from the fixed
             // anchor point. The truncation to long drops the fraction.
             lCCNewPos = MovePointBetweenVector(lCCCamPosVector, lCCNewLookAt, (long)lCCCurDistance);

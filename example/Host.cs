@@ -1,0 +1,87 @@
+// The start: the host's part of the engine and no more. It creates the scripts of a scene, runs the
+// frame loop (Update, OnGUI, one step of each coroutine) and changes scene when a script asks.
+using System;
+using System.Collections.Generic;
+using System.Reflection;
+using UnityEngine;
+
+public class Host
+{
+	// Scenes are not written: each scene name maps to the scripts that run in it.
+	public static readonly Dictionary<string, Type[]> Scenes = new Dictionary<string, Type[]>(StringComparer.OrdinalIgnoreCase)
+	{
+		{ "Logo", new[] { typeof(LogoScrF) } },
+		{ "StartUp", new[] { typeof(StartupF) } },
+		{ "RaceCard", new[] { typeof(RaceCard), typeof(FBF) } },
+		{ "PlayGround_HK_SaiTin", new[] { typeof(MainF), typeof(FBF) } },
+		{ "PlayGroun_HK_HappyValley", new[] { typeof(MainF), typeof(FBF) } },
+		{ "test", new[] { typeof(test) } },
+	};
+
+	public string Scene;
+	public int Frame;
+	public TextWriterLog Log = Console.Out.WriteLine;
+	public delegate void TextWriterLog(string line);
+
+	public Host(string scene) { Load(scene); }
+
+	void Load(string name)
+	{
+		EngineHost.ClearScene();
+		Type[] scripts;
+		if (!Scenes.TryGetValue(name, out scripts))
+		{
+			Scene = name;
+			Log("scene " + name + " is not in the build");
+			return;
+		}
+		Scene = name;
+		Log("scene " + name);
+		foreach (Type t in scripts) new GameObject(t.Name).AddComponent(t);
+		Call("Main");
+		Call("Start");
+	}
+
+	void Call(string message)
+	{
+		foreach (MonoBehaviour s in EngineHost.Scripts.ToArray())
+		{
+			MethodInfo m = s.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
+			if (m == null) continue;
+			object r = m.Invoke(s, null);
+			if (r is System.Collections.IEnumerator) s.StartCoroutine_Auto((System.Collections.IEnumerator)r);
+		}
+	}
+
+	// One frame: Update and OnGUI of every live script, then one step of each coroutine.
+	public void Step()
+	{
+		Frame++;
+		Time.time += Time.deltaTime;
+		EngineHost.BeginFrame();
+		Call("Update");
+		Call("OnGUI");
+		EngineHost.StepCoroutines();
+		EngineHost.MouseDown = EngineHost.MouseUp = false;
+		if (EngineHost.NextLevel != null) Load(EngineHost.NextLevel);
+	}
+
+	public void Frames(int n) { for (int i = 0; i < n && !EngineHost.QuitRequested; i++) Step(); }
+
+	// Mouse down at (x, y) in this frame, released there in the next.
+	public void Click(float x, float y)
+	{
+		Event.current.mousePosition = new Vector2(x, y);
+		EngineHost.MouseHeld = EngineHost.MouseDown = true;
+		Step();
+		EngineHost.MouseHeld = false;
+		EngineHost.MouseUp = true;
+		Step();
+	}
+
+	public void Quit()
+	{
+		Call("OnApplicationQuit");
+		EngineHost.QuitRequested = true;
+	}
+}
