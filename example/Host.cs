@@ -18,9 +18,13 @@ public class Host
 		{ "test", new[] { typeof(test) } },
 	};
 
+	// Real time a frame takes at the least (the network works in real time); each frame's game time is Time.deltaTime.
+	public static int FrameMs = int.TryParse(Environment.GetEnvironmentVariable("GAME_FRAME_MS"), out FrameMs) ? FrameMs : 10;
+	readonly System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
+
 	public string Scene;
 	public int Frame;
-	public TextWriterLog Log = Console.Out.WriteLine;
+	public static TextWriterLog Log = Console.Out.WriteLine;
 	public delegate void TextWriterLog(string line);
 
 	public Host(string scene) { Load(scene); }
@@ -56,9 +60,13 @@ public class Host
 	// One frame: Update and OnGUI of every live script, then one step of each coroutine.
 	public void Step()
 	{
+		int wait = FrameMs - (int)clock.ElapsedMilliseconds;
+		if (wait > 0) System.Threading.Thread.Sleep(wait);
+		clock.Restart();
 		Frame++;
 		Time.time += Time.deltaTime;
 		EngineHost.BeginFrame();
+		Prime31.SignInService.Tick();
 		Call("Update");
 		Call("OnGUI");
 		EngineHost.StepCoroutines();
@@ -77,6 +85,15 @@ public class Host
 		EngineHost.MouseHeld = false;
 		EngineHost.MouseUp = true;
 		Step();
+	}
+
+	// Clicks the middle of the last frame's drawing whose text or texture name is given.
+	public bool ClickOn(string name)
+	{
+		DrawItem d = EngineHost.Drawn.FindLast(x => x.Text == name);
+		if (d == null) return false;
+		Click(d.Rect.x + d.Rect.width / 2, d.Rect.y + d.Rect.height / 2);
+		return true;
 	}
 
 	public void Quit()

@@ -11,7 +11,14 @@ namespace UnityEngine
 		public string name = "";
 		internal bool destroyed;
 		public static implicit operator bool(Object o) { return o != null && !o.destroyed; }
-		public static void Destroy(Object o) { if (o != null) { o.destroyed = true; EngineHost.Destroyed(o); } }
+		public static void Destroy(Object o)
+		{
+			if (o == null) return;
+			o.destroyed = true;
+			EngineHost.Destroyed(o);
+			GameObject g = o as GameObject;
+			if (g != null) foreach (Transform c in g.transform.children.ToArray()) Destroy(c.gameObject);
+		}
 		public static Object Instantiate(Object o, Vector3 pos, Quaternion rot)
 		{
 			GameObject g = o as GameObject;
@@ -48,11 +55,21 @@ namespace UnityEngine
 	{
 		readonly List<Component> components = new List<Component>();
 		public Transform transform;
+		// The children that a named scene object is built with, as in the scene's model (prefab).
+		public static readonly Dictionary<string, string[]> SceneChildren = new Dictionary<string, string[]>
+		{
+			{ "Horse_Model", new[] { "Horse" } },
+			{ "Ridder_Model", new[] { "Ridder", "Whip" } },
+			{ "Ridder_Model_LowPoly", new[] { "Ridder_LowPoly", "Whip_LowPoly" } },
+		};
 		public GameObject(string name)
 		{
 			this.name = name;
 			transform = AddComponent<Transform>();
 			EngineHost.Register(this);
+			string[] kids;
+			if (SceneChildren.TryGetValue(name, out kids))
+				foreach (string k in kids) new GameObject(k).transform.parent = transform;
 		}
 		public GameObject() : this("New Game Object") { }
 		public Renderer renderer { get { return GetComponent<Renderer>() ?? AddComponent<Renderer>(); } }
@@ -82,12 +99,27 @@ namespace UnityEngine
 			c.transform.position = transform.position;
 			c.transform.rotation = transform.rotation;
 			c.transform.localScale = transform.localScale;
+			foreach (Transform k in transform.children)
+			{
+				GameObject kc = k.gameObject.Clone();
+				kc.name = k.gameObject.name;
+				kc.transform.parent = c.transform;
+			}
 			return c;
 		}
 	}
 
 	public class Transform : Component
 	{
+		internal readonly List<Transform> children = new List<Transform>();
+		Transform parentT;
+		public Transform parent
+		{
+			get { return parentT; }
+			set { if (parentT != null) parentT.children.Remove(this); parentT = value; if (value != null) value.children.Add(this); }
+		}
+		public int childCount { get { return children.Count; } }
+		public Transform GetChild(int i) { return children[i]; }
 		public Vector3 position;
 		public Vector3 eulerAngles;
 		public Vector3 localScale = new Vector3(1, 1, 1);
