@@ -96,8 +96,12 @@ public class Host
 		return true;
 	}
 
+	// Ends the run once: the scripts get OnApplicationQuit, also when the game itself quit.
+	bool ended;
 	public void Quit()
 	{
+		if (ended) return;
+		ended = true;
 		Call("OnApplicationQuit");
 		EngineHost.QuitRequested = true;
 	}

@@ -26,6 +26,6 @@ public static class Program
 				default: Console.WriteLine("commands: frames N | click X Y | clickon NAME | type TEXT | screen | quit"); break;
 			}
 		}
-		if (!EngineHost.QuitRequested) host.Quit();
+		host.Quit();
 	}
 }

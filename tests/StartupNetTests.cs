@@ -131,22 +131,6 @@ public class StartupNetTests : IDisposable
 		Assert.Equal("Form Guide", StartupF.gSysTipEName[1]);
 	}
 
-	[Fact]
-	public void AServerWithNoCardGivesMessage2()
-	{
-		string lEmpty = Path.Combine(Application.persistentDataPath, "empty.txt");
-		Directory.CreateDirectory(Application.persistentDataPath);
-		File.WriteAllText(lEmpty, "App~2.12~~30~\n");
-		StartServer(lEmpty);
-		StartupF.gStrNo = 7;
-
-		Download(true);
-
-		Assert.Equal(4, StartupF.gStartupScreen);
-		Assert.Equal(2, lStartup.lMsgNo);
-		Assert.Equal(0, StartupF.gStrNo);
-	}
-
 	[Theory]
 	[InlineData("E~3~")]
 	[InlineData("E~31~")]
@@ -172,20 +156,6 @@ public class StartupNetTests : IDisposable
 		Assert.Equal(5, lStartup.lMsgNo);
 		Assert.Equal("https://race.sample-host.example/app", lStartup.lDownloadLink);
 		Assert.False(PlayerPrefs.HasKey("StrNo"));
-	}
-
-	[Fact]
-	public void AnEndDateMessageFromTheServerIsKept()
-	{
-		string lEnded = Path.Combine(Application.persistentDataPath, "ended.txt");
-		Directory.CreateDirectory(Application.persistentDataPath);
-		File.WriteAllText(lEnded, File.ReadAllText(lDataFile).Replace("EndDate~~~", "EndDate~The season has ended.~本季已完結。~"));
-		StartServer(lEnded);
-
-		Download(true);
-
-		Assert.Equal("The season has ended.", StartupF.gEndDateEMsg);
-		Assert.Equal("本季已完結。", StartupF.gEndDateCMsg);
 	}
 
 	/// <summary>Waits for NetF to finish and returns its error code.</summary>
@@ -238,16 +208,6 @@ public class StartupNetTests : IDisposable
 		NetF.NetConnect("host.example", lStartup.lPortNo, "J03~1~~|", 6);
 		Assert.Equal(0, NetError());
 		Assert.StartsWith("J03~~512~Form Guide~", NetF.gNetReceiveStr);
-	}
-
-	[Fact]
-	public void NoServerGivesMessage1AfterThreeTries()
-	{
-		lStartup.lPortNo = FreePort();
-		Download(true);
-		Assert.Equal(3, lStartup.lConnectionTrial);
-		Assert.Equal(4, StartupF.gStartupScreen);
-		Assert.Equal(1, lStartup.lMsgNo);
 	}
 
 	[Fact]

@@ -16,6 +16,8 @@ namespace GameServer
 		const string Sep = "~";
 		const string Ind = "|";
 
+		// 127.0.0.1; another loopback address (127.0.0.2) lets tests run beside an instance on the same ports.
+		public IPAddress Address = IPAddress.Loopback;
 		readonly string lDataFile;
 		readonly List<TcpListener> lListeners = new List<TcpListener>();
 		readonly object lLock = new object();
@@ -34,7 +36,7 @@ namespace GameServer
 		{
 			foreach (int lPort in ports)
 			{
-				TcpListener lListener = new TcpListener(IPAddress.Loopback, lPort);
+				TcpListener lListener = new TcpListener(Address, lPort);
 				lListener.Start();
 				lListeners.Add(lListener);
 				Task.Run(() => Accept(lListener));
