@@ -96,13 +96,14 @@ public class Host
 		return true;
 	}
 
-	// Ends the run once: the scripts get OnApplicationQuit, also when the game itself quit.
+	// Ends the run once: the scripts get OnApplicationQuit, also when the game itself quit, and the prefs are written.
 	bool ended;
 	public void Quit()
 	{
 		if (ended) return;
 		ended = true;
 		Call("OnApplicationQuit");
+		PlayerPrefs.Save();
 		EngineHost.QuitRequested = true;
 	}
 }

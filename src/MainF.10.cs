@@ -132,9 +132,9 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         }
         } else {
         if (!isPress) {
-        // Horse boxes are clickable only once the last horse has started, and until the leader is
-        // 5000 past the last distance mark.
-        if (!(RunV.gRacRunHor[RunV.gNoofRacingHorse] <= 0) && !(RunV.gRacRunHor[RunV.gRacRunSortHor[1]] >= RunV.gRacLastDistance[1] + 5000)) {
+        // Horse boxes are clickable only once the last horse has started (the last running place;
+        // scratched runners never start), and until the leader is 5000 past the last distance mark.
+        if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[RunV.gNoofRacingHorse - RunV.gRacNoofScratch]] <= 0) && !(RunV.gRacRunHor[RunV.gRacRunSortHor[1]] >= RunV.gRacLastDistance[1] + 5000)) {
         a = 1;
         while (a <= RunV.gNoofRacingHorse) {
         if (lButtonUp == z && PubF.isButtonUp(ButRace_box_no[a], lPressPos.x, lPressPos.y, "Race_Box_no" + a, RunV.gTimeElapsed)) {

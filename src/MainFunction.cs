@@ -495,8 +495,9 @@ public partial class MainF : MonoBehaviour
 				totalWinDistance += RunV.gRacRunWinDistance[prevHorse];
 				PubF.DrawText(RunF.getWinDistance(totalWinDistance, RunV.gLang), 649, 108 + (place - 1) * 38, 152, 38, 1.2f, 1.1f, Color.white, Color.white, 4);
 				// Non-winners get a time derived from the winner's time plus their cumulative
-				// margin, not their own recorded run time.
-				PubF.DrawText(DisplayFinishTime(totalWinDistance, RunV.gRacRunTime[RunV.gRacRunResult[1]]), 801, 108 + (place - 1) * 38, 158, 38, 1f, 1f, Color.white, Color.white, 4);
+				// margin, not their own recorded run time. A horse that did not finish (negative
+				// time) gets none: 9999 leaves the column blank.
+				PubF.DrawText(DisplayFinishTime(RunV.gRacRunTime[horseNo] < 0 ? 9999 : totalWinDistance, RunV.gRacRunTime[RunV.gRacRunResult[1]]), 801, 108 + (place - 1) * 38, 158, 38, 1f, 1f, Color.white, Color.white, 4);
 			}
 			else
 			{

@@ -112,8 +112,17 @@ namespace UnityEngine
 	public static class Input
 	{
 		public static bool multiTouchEnabled;
-		public static int touchCount { get { return 0; } }
-		public static Touch[] touches { get { return new Touch[0]; } }
+		// On a phone or tablet the held mouse is the one touch; the desktop has none.
+		public static int touchCount { get { return touches.Length; } }
+		public static Touch[] touches
+		{
+			get
+			{
+				bool touch = Application.platform == RuntimePlatform.IPhonePlayer || Application.platform == RuntimePlatform.Android;
+				if (!touch || !EngineHost.MouseHeld) return new Touch[0];
+				return new[] { new Touch { phase = EngineHost.MouseDown ? TouchPhase.Began : TouchPhase.Stationary } };
+			}
+		}
 		public static bool GetMouseButton(int button) { return button == 0 && EngineHost.MouseHeld; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && EngineHost.MouseUp; }
 		public static bool GetMouseButtonDown(int button) { return button == 0 && EngineHost.MouseDown; }
