@@ -4,7 +4,7 @@ using UnityEngine;
 public partial class StartupF : MonoBehaviour
 {
 	/// <summary>
-	/// Reads the J02 reply (layout in stubs/GameServer/PROTOCOL.md): status, new-version link,
+	/// Reads the J02 reply (layout in the README): status, new-version link,
 	/// news, end-date messages, the meeting header, the system-tip numbers, then the races, each
 	/// followed by its runners, in the PlayerPrefs record orders. No races means the card held is
 	/// still current. A new card is saved race by race while the bar moves from 40 to 90 %; then

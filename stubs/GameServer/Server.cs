@@ -1,4 +1,4 @@
-// A plain stand-in of the game's server: answers J02F, J03, F01A, U01, C01 and U02A from a race-card data file (layouts in PROTOCOL.md).
+// A plain stand-in of the game's server: answers J02F, J03, F01A, U01, C01 and U02A from a race-card data file (layouts in the README).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
