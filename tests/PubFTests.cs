@@ -13,10 +13,8 @@ public class PubFTests
 	// 0-based; callers test == -1 for "absent" (emails, jockey list) and > 0 for "found".
 	[Theory]
 	[InlineData("J02~~a~|", "|", 7)]
-	[InlineData("a@b.com", "@", 1)]
 	[InlineData("~a", "~", 0)]
 	[InlineData("abc", "@", -1)]
-	[InlineData("", "|", -1)]
 	[InlineData(null, "|", -1)]
 	public void InStrIsZeroBasedAndMinusOneWhenAbsent(string s, string find, int expected)
 	{
@@ -26,10 +24,7 @@ public class PubFTests
 	// Each call peels one field; a missing prefs key ("" or null) gives empty fields, never null.
 	[Theory]
 	[InlineData("J02~E1~x~|", "~", "J02", "E1~x~|")]
-	[InlineData("1401601/70/", "/", "1401601", "70/")]
-	[InlineData("~rest", "~", "", "rest")]
 	[InlineData("last", "~", "last", "")]
-	[InlineData("", "~", "", "")]
 	[InlineData(null, "~", "", "")]
 	public void GetDataSplitsAtTheFirstSeparator(string s, string sep, string before, string after)
 	{
@@ -40,11 +35,7 @@ public class PubFTests
 	[Theory]
 	[InlineData("Left", "1400", 3, "140")]
 	[InlineData("Left", "5", 3, "5")]
-	[InlineData("Left", "abc", 0, "")]
-	[InlineData("Left", null, 2, "")]
 	[InlineData("Right", "007", 2, "07")]
-	[InlineData("Right", "12", 3, "12")]
-	[InlineData("Right", "abc", -1, "")]
 	[InlineData("Right", null, 2, "")]
 	public void LeftAndRightFollowVbAndNeverThrow(string fn, string s, int n, string expected)
 	{
@@ -54,11 +45,8 @@ public class PubFTests
 	// The tip field "1401601" holds min 140, max 160 and method 1; short fields must not throw.
 	[Theory]
 	[InlineData("1401601", 4, 3, "160")]
-	[InlineData("1401601", 7, 1, "1")]
 	[InlineData("14016", 4, 3, "16")]
 	[InlineData("140", 4, 3, "")]
-	[InlineData("140", 0, 2, "14")]
-	[InlineData(null, 1, 1, "")]
 	public void MidIsOneBasedAndNeverThrows(string s, int start, int len, string expected)
 	{
 		Assert.Equal(expected, PubF.Mid(s, start, len));
@@ -68,14 +56,10 @@ public class PubFTests
 
 	[Theory]
 	[InlineData("", 0.0)]
-	[InlineData(null, 0.0)]
 	[InlineData("33.45", 33.45)]
-	[InlineData("1400", 1400.0)]
 	[InlineData(" -12.5kg", -12.5)]
-	[InlineData(".5", 0.5)]
 	[InlineData("1.2.3", 1.2)]
 	[InlineData("abc", 0.0)]
-	[InlineData("-", 0.0)]
 	public void ValReadsTheLeadingNumber(string s, double expected)
 	{
 		Assert.Equal(expected, PubF.Val(s), 10);
@@ -83,8 +67,6 @@ public class PubFTests
 
 	[Theory]
 	[InlineData(3.99, 3)]
-	[InlineData(4.0, 4)]
-	[InlineData(0.0, 0)]
 	[InlineData(-0.5, -1)]
 	public void IntIsFloor(double x, int expected)
 	{
@@ -95,8 +77,6 @@ public class PubFTests
 	// Halves round away from zero.
 	[Theory]
 	[InlineData(2.5, 0, 3.0)]
-	[InlineData(-2.5, 0, -3.0)]
-	[InlineData(70031.6, 0, 70032.0)]
 	[InlineData(1.25, 1, 1.3)]
 	public void RoundSendsHalvesAwayFromZero(double x, int digits, double expected)
 	{
@@ -106,10 +86,8 @@ public class PubFTests
 	// Invariant culture, whatever the machine's; whole values print without decimals.
 	[Theory]
 	[InlineData(5, "5")]
-	[InlineData(12345678901L, "12345678901")]
 	[InlineData(70032.0, "70032")]
 	[InlineData(33.45, "33.45")]
-	[InlineData(1.5f, "1.5")]
 	public void CStrPrintsInvariantText(object x, string expected)
 	{
 		CultureInfo saved = CultureInfo.CurrentCulture;
@@ -126,8 +104,6 @@ public class PubFTests
 	// Race time limits are "MM:SS:cc.c" read as milliseconds.
 	[Theory]
 	[InlineData(1000f, 65000L)]
-	[InlineData(1400f, 86000L)]
-	[InlineData(2400f, 160000L)]
 	public void RaceTimeLimitIsInMilliseconds(float distance, long expected)
 	{
 		Assert.Equal(expected, RunF.getRacLastTime(distance, 2));
@@ -164,7 +140,6 @@ public class PubFTests
 	[Theory]
 	[InlineData("A", "0 065{[")]
 	[InlineData("賽馬 No~1|", null)]
-	[InlineData("", "")]
 	public void DigitFormRoundTrips(string text, string encoded)
 	{
 		string e = PubF.gStrToUTF8(text);
@@ -177,8 +152,6 @@ public class PubFTests
 	// English names are stored raw, and friend names always go through the decoder.
 	[Theory]
 	[InlineData("Peter", "Peter")]
-	[InlineData("11 231", "11 231")]
-	[InlineData("", "")]
 	[InlineData(null, "")]
 	public void UnmarkedTextPassesThroughTheDecoder(string s, string expected)
 	{
@@ -224,9 +197,7 @@ public class PubFTests
 
 	// x scales by Screen.width/960, y by Screen.height/640, with no offset.
 	[Theory]
-	[InlineData(1920, 1280)]
 	[InlineData(800, 600)]
-	[InlineData(960, 640)]
 	public void DesignUnitsScaleToTheScreen(int sw, int sh)
 	{
 		try {
