@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
 using Prime31;
 using UnityEngine;
 using Xunit;
@@ -11,31 +10,15 @@ using Xunit;
 /// 960x640 layout, the game-server stand-in in-process on 127.0.0.2), then the rules under its jobs:
 /// edits and undo, the tip strings, and the client's reading of the F01, U01 and C01 replies.
 /// </summary>
-public class RaceCardTests : IDisposable
+public class RaceCardTests : SceneTest
 {
-	static readonly string lDataDir = AppContext.BaseDirectory;
-	readonly int lFrameMs = Host.FrameMs;
-	readonly RuntimePlatform lPlatform = Application.platform;
 	readonly string lUserFile = Path.Combine(Path.GetTempPath(), "signin_user_" + Path.GetRandomFileName() + ".json");
-	GameServer.Server lServer;
-	Host lHost;
 
-	public RaceCardTests()
+	public RaceCardTests() : base("127.0.0.2", 1, "racecard")
 	{
-		Host.Log = s => { };
-		Host.FrameMs = 1;
-		Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.2");
 		File.WriteAllText(lUserFile, "{\"id\":\"501\",\"name\":\"Ann Lee\",\"friends\":["
 			+ "{\"id\":\"502\",\"installed\":true},{\"id\":\"503\",\"installed\":false},{\"id\":\"504\",\"installed\":true}]}");
 		Environment.SetEnvironmentVariable(SignInService.UserFileVariable, lUserFile);
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "racecard-" + Path.GetRandomFileName());
-		Directory.CreateDirectory(Application.persistentDataPath);
-		PlayerPrefs.Reload();
-		Screen.SetResolution(960, 640, false);
-		RunV.gLang = 1;
-		StartupF.gStartupFirstLoad = true;
-		StartupF.gEndDateEMsg = string.Empty;
-		EngineHost.QuitRequested = false;
 		RaceCard.gDisplayErrMsg = false;
 		RaceCard.gCheckVersionDateTime = string.Empty;
 		RaceCard.gNeverStopCheckVersion = false;
@@ -47,49 +30,18 @@ public class RaceCardTests : IDisposable
 		FBF.gFBFriendName = new string[0];
 	}
 
-	public void Dispose()
+	public override void Dispose()
 	{
-		if (lServer != null) lServer.Stop();
-		NetF.NetClose();
-		Environment.SetEnvironmentVariable("GAME_SERVER_HOST", null);
-		Environment.SetEnvironmentVariable(SignInService.UserFileVariable, null);
+		base.Dispose();
 		File.Delete(lUserFile);
-		Host.FrameMs = lFrameMs;
-		Application.platform = lPlatform;
-		PubF.PlatformSetup();
-		Screen.SetResolution(960, 640, false);
-		EngineHost.QuitRequested = false;
 		StartupF.gFBStatus = 0;
 		New_ResultLogger.gFBLoginStatus = 0;
 		FacebookAndroid.logout();
 	}
 
-	static string Data(string name) { return File.ReadAllText(Path.Combine(lDataDir, name)); }
-
-	/// <summary>Serves a copy of the data, so a test can change it.</summary>
-	string Serve(string text)
-	{
-		string lFile = Path.Combine(Application.persistentDataPath, "racecard.txt");
-		File.WriteAllText(lFile, text);
-		lServer = new GameServer.Server(lFile) { Address = IPAddress.Parse("127.0.0.2") };
-		lServer.Start(GameServer.Server.DefaultPorts);
-		return lFile;
-	}
-
 	static RaceCard Card() { return EngineHost.Scripts.OfType<RaceCard>().First(); }
 
-	static bool Drawn(string name) { return EngineHost.Drawn.Exists(d => d.Text == name); }
-
 	static int Ability(int horse) { return StartupF.gSRunAbility[RunV.gRacNo, horse]; }
-
-	/// <summary>StartUp as on a first start, the download (if any) run to its end.</summary>
-	void StartMenu(bool download)
-	{
-		lHost = new Host("StartUp");
-		StartupF.gFirstTimeAutoLoading = download;
-		lHost.Frames(31);
-		Until(() => StartupF.gStartupScreen != 3);
-	}
 
 	/// <summary>Racing mode (race 1) or Tutorial mode (the practice race), past the how-to-play overlay.</summary>
 	void Enter(bool racing, bool closeHints = true)
@@ -99,20 +51,6 @@ public class RaceCardTests : IDisposable
 		Assert.Equal("RaceCard", lHost.Scene);
 		lHost.Frames(31);
 		if (closeHints && RaceCard.gRaceCardScreen == 9) Tap(478, 280);
-	}
-
-	void Until(Func<bool> done)
-	{
-		for (int i = 0; i < 3000 && !done(); i++) lHost.Step();
-		Assert.True(done());
-		lHost.Step();
-	}
-
-	/// <summary>Clicks at the 960x640 layout, then waits out the card's press hold.</summary>
-	void Tap(float x, float y)
-	{
-		lHost.Click(x * Screen.width / 960, y * Screen.height / 640);
-		lHost.Frames(31);
 	}
 
 	/// <summary>Taps runner <paramref name="horse"/>'s cell in a column, then a value of the pop-up that opens.</summary>

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using System.Net;
 using UnityEngine;
 using Xunit;
 
@@ -11,57 +10,19 @@ using Xunit;
 /// frames through the host. Card races come from the game-server stand-in in-process on 127.0.0.3;
 /// the practice race needs none.
 /// </summary>
-public class RaceTests : IDisposable
+public class RaceTests : SceneTest
 {
-	readonly int lFrameMs = Host.FrameMs;
-	readonly RuntimePlatform lPlatform = Application.platform;
-	GameServer.Server lServer;
-	Host lHost;
-
-	public RaceTests()
-	{
-		Host.Log = s => { };
-		Host.FrameMs = 0;
-		Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.3");
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "race-" + Path.GetRandomFileName());
-		Directory.CreateDirectory(Application.persistentDataPath);
-		PlayerPrefs.Reload();
-		Screen.SetResolution(960, 640, false);
-		RunV.gLang = 1;
-		StartupF.gStartupFirstLoad = true;
-		StartupF.gEndDateEMsg = string.Empty;
-		EngineHost.QuitRequested = false;
-	}
-
-	public void Dispose()
-	{
-		if (lServer != null) lServer.Stop();
-		NetF.NetClose();
-		Environment.SetEnvironmentVariable("GAME_SERVER_HOST", null);
-		Environment.SetEnvironmentVariable(Prime31.SignInService.UserFileVariable, null);
-		Host.FrameMs = lFrameMs;
-		Application.platform = lPlatform;
-		PubF.PlatformSetup();
-		EngineHost.QuitRequested = false;
-	}
+	public RaceTests() : base("127.0.0.3", 0, "race") { }
 
 	static MainF Race() { return EngineHost.Scripts.OfType<MainF>().First(); }
 
-	static bool Drawn(string name) { return EngineHost.Drawn.Exists(d => d.Text == name); }
-
 	static bool DrawnAt(string name, float x, float y) { return EngineHost.Drawn.Exists(d => d.Text == name && d.Rect.x == x && d.Rect.y == y); }
 
-	void Until(Func<bool> done)
+	/// <summary>Steps frames until done (6000 at most), the race's tests stepping on themselves.</summary>
+	protected override void Until(Func<bool> done)
 	{
 		for (int i = 0; i < 6000 && !done(); i++) lHost.Step();
 		Assert.True(done());
-	}
-
-	/// <summary>Clicks at the 960x640 layout, then waits out the press hold (1000 ms).</summary>
-	void Tap(float x, float y)
-	{
-		lHost.Click(x, y);
-		lHost.Frames(31);
 	}
 
 	static float BoxX(int c) { return 82 + (c - 1) * 113; }
@@ -84,14 +45,13 @@ public class RaceTests : IDisposable
 	/// <summary>The card of a data file downloaded by StartUp, Racing mode, then Run on its race 1.</summary>
 	void Card(string dataFile, string scene, Func<string, string> edit = null)
 	{
-		string lFile = Path.Combine(AppContext.BaseDirectory, dataFile);
+		string lFile = Path.Combine(lDataDir, dataFile);
 		if (edit != null) {
 			string lCopy = Path.Combine(Application.persistentDataPath, dataFile);
 			File.WriteAllText(lCopy, edit(File.ReadAllText(lFile)));
 			lFile = lCopy;
 		}
-		lServer = new GameServer.Server(lFile) { Address = IPAddress.Parse("127.0.0.3") };
-		lServer.Start(GameServer.Server.DefaultPorts);
+		StartServer(lFile);
 		Host.FrameMs = 1;
 		if (lHost == null) lHost = new Host("StartUp");
 		lHost.Frames(31);

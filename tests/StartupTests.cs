@@ -1,7 +1,6 @@
 using System;
 using System.IO;
 using System.Linq;
-using System.Net;
 using UnityEngine;
 using Xunit;
 
@@ -10,39 +9,17 @@ using Xunit;
 /// game-server stand-in in-process on 127.0.0.2 (beside any instance on 127.0.0.1) on the ports the
 /// client picks.
 /// </summary>
-public class StartupTests : IDisposable
+public class StartupTests : SceneTest
 {
-	static readonly string lDataDir = AppContext.BaseDirectory;
-	readonly int lFrameMs = Host.FrameMs;
-	readonly RuntimePlatform lPlatform = Application.platform;
-	GameServer.Server lServer;
-	Host lHost;
-
-	public StartupTests()
+	public StartupTests() : base("127.0.0.2", 1, "startup")
 	{
-		Host.Log = s => { };
-		Host.FrameMs = 1;
-		Environment.SetEnvironmentVariable("GAME_SERVER_HOST", "127.0.0.2");
-		Application.persistentDataPath = Path.Combine(Path.GetTempPath(), "startup-" + Path.GetRandomFileName());
-		Directory.CreateDirectory(Application.persistentDataPath);
-		PlayerPrefs.Reload();
 		Display();
-		RunV.gLang = 1;
-		StartupF.gStartupFirstLoad = true;
-		StartupF.gEndDateEMsg = string.Empty;
-		EngineHost.QuitRequested = false;
 	}
 
-	public void Dispose()
+	public override void Dispose()
 	{
-		if (lServer != null) lServer.Stop();
-		NetF.NetClose();
-		Environment.SetEnvironmentVariable("GAME_SERVER_HOST", null);
-		Host.FrameMs = lFrameMs;
-		Application.platform = lPlatform;
-		PubF.PlatformSetup();
+		base.Dispose();
 		Display();
-		EngineHost.QuitRequested = false;
 	}
 
 	/// <summary>The desktop display before any setting: the host's screen, Logo's defaults.</summary>
@@ -54,44 +31,7 @@ public class StartupTests : IDisposable
 		PubF.gDisplayHML = 1;
 	}
 
-	/// <summary>Serves a copy of the data file, so a test can change it.</summary>
-	string Serve(string text)
-	{
-		string lFile = Path.Combine(Application.persistentDataPath, "racecard.txt");
-		File.WriteAllText(lFile, text);
-		lServer = new GameServer.Server(lFile) { Address = IPAddress.Parse("127.0.0.2") };
-		lServer.Start(GameServer.Server.DefaultPorts);
-		return lFile;
-	}
-
-	static string Data(string name) { return File.ReadAllText(Path.Combine(lDataDir, name)); }
-
 	static StartupF Menu() { return EngineHost.Scripts.OfType<StartupF>().First(); }
-
-	static bool Drawn(string name) { return EngineHost.Drawn.Exists(d => d.Text == name); }
-
-	/// <summary>Starts the scene as on a first start, with the automatic download run to its end or left out.</summary>
-	void StartMenu(bool download)
-	{
-		lHost = new Host("StartUp");
-		StartupF.gFirstTimeAutoLoading = download;
-		lHost.Frames(31);
-		Until(() => StartupF.gStartupScreen != 3);
-	}
-
-	void Until(Func<bool> done)
-	{
-		for (int i = 0; i < 3000 && !done(); i++) lHost.Step();
-		Assert.True(done());
-		lHost.Step();
-	}
-
-	/// <summary>Clicks at the 960x640 layout, then waits out the menu's press hold.</summary>
-	void Tap(float x, float y)
-	{
-		lHost.Click(x * Screen.width / 960, y * Screen.height / 640);
-		lHost.Frames(31);
-	}
 
 	[Fact]
 	public void FirstStartDownloadsAndSavesTheCard()

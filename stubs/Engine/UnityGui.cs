@@ -8,16 +8,12 @@ namespace UnityEngine
 
 	public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
-	public class GUIStyleState { public Color textColor = Color.white; }
-
 	public class GUIStyle
 	{
 		public TextAnchor alignment;
 		public bool wordWrap;
-		public int fontSize;
-		public GUIStyleState normal = new GUIStyleState();
 		public GUIStyle() { }
-		public GUIStyle(GUIStyle other) { alignment = other.alignment; wordWrap = other.wordWrap; fontSize = other.fontSize; normal.textColor = other.normal.textColor; }
+		public GUIStyle(GUIStyle other) { alignment = other.alignment; wordWrap = other.wordWrap; }
 	}
 
 	public static class GUIUtility

@@ -48,7 +48,6 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		public Coroutine StartCoroutine_Auto(IEnumerator routine) { return EngineHost.StartCoroutine(routine); }
-		public Coroutine StartCoroutine(IEnumerator routine) { return EngineHost.StartCoroutine(routine); }
 	}
 
 	public class GameObject : Object
@@ -74,8 +73,6 @@ namespace UnityEngine
 		public GameObject() : this("New Game Object") { }
 		public Renderer renderer { get { return GetComponent<Renderer>() ?? AddComponent<Renderer>(); } }
 		public Animation animation { get { return GetComponent<Animation>() ?? AddComponent<Animation>(); } }
-		public bool activeSelf = true;
-		public void SetActive(bool v) { activeSelf = v; }
 		public T GetComponent<T>() where T : Component
 		{
 			foreach (Component c in components) if (c is T) return (T)c;
@@ -118,8 +115,6 @@ namespace UnityEngine
 			get { return parentT; }
 			set { if (parentT != null) parentT.children.Remove(this); parentT = value; if (value != null) value.children.Add(this); }
 		}
-		public int childCount { get { return children.Count; } }
-		public Transform GetChild(int i) { return children[i]; }
 		public Vector3 position;
 		public Vector3 eulerAngles;
 		public Vector3 localScale = new Vector3(1, 1, 1);
@@ -218,8 +213,6 @@ namespace UnityEngine
 		public Texture2D(int width, int height, TextureFormat format, bool mipmap) : this(width, height) { }
 		public Color[] GetPixels() { return (Color[])pixels.Clone(); }
 		public void SetPixels(Color[] c) { pixels = (Color[])c.Clone(); }
-		public Color GetPixel(int x, int y) { return x < 0 || y < 0 || x >= width || y >= height ? Color.clear : pixels[y * width + x]; }
-		public void SetPixel(int x, int y, Color c) { if (x >= 0 && y >= 0 && x < width && y < height) pixels[y * width + x] = c; }
 		public bool Resize(int w, int h) { width = w; height = h; pixels = new Color[w * h]; return true; }
 		public void Apply() { }
 	}

@@ -17,8 +17,7 @@ namespace UnityEngine
 	{
 		public static int width = 960;
 		public static int height = 640;
-		public static bool fullScreen;
-		public static void SetResolution(int w, int h, bool full) { width = w; height = h; fullScreen = full; }
+		public static void SetResolution(int w, int h, bool full) { width = w; height = h; }
 	}
 
 	public static class QualitySettings
@@ -125,16 +124,12 @@ namespace UnityEngine
 		}
 		public static bool GetMouseButton(int button) { return button == 0 && EngineHost.MouseHeld; }
 		public static bool GetMouseButtonUp(int button) { return button == 0 && EngineHost.MouseUp; }
-		public static bool GetMouseButtonDown(int button) { return button == 0 && EngineHost.MouseDown; }
 		public static void ResetInputAxes() { }
 	}
-
-	public enum EventType { MouseDown = 0, MouseUp = 1, Repaint = 7, Layout = 8 }
 
 	public class Event
 	{
 		public Vector2 mousePosition;
-		public EventType type = EventType.Repaint;
 		public static Event current = new Event();
 	}
 }
