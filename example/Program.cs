@@ -17,13 +17,12 @@ public static class Program
 				case "frames": host.Frames(w.Length > 1 ? int.Parse(w[1]) : 1); break;
 				case "click": host.Click(float.Parse(w[1]), float.Parse(w[2])); break;
 				case "clickon": if (!host.ClickOn(line.Trim().Substring(8))) Console.WriteLine("nothing drawn by that name"); break;
-				case "type": EngineHost.Type(line.Trim().Substring(5)); break;
 				case "screen":
 					Console.WriteLine("frame " + host.Frame + ", scene " + host.Scene);
 					foreach (DrawItem d in EngineHost.Drawn) Console.WriteLine("  " + d);
 					break;
 				case "quit": host.Quit(); break;
-				default: Console.WriteLine("commands: frames N | click X Y | clickon NAME | type TEXT | screen | quit"); break;
+				default: Console.WriteLine("commands: frames N | click X Y | clickon NAME | screen | quit"); break;
 			}
 		}
 		host.Quit();

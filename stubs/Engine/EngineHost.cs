@@ -22,7 +22,6 @@ namespace UnityEngine
 		public static string NextLevel;
 		public static bool QuitRequested;
 		public static bool MouseHeld, MouseUp, MouseDown;
-		static string typed;
 
 		// Ends the scene: its scripts, objects and coroutines.
 		public static void ClearScene()
@@ -63,13 +62,5 @@ namespace UnityEngine
 
 		public static void BeginFrame() { Drawn = new List<DrawItem>(); GUI.ResetFrame(); }
 		internal static void Record(string kind, string text, Rect r) { Drawn.Add(new DrawItem { Kind = kind, Text = text, Rect = r }); }
-
-		// Text typed by the host goes into the next text field drawn under the mouse.
-		public static void Type(string text) { typed = text; }
-		internal static string TypedInto(Rect r)
-		{
-			if (typed == null || !r.Contains(Event.current.mousePosition)) return null;
-			string t = typed; typed = null; return t;
-		}
 	}
 }

@@ -48,9 +48,8 @@ namespace UnityEngine
 		public static void Label(Rect r, string text, GUIStyle style) { Label(r, text); }
 		public static string TextField(Rect r, string text)
 		{
-			Rect s = ToScreen(r);
-			EngineHost.Record("field", text, s);
-			return EngineHost.TypedInto(s) ?? text;
+			EngineHost.Record("field", text, ToScreen(r));
+			return text;
 		}
 		public static Vector2 BeginScrollView(Rect pos, Vector2 scroll, Rect view, bool h, bool v)
 		{
