@@ -52,7 +52,10 @@ public class Host
 		{
 			MethodInfo m = s.GetType().GetMethod(message, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null);
 			if (m == null) continue;
-			object r = m.Invoke(s, null);
+			object r;
+			// As the engine does, a script's exception is logged and the next script and frame go on.
+			try { r = m.Invoke(s, null); }
+			catch (TargetInvocationException e) { Console.Error.WriteLine(e.InnerException); continue; }
 			if (r is System.Collections.IEnumerator) s.StartCoroutine_Auto((System.Collections.IEnumerator)r);
 		}
 	}

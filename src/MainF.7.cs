@@ -610,9 +610,11 @@ public partial class MainF : MonoBehaviour
 						break;
 					}
 				}
+				// Running non-finishers first, then the scratched runners, as the normal ending has them.
+				for (int lScratchPass = 0; lScratchPass <= 1; lScratchPass++)
 				for (i = 1; i <= RunV.gNoofRacingHorse; i++)
 				{
-					if (!RunV.gRacRunFinish[i])
+					if (!RunV.gRacRunFinish[i] && (lScratchPass == 1 || RunV.gRacRunScratch[i] == 0))
 					{
 						RunV.gRacRunResult[lRacePos] = i;
 						// Non-finishers get negative times of -place so they cannot be mistaken

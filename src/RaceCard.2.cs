@@ -100,9 +100,9 @@ public partial class RaceCard : MonoBehaviour
 
         //Update Curent Input_No
         gCurUserInputNo = 1;
-        // Slots are kept packed from 1, so an empty slot 1 means no saved entry is left for this
-        // race. The card then falls back to system tips.
-        if (StartupF.gUserInputRace[1, RunV.gRacNo] == string.Empty)
+        // Slots are kept packed from 1, so an empty slot 1 (null or "") means no saved entry is left
+        // for this race. The card then falls back to system tips.
+        if (string.IsNullOrEmpty(StartupF.gUserInputRace[1, RunV.gRacNo]))
         {
             gCurUserInputNo = 0;
             //Use System tips

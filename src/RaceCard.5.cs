@@ -449,9 +449,8 @@ public partial class RaceCard : MonoBehaviour
                     GUI.DrawTexture(new Rect(this.ButPopRunningMethod[x].xMin, this.ButPopRunningMethod[x].yMin, PubF.AWidth(Texbutton_bar_H_light.width), PubF.ATop(Texbutton_bar_H_light.height)), Texbutton_bar_H_light, ScaleMode.StretchToFill, true);
                     if (flag2 == flag)
                     {
-                        // The tag image comes from the hovered runner's running method value, used
-                        // directly as an index into Texbig_bar_style.
-                        this.DrawTagRunningMethod(x, this.ButPopRunningMethod[x], Texbutton_bar_S_ZOOM, Texbig_bar_style[StartupF.gSRunRunningMethod[RunV.gRacNo, x]], 0xac, 0x73, 190, 150);
+                        // The tag image is the hovered entry's own style image.
+                        this.DrawTagRunningMethod(x, this.ButPopRunningMethod[x], Texbutton_bar_S_ZOOM, Texbig_bar_style[x], 0xac, 0x73, 190, 150);
                     }
                     break;
 

@@ -8,7 +8,8 @@ public partial class StartupF : MonoBehaviour
 	/// news, end-date messages, the meeting header, the system-tip numbers, then the races, each
 	/// followed by its runners, in the PlayerPrefs record orders. No races means the card held is
 	/// still current. A new card is saved race by race while the bar moves from 40 to 90 %; then
-	/// J03 fetches each tip. Status "E" or counts out of range give message 2, a link message 5.
+	/// J03 fetches each tip. Status "E" or counts out of range give message 2; a link, once the news and
+	/// end-date messages are taken, message 5.
 	/// </summary>
 	public virtual IEnumerator Result_getRaceInfo(string lData)
 	{
@@ -27,14 +28,14 @@ public partial class StartupF : MonoBehaviour
 			yield break;
 		}
 		lDownloadLink = Next();
-		if (lDownloadLink != string.Empty) {
-			gStartupScreen = 4; lMsgNo = 5;
-			yield break;
-		}
 		gENew = Next();
 		gCNew = PubF.gUTF8ToStr(Next());
 		gEndDateEMsg = Next();
 		gEndDateCMsg = PubF.gUTF8ToStr(Next());
+		if (lDownloadLink != string.Empty) {
+			gStartupScreen = 4; lMsgNo = 5;
+			yield break;
+		}
 		gStrDate = Next();
 		gStrEngDayofWeek = Next();
 		gStrEngVenue = Next();

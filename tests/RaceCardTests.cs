@@ -196,6 +196,37 @@ public class RaceCardTests : SceneTest
 	}
 
 	[Fact]
+	public void DeletingTheOnlySavedEntryOnANewProfileFallsBackToTheSystemTips()
+	{
+		// A new process: no saved slot has been read.
+		StartupF.gUserInputRace = new string[11, StartupF.lDownloadMaxRace + 1];
+		Serve(Data("racecard.txt"));
+		StartMenu(true);
+		Enter(true);
+		int lTipAbility = Ability(1);
+		Edit(612, 1, 716, 279);
+		Tap(614, 42);
+		Tap(373, 408);
+		Tap(380, 42);
+		Tap(379, 134);
+		Tap(545, 231);
+		Assert.Equal(1, RaceCard.gSelectTip);
+		Assert.Equal(lTipAbility, Ability(1));
+	}
+
+	[Fact]
+	public void RunningMethodPopUpTagShowsTheHoveredEntrysStyle()
+	{
+		Serve(Data("racecard.txt"));
+		StartMenu(true);
+		Enter(true);
+		Tap(911, 127 + 4 * 38);
+		Event.current.mousePosition = new Vector2(796, 146);
+		lHost.Frames(200);
+		Assert.Equal(2, EngineHost.Drawn.Count(d => d.Text == "big_bar_style1"));
+	}
+
+	[Fact]
 	public void LeavingWithUnsavedEditsAsksToSave()
 	{
 		Serve(Data("racecard.txt"));

@@ -359,6 +359,20 @@ public class RaceTests : SceneTest
 	}
 
 	[Fact]
+	public void TimeLimitPlacesAScratchedRunnerAfterEveryRunningOne()
+	{
+		// Race 1 with runner 1 scratched, ended by a limit just after the third finisher.
+		Card("racecard.txt", "PlayGround_HK_SaiTin", t => t.Replace("~M K Lam~林文傑~1~0~1~2~1~1~133~0~60~0~", "~M K Lam~林文傑~1~0~1~2~1~1~133~0~60~1~"));
+		MainF m = Race();
+		Until(() => RunV.gRacRunResult[3] > 0);
+		RunV.gRacLastTime = RunV.gRacRunTime[RunV.gRacRunResult[RunV.gRacTempResult]];
+		Until(() => m.lResultScreen);
+		Assert.True(RunV.gRacTempResult < RunV.gNoofRacingHorse - 1);
+		// Places 1 to N - 1 are the running horses; the scratched runner comes last.
+		Assert.Equal(Enumerable.Range(2, RunV.gNoofRacingHorse - 1).ToArray(), RunV.gRacRunResult.Skip(1).Take(RunV.gNoofRacingHorse - 1).OrderBy(h => h).ToArray());
+	}
+
+	[Fact]
 	public void PaceIsRatedOnceFromTheLeadersFirst800m()
 	{
 		Practice(false);

@@ -110,6 +110,22 @@ public class StartupTests : SceneTest
 	}
 
 	[Fact]
+	public void ANewVersionLinkStillTakesTheEndDateMessageThatBlocksRacingMode()
+	{
+		string lFile = Serve(Data("racecard.txt"));
+		StartMenu(true);
+		StartupF.gShowHowToPlay = 0;
+		File.WriteAllText(lFile, Data("racecard.txt").Replace("App~2.12~", "App~2.13~").Replace("EndDate~~~", "EndDate~Game closed.~~"));
+		Tap(752, 608);
+		Until(() => StartupF.gStartupScreen == 4);
+		Assert.Equal(5, Menu().lMsgNo);
+		Tap(708, 222);
+		Assert.Equal(1, StartupF.gStartupScreen);
+		Tap(481, 177);
+		Assert.Equal("StartUp", lHost.Scene);
+	}
+
+	[Fact]
 	public void TutorialModeGoesToTheRaceCardEvenUnderTheHowToPlayOverlay()
 	{
 		StartMenu(false);

@@ -49,15 +49,22 @@ namespace UnityEngine
 
 		internal static Coroutine StartCoroutine(IEnumerator routine)
 		{
-			if (routine.MoveNext()) Coroutines.Add(routine);
+			if (Advance(routine)) Coroutines.Add(routine);
 			return new Coroutine();
+		}
+
+		// One step of a coroutine; one that throws is logged and ends, as in the engine.
+		static bool Advance(IEnumerator c)
+		{
+			try { return c.MoveNext(); }
+			catch (System.Exception e) { System.Console.Error.WriteLine(e); return false; }
 		}
 
 		// One step of each running coroutine.
 		public static void StepCoroutines()
 		{
 			foreach (IEnumerator c in Coroutines.ToArray())
-				if (!c.MoveNext()) Coroutines.Remove(c);
+				if (!Advance(c)) Coroutines.Remove(c);
 		}
 
 		public static void BeginFrame() { Drawn = new List<DrawItem>(); GUI.ResetFrame(); }
