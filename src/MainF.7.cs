@@ -249,7 +249,7 @@ public partial class MainF : MonoBehaviour
 			{
 				int lTmpv0;
 				// equal to old system
-				lTmpv0 = (int) ((RunV.gRacDistance - StartupF.gSRunMinDistance[RunV.gRacNo, i]) / 20);
+				lTmpv0 = (int) ((RunV.gRacDistance - StartupF.gSRunMaxDistance[RunV.gRacNo, i]) / 20);
 				if (lTmpv0 > 40)
 				{
 					lTmpv0 = 40;

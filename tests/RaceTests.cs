@@ -28,7 +28,7 @@ public class RaceTests : SceneTest
 	static float BoxX(int c) { return 82 + (c - 1) * 113; }
 
 	/// <summary>StartUp's Tutorial button, then RaceCard's Run (after the tutorial's Next when it is on).</summary>
-	void Practice(bool tutorial)
+	void Practice(bool tutorial, Action onCard = null)
 	{
 		lHost = new Host("StartUp");
 		StartupF.gFirstTimeAutoLoading = false;
@@ -37,6 +37,7 @@ public class RaceTests : SceneTest
 		Tap(480, 403);
 		Assert.Equal("RaceCard", lHost.Scene);
 		if (tutorial) Tap(879, 613);
+		onCard?.Invoke();
 		lHost.Click(839, 42);
 		lHost.Frames(2);
 		Assert.Equal("PlayGround_HK_SaiTin", lHost.Scene);
@@ -370,6 +371,23 @@ public class RaceTests : SceneTest
 		Assert.True(RunV.gRacTempResult < RunV.gNoofRacingHorse - 1);
 		// Places 1 to N - 1 are the running horses; the scratched runner comes last.
 		Assert.Equal(Enumerable.Range(2, RunV.gNoofRacingHorse - 1).ToArray(), RunV.gRacRunResult.Skip(1).Take(RunV.gNoofRacingHorse - 1).OrderBy(h => h).ToArray());
+	}
+
+	[Fact]
+	public void TopPowerIsCutByTheDistanceRunBeyondThePreferredMaximum()
+	{
+		// Runners 1 and 2 alike but for the preferred maximum: 200 short of the race for runner 1,
+		// the race's own for runner 2. Both minima are 1000 short.
+		Practice(false, () => {
+			foreach (var f in typeof(StartupF).GetFields().Where(f => f.Name.StartsWith("gSRun") && f.Name != "gSRunDraw" && f.FieldType == typeof(int[,]))) {
+				var a = (int[,])f.GetValue(null);
+				a[RunV.gRacNo, 2] = a[RunV.gRacNo, 1];
+			}
+			StartupF.gSRunMinDistance[RunV.gRacNo, 1] = StartupF.gSRunMinDistance[RunV.gRacNo, 2] = (int)RunV.gRacDistance - 1000;
+			StartupF.gSRunMaxDistance[RunV.gRacNo, 1] = (int)RunV.gRacDistance - 200;
+			StartupF.gSRunMaxDistance[RunV.gRacNo, 2] = (int)RunV.gRacDistance;
+		});
+		Assert.Equal(200 / 20, RunV.gRacHORBTopPower[2] - RunV.gRacHORBTopPower[1]);
 	}
 
 	[Fact]
