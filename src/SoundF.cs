@@ -122,7 +122,7 @@ public class SoundF : MonoBehaviour
 	public static int g50RunFlag = default(int);
 
 	[NonSerialized]
-	public static AudioSource[] AudSource = new AudioSource[2];
+	public static AudioSource[] AudSource = new AudioSource[4];
 
 	[NonSerialized]
 	public static GameObject AudioChannel = default(GameObject);
