@@ -1171,8 +1171,9 @@ public class test : MonoBehaviour
             lNewRot.y = lNewAngle;
             lHorseObject[lHor].transform.eulerAngles = lNewRot;
         }
-        // The current frustum is reset each frame before the camera runs.
-        lCCCurViewFrustum = 50;
+        // The current frustum starts at 50 before the camera first runs.
+        if (lCCCurViewFrustum == 0)
+            lCCCurViewFrustum = 50;
         getHVViewerCam();
     }
 

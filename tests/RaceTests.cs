@@ -309,6 +309,8 @@ public class RaceTests : SceneTest
 		// Lanes 80 apart: twelve horses side by side.
 		Assert.Equal(11 * 80 / 100f, Vector3.Distance(lNow, test.lHorseObject[12].transform.position), 1);
 		Assert.True(Vector3.Distance(lNow, Camera.main.transform.position) < 60);
+		// The camera has eased to its section's framing (the view is half the frustum).
+		Assert.Equal(EngineHost.Scripts.OfType<test>().First().lCCViewFrustum / 2, Camera.main.fieldOfView);
 	}
 
 	//** Rules
