@@ -244,331 +244,331 @@ public partial class MainF : UnityEngine.MonoBehaviour {
     /// then interpolates along it and pushes outward by the offset.
     /// </summary>
     public void CalHVActualHorPosition(int lHorse, bool lCamOnly, float lHorseHor, float lHorseVer, bool lCalPosOnly, float lPosHor, float lPosVer) {
-        bool av;
-        av = true;
+        bool lTrue;
+        lTrue = true;
 
-        float a;
-        a = default(float);
+        float lRatio;
+        lRatio = default(float);
 
-        UnityEngine.Vector3 b;
-        b = default(UnityEngine.Vector3);
+        UnityEngine.Vector3 lPos;
+        lPos = default(UnityEngine.Vector3);
 
-        UnityEngine.Vector3 g;
-        g = default(UnityEngine.Vector3);
+        UnityEngine.Vector3 lRot;
+        lRot = default(UnityEngine.Vector3);
 
-        int r;
-        r = default(int);
+        int lLRStatus;
+        lLRStatus = default(int);
 
-        float w;
-        w = default(float);
+        float lActualHor;
+        lActualHor = default(float);
 
-        float x;
-        x = default(float);
+        float lActualVer;
+        lActualVer = default(float);
 
-        int y;
-        y = default(int);
+        int lCount;
+        lCount = default(int);
 
-        float z;
-        z = default(float);
+        float lCurAngle;
+        lCurAngle = default(float);
 
-        float aa;
-        aa = default(float);
+        float lAddAngle;
+        lAddAngle = default(float);
 
-        bool ab;
-        ab = false;
-        float ac;
-        ac = default(float);
+        bool lStraightA;
+        lStraightA = false;
+        float lStraightAStart;
+        lStraightAStart = default(float);
 
-        bool ad;
-        ad = false;
-        float ae;
-        ae = default(float);
+        bool lStraightB;
+        lStraightB = false;
+        float lStraightBStart;
+        lStraightBStart = default(float);
 
-        bool af;
-        af = false;
-        float ag;
-        ag = default(float);
+        bool lStraightC;
+        lStraightC = false;
+        float lStraightCStart;
+        lStraightCStart = default(float);
 
-        bool ah;
-        ah = false;
-        float ai;
-        ai = default(float);
+        bool lStraightD;
+        lStraightD = false;
+        float lStraightDStart;
+        lStraightDStart = default(float);
 
-        bool aj;
-        aj = false;
-        float ak;
-        ak = default(float);
+        bool lRoundA;
+        lRoundA = false;
+        float lRoundAStart;
+        lRoundAStart = default(float);
 
-        bool al;
-        al = false;
-        float am;
-        am = default(float);
+        bool lRoundB;
+        lRoundB = false;
+        float lRoundBStart;
+        lRoundBStart = default(float);
 
-        bool an;
-        an = false;
-        float ao;
-        ao = default(float);
+        bool lRoundC;
+        lRoundC = false;
+        float lRoundCStart;
+        lRoundCStart = default(float);
 
-        bool ap;
-        ap = false;
-        float aq;
-        aq = default(float);
+        bool lRoundD;
+        lRoundD = false;
+        float lRoundDStart;
+        lRoundDStart = default(float);
 
-        bool ar;
-        ar = false;
-        float @as;
-        @as = default(float);
+        bool lRoundE;
+        lRoundE = false;
+        float lRoundEStart;
+        lRoundEStart = default(float);
 
-        bool at;
-        at = false;
-        float au;
-        au = default(float);
+        bool lRoundF;
+        lRoundF = false;
+        float lRoundFStart;
+        lRoundFStart = default(float);
 
-        r = 0;
+        lLRStatus = 0;
 
         // Camera mode uses the given distance. With horse 0, it takes the lane of the horse whose
         // stand number is 7; if none matches, the lane stays 0.
-        if (lCamOnly == av) {
-        w = lHorseHor;
+        if (lCamOnly == lTrue) {
+        lActualHor = lHorseHor;
 
         if (lHorse == 0) {
-        y = 1;
-        while (y <= RunV.gNoofRacingHorse) {
-        if (RunV.gRacRunStandNo[y] == 7) {
-        x = (float)RunV.gRacRunVer[y];
+        lCount = 1;
+        while (lCount <= RunV.gNoofRacingHorse) {
+        if (RunV.gRacRunStandNo[lCount] == 7) {
+        lActualVer = (float)RunV.gRacRunVer[lCount];
         break;
         }
 
-        y++;
+        lCount++;
         }
         } else {
-        x = (float)RunV.gRacRunVer[lHorse];
+        lActualVer = (float)RunV.gRacRunVer[lHorse];
         }
         } 
-        else if (lCalPosOnly == av) {
-        w = lPosHor;
-        x = lPosVer;
+        else if (lCalPosOnly == lTrue) {
+        lActualHor = lPosHor;
+        lActualVer = lPosVer;
         } 
         else {
         // Until 10 units short of the finish (in hundredths), the position is drawn 215 behind the
         // raw distance. Near the finish, the separately kept actual value is used instead.
         if (!(RunV.gRacRunHor[lHorse] >= (RunV.gRacDistance - 10) * 100)) {
-        w = (float)(RunV.gRacRunHor[lHorse] - 215f);
+        lActualHor = (float)(RunV.gRacRunHor[lHorse] - 215f);
         } else {
-        w = RunV.gRacRunActualHor[lHorse];
+        lActualHor = RunV.gRacRunActualHor[lHorse];
         }
 
-        x = (float)RunV.gRacRunVer[lHorse];
+        lActualVer = (float)RunV.gRacRunVer[lHorse];
         }
 
         // Past the race distance the horse keeps running on the after-finish sections. They are
         // tested from the farthest bound down, so the first bound exceeded picks the section and
         // its start offset.
-        if (!(w <= RunV.gRacDistance * 100)) {
-        if (!(w <= RunV.gRunHVAfterPartDistance[7])) {
-        ah = av;
-        ai = RunV.gRunHVAfterPartDistance[7];
-        } else if (!(w <= RunV.gRunHVAfterPartDistance[6])) {
-        ar = av;
-        @as = RunV.gRunHVAfterPartDistance[6];
-        } else if (!(w <= RunV.gRunHVAfterPartDistance[5])) {
-        ap = av;
-        aq = RunV.gRunHVAfterPartDistance[5];
-        } else if (!(w <= RunV.gRunHVAfterPartDistance[4])) {
-        af = av;
-        ag = RunV.gRunHVAfterPartDistance[4];
-        } else if (!(w <= RunV.gRunHVAfterPartDistance[3])) {
-        an = av;
-        ao = RunV.gRunHVAfterPartDistance[3];
-        } else if (!(w <= RunV.gRunHVAfterPartDistance[2])) {
-        al = av;
-        am = RunV.gRunHVAfterPartDistance[2];
-        } else if (!(w <= RunV.gRunHVAfterPartDistance[1])) {
-        aj = av;
-        ak = RunV.gRunHVAfterPartDistance[1];
-        } else if (!(w <= RunV.gRacDistance * 100)) {
-        ad = av;
-        ae = RunV.gRacDistance * 100;
+        if (!(lActualHor <= RunV.gRacDistance * 100)) {
+        if (!(lActualHor <= RunV.gRunHVAfterPartDistance[7])) {
+        lStraightD = lTrue;
+        lStraightDStart = RunV.gRunHVAfterPartDistance[7];
+        } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[6])) {
+        lRoundE = lTrue;
+        lRoundEStart = RunV.gRunHVAfterPartDistance[6];
+        } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[5])) {
+        lRoundD = lTrue;
+        lRoundDStart = RunV.gRunHVAfterPartDistance[5];
+        } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[4])) {
+        lStraightC = lTrue;
+        lStraightCStart = RunV.gRunHVAfterPartDistance[4];
+        } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[3])) {
+        lRoundC = lTrue;
+        lRoundCStart = RunV.gRunHVAfterPartDistance[3];
+        } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[2])) {
+        lRoundB = lTrue;
+        lRoundBStart = RunV.gRunHVAfterPartDistance[2];
+        } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[1])) {
+        lRoundA = lTrue;
+        lRoundAStart = RunV.gRunHVAfterPartDistance[1];
+        } else if (!(lActualHor <= RunV.gRacDistance * 100)) {
+        lStraightB = lTrue;
+        lStraightBStart = RunV.gRacDistance * 100;
         }
-        } else if (!(w < RunV.gRunHVPartDistance[14]) && !(w > RunV.gRacDistance * 100)) {
-        ab = av;
-        ac = RunV.gRunHVPartDistance[14];
-        } else if (!(w < RunV.gRunHVPartDistance[13]) && !(w > RunV.gRunHVPartDistance[14])) {
-        at = av;
-        au = RunV.gRunHVPartDistance[13];
-        } else if (!(w < RunV.gRunHVPartDistance[12]) && !(w > RunV.gRunHVPartDistance[13])) {
-        ah = av;
-        ai = RunV.gRunHVPartDistance[12];
-        } else if (!(w < RunV.gRunHVPartDistance[11]) && !(w > RunV.gRunHVPartDistance[12])) {
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[14]) && !(lActualHor > RunV.gRacDistance * 100)) {
+        lStraightA = lTrue;
+        lStraightAStart = RunV.gRunHVPartDistance[14];
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[13]) && !(lActualHor > RunV.gRunHVPartDistance[14])) {
+        lRoundF = lTrue;
+        lRoundFStart = RunV.gRunHVPartDistance[13];
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[12]) && !(lActualHor > RunV.gRunHVPartDistance[13])) {
+        lStraightD = lTrue;
+        lStraightDStart = RunV.gRunHVPartDistance[12];
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[11]) && !(lActualHor > RunV.gRunHVPartDistance[12])) {
         // A 1000 race starts on this stretch, so it is lerped from its own start point. The
-        // fraction is the distance over the whole span to part 12, e.g. w 3000 of 6000 gives 0.5.
+        // fraction is the distance over the whole span to part 12, e.g. lActualHor 3000 of 6000 gives 0.5.
         if (RunV.gRacDistance == 1000) {
-        a = w / RunV.gRunHVPartDistance[12];
-        b = UnityEngine.Vector3.Lerp(RunV.gRunHV1000Start, RunV.gRunHVRoundE_End, a);
-        g.y = RunV.gRunHVStraightD_Angle;
+        lRatio = lActualHor / RunV.gRunHVPartDistance[12];
+        lPos = UnityEngine.Vector3.Lerp(RunV.gRunHV1000Start, RunV.gRunHVRoundE_End, lRatio);
+        lRot.y = RunV.gRunHVStraightD_Angle;
         } 
         else {
-        ar = av;
-        @as = RunV.gRunHVPartDistance[11];
+        lRoundE = lTrue;
+        lRoundEStart = RunV.gRunHVPartDistance[11];
         }
-        } else if (!(w < RunV.gRunHVPartDistance[10]) && !(w > RunV.gRunHVPartDistance[11])) {
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[10]) && !(lActualHor > RunV.gRunHVPartDistance[11])) {
         if (RunV.gRacDistance == 1000) {
-        a = w / RunV.gRunHVPartDistance[12];
-        b = UnityEngine.Vector3.Lerp(RunV.gRunHV1000Start, RunV.gRunHVRoundE_End, a);
-        g.y = RunV.gRunHVStraightD_Angle;
+        lRatio = lActualHor / RunV.gRunHVPartDistance[12];
+        lPos = UnityEngine.Vector3.Lerp(RunV.gRunHV1000Start, RunV.gRunHVRoundE_End, lRatio);
+        lRot.y = RunV.gRunHVStraightD_Angle;
         } 
         else {
-        ap = av;
-        aq = RunV.gRunHVPartDistance[10];
+        lRoundD = lTrue;
+        lRoundDStart = RunV.gRunHVPartDistance[10];
         }
-        } else if (!(w < RunV.gRunHVPartDistance[9]) && !(w > RunV.gRunHVPartDistance[10])) {
-        af = av;
-        ag = RunV.gRunHVPartDistance[9];
-        } else if (!(w < RunV.gRunHVPartDistance[8]) && !(w > RunV.gRunHVPartDistance[9])) {
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[9]) && !(lActualHor > RunV.gRunHVPartDistance[10])) {
+        lStraightC = lTrue;
+        lStraightCStart = RunV.gRunHVPartDistance[9];
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[8]) && !(lActualHor > RunV.gRunHVPartDistance[9])) {
         // A 1200 race starts here and is lerped from its own start point, the same way as the 1000
         // case.
         if (RunV.gRacDistance == 1200) {
-        a = w / RunV.gRunHVPartDistance[9];
-        b = UnityEngine.Vector3.Lerp(RunV.gRunHV1200Start, RunV.gRunHVRoundC_End, a);
-        g.y = RunV.gRunHVStraightC_Angle;
+        lRatio = lActualHor / RunV.gRunHVPartDistance[9];
+        lPos = UnityEngine.Vector3.Lerp(RunV.gRunHV1200Start, RunV.gRunHVRoundC_End, lRatio);
+        lRot.y = RunV.gRunHVStraightC_Angle;
         } 
         else {
-        an = av;
-        ao = RunV.gRunHVPartDistance[8];
+        lRoundC = lTrue;
+        lRoundCStart = RunV.gRunHVPartDistance[8];
         }
-        } else if (!(w < RunV.gRunHVPartDistance[7]) && !(w > RunV.gRunHVPartDistance[8])) {
-        al = av;
-        am = RunV.gRunHVPartDistance[7];
-        } else if (!(w < RunV.gRunHVPartDistance[6]) && !(w > RunV.gRunHVPartDistance[7])) {
-        aj = av;
-        ak = RunV.gRunHVPartDistance[6];
-        } else if (!(w < RunV.gRunHVPartDistance[5]) && !(w > RunV.gRunHVPartDistance[6])) {
-        ad = av;
-        ae = RunV.gRunHVPartDistance[5];
-        } else if (!(w < RunV.gRunHVPartDistance[4]) && !(w > RunV.gRunHVPartDistance[5])) {
-        ab = av;
-        ac = RunV.gRunHVPartDistance[4];
-        } else if (!(w < RunV.gRunHVPartDistance[3]) && !(w > RunV.gRunHVPartDistance[4])) {
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[7]) && !(lActualHor > RunV.gRunHVPartDistance[8])) {
+        lRoundB = lTrue;
+        lRoundBStart = RunV.gRunHVPartDistance[7];
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[6]) && !(lActualHor > RunV.gRunHVPartDistance[7])) {
+        lRoundA = lTrue;
+        lRoundAStart = RunV.gRunHVPartDistance[6];
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[5]) && !(lActualHor > RunV.gRunHVPartDistance[6])) {
+        lStraightB = lTrue;
+        lStraightBStart = RunV.gRunHVPartDistance[5];
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[4]) && !(lActualHor > RunV.gRunHVPartDistance[5])) {
+        lStraightA = lTrue;
+        lStraightAStart = RunV.gRunHVPartDistance[4];
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[3]) && !(lActualHor > RunV.gRunHVPartDistance[4])) {
         // An 1800 race starts here and is lerped from its own start point, the same way as the
         // 1000 case.
         if (RunV.gRacDistance == 1800) {
-        a = w / RunV.gRunHVPartDistance[4];
-        b = UnityEngine.Vector3.Lerp(RunV.gRunHV1800Start, RunV.gRunHVRoundF_End, a);
-        g.y = RunV.gRunHVStraightA_Angle;
+        lRatio = lActualHor / RunV.gRunHVPartDistance[4];
+        lPos = UnityEngine.Vector3.Lerp(RunV.gRunHV1800Start, RunV.gRunHVRoundF_End, lRatio);
+        lRot.y = RunV.gRunHVStraightA_Angle;
         } 
         else {
-        at = av;
-        au = RunV.gRunHVPartDistance[3];
+        lRoundF = lTrue;
+        lRoundFStart = RunV.gRunHVPartDistance[3];
         }
-        } else if (!(w < RunV.gRunHVPartDistance[2]) && !(w > RunV.gRunHVPartDistance[3])) {
-        ah = av;
-        ai = RunV.gRunHVPartDistance[2];
-        } else if (!(w < RunV.gRunHVPartDistance[1]) && !(w > RunV.gRunHVPartDistance[2])) {
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[2]) && !(lActualHor > RunV.gRunHVPartDistance[3])) {
+        lStraightD = lTrue;
+        lStraightDStart = RunV.gRunHVPartDistance[2];
+        } else if (!(lActualHor < RunV.gRunHVPartDistance[1]) && !(lActualHor > RunV.gRunHVPartDistance[2])) {
         // The first part is always lerped from the 2400 start point, with no distance check.
-        a = w / RunV.gRunHVPartDistance[2];
-        b = UnityEngine.Vector3.Lerp(RunV.gRunHV2400Start, RunV.gRunHVRoundE_End, a);
-        g.y = RunV.gRunHVStraightD_Angle;
+        lRatio = lActualHor / RunV.gRunHVPartDistance[2];
+        lPos = UnityEngine.Vector3.Lerp(RunV.gRunHV2400Start, RunV.gRunHVRoundE_End, lRatio);
+        lRot.y = RunV.gRunHVStraightD_Angle;
         }
 
         // Straights are linear lerps from the section start, e.g. 50 units into a 200-long
-        // straight gives a = 0.25. No clamp is applied, so a distance past the section's length
+        // straight gives lRatio = 0.25. No clamp is applied, so a distance past the section's length
         // extrapolates beyond its end point.
-        if (ab == av) {
-        a = (w - ac) / RunV.gRunHVStraightA_Length;
-        b = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundF_End, RunV.gRunHVDist, a);
-        g.y = RunV.gRunHVStraightA_Angle;
-        } else if (ad == av) {
-        a = (w - ae) / RunV.gRunHVStraightB_Length;
-        b = UnityEngine.Vector3.Lerp(RunV.gRunHVDist, RunV.gRunHVRoundA_Start, a);
-        g.y = RunV.gRunHVStraightB_Angle;
-        } else if (af == av) {
-        a = (w - ag) / RunV.gRunHVStraightC_Length;
-        b = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundC_End, RunV.gRunHVRoundD_Start, a);
-        g.y = RunV.gRunHVStraightC_Angle;
-        } else if (ah == av) {
-        a = (w - ai) / RunV.gRunHVStraightD_Length;
-        b = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundE_End, RunV.gRunHVRoundF_Start, a);
-        g.y = RunV.gRunHVStraightD_Angle;
-        } else if (aj == av) {
+        if (lStraightA == lTrue) {
+        lRatio = (lActualHor - lStraightAStart) / RunV.gRunHVStraightA_Length;
+        lPos = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundF_End, RunV.gRunHVDist, lRatio);
+        lRot.y = RunV.gRunHVStraightA_Angle;
+        } else if (lStraightB == lTrue) {
+        lRatio = (lActualHor - lStraightBStart) / RunV.gRunHVStraightB_Length;
+        lPos = UnityEngine.Vector3.Lerp(RunV.gRunHVDist, RunV.gRunHVRoundA_Start, lRatio);
+        lRot.y = RunV.gRunHVStraightB_Angle;
+        } else if (lStraightC == lTrue) {
+        lRatio = (lActualHor - lStraightCStart) / RunV.gRunHVStraightC_Length;
+        lPos = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundC_End, RunV.gRunHVRoundD_Start, lRatio);
+        lRot.y = RunV.gRunHVStraightC_Angle;
+        } else if (lStraightD == lTrue) {
+        lRatio = (lActualHor - lStraightDStart) / RunV.gRunHVStraightD_Length;
+        lPos = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundE_End, RunV.gRunHVRoundF_Start, lRatio);
+        lRot.y = RunV.gRunHVStraightD_Angle;
+        } else if (lRoundA == lTrue) {
         // Bends map the distance covered into degrees of arc. Here a full RoundA_Length adds 28
         // degrees to a starting angle of 161. The +90 turns the heading into the radial direction
         // from the bend origin.
-        aa = (w - ak) / RunV.gRunHVRoundA_Length * 28;
-        z = 161 + aa;
-        b.x = RunV.gRunHVRoundA_Origin.x - RunV.gRunHVRoundA_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
-        b.z = RunV.gRunHVRoundA_Origin.z - RunV.gRunHVRoundA_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
+        lAddAngle = (lActualHor - lRoundAStart) / RunV.gRunHVRoundA_Length * 28;
+        lCurAngle = 161 + lAddAngle;
+        lPos.x = RunV.gRunHVRoundA_Origin.x - RunV.gRunHVRoundA_Radius * UnityEngine.Mathf.Sin((lCurAngle + 90) / 180f * RunV.gPI);
+        lPos.z = RunV.gRunHVRoundA_Origin.z - RunV.gRunHVRoundA_Radius * UnityEngine.Mathf.Cos((lCurAngle + 90) / 180f * RunV.gPI);
         // The facing angle runs in step with the arc angle, offset by a fixed amount per bend, so
         // the horse stays tangent to the curve.
-        g.y = 160.852F + aa;
-        } else if (al == av) {
-        aa = (w - am) / RunV.gRunHVRoundB_Length * 47;
-        z = 187 + aa;
-        b.x = RunV.gRunHVRoundB_Origin.x - RunV.gRunHVRoundB_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
-        b.z = RunV.gRunHVRoundB_Origin.z - RunV.gRunHVRoundB_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
-        g.y = 188.852F + aa;
-        } else if (an == av) {
-        aa = (w - ao) / RunV.gRunHVRoundC_Length * 56;
-        z = 236 + aa;
-        b.x = RunV.gRunHVRoundC_Origin.x - RunV.gRunHVRoundC_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
-        b.z = RunV.gRunHVRoundC_Origin.z - RunV.gRunHVRoundC_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
-        g.y = 235.852F + aa;
-        } else if (ap == av) {
-        aa = (w - aq) / RunV.gRunHVRoundD_Length * 26;
-        z = 292 + aa;
-        b.x = RunV.gRunHVRoundD_Origin.x - RunV.gRunHVRoundD_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
-        b.z = RunV.gRunHVRoundD_Origin.z - RunV.gRunHVRoundD_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
-        g.y = 293.834F + aa;
-        } else if (ar == av) {
-        aa = (w - @as) / RunV.gRunHVRoundE_Length * 39;
-        z = 321 + aa;
-        b.x = RunV.gRunHVRoundE_Origin.x - RunV.gRunHVRoundE_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
-        b.z = RunV.gRunHVRoundE_Origin.z - RunV.gRunHVRoundE_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
-        g.y = 319.834F + aa;
-        } else if (at == av) {
-        aa = (w - au) / RunV.gRunHVRoundF_Length * 160;
-        z = 2 + aa;
-        b.x = RunV.gRunHVRoundF_Origin.x - RunV.gRunHVRoundF_Radius * UnityEngine.Mathf.Sin((z + 90) / 180f * RunV.gPI);
-        b.z = RunV.gRunHVRoundF_Origin.z - RunV.gRunHVRoundF_Radius * UnityEngine.Mathf.Cos((z + 90) / 180f * RunV.gPI);
-        g.y = RunV.gRunHVStraightD_Angle + aa;
+        lRot.y = 160.852F + lAddAngle;
+        } else if (lRoundB == lTrue) {
+        lAddAngle = (lActualHor - lRoundBStart) / RunV.gRunHVRoundB_Length * 47;
+        lCurAngle = 187 + lAddAngle;
+        lPos.x = RunV.gRunHVRoundB_Origin.x - RunV.gRunHVRoundB_Radius * UnityEngine.Mathf.Sin((lCurAngle + 90) / 180f * RunV.gPI);
+        lPos.z = RunV.gRunHVRoundB_Origin.z - RunV.gRunHVRoundB_Radius * UnityEngine.Mathf.Cos((lCurAngle + 90) / 180f * RunV.gPI);
+        lRot.y = 188.852F + lAddAngle;
+        } else if (lRoundC == lTrue) {
+        lAddAngle = (lActualHor - lRoundCStart) / RunV.gRunHVRoundC_Length * 56;
+        lCurAngle = 236 + lAddAngle;
+        lPos.x = RunV.gRunHVRoundC_Origin.x - RunV.gRunHVRoundC_Radius * UnityEngine.Mathf.Sin((lCurAngle + 90) / 180f * RunV.gPI);
+        lPos.z = RunV.gRunHVRoundC_Origin.z - RunV.gRunHVRoundC_Radius * UnityEngine.Mathf.Cos((lCurAngle + 90) / 180f * RunV.gPI);
+        lRot.y = 235.852F + lAddAngle;
+        } else if (lRoundD == lTrue) {
+        lAddAngle = (lActualHor - lRoundDStart) / RunV.gRunHVRoundD_Length * 26;
+        lCurAngle = 292 + lAddAngle;
+        lPos.x = RunV.gRunHVRoundD_Origin.x - RunV.gRunHVRoundD_Radius * UnityEngine.Mathf.Sin((lCurAngle + 90) / 180f * RunV.gPI);
+        lPos.z = RunV.gRunHVRoundD_Origin.z - RunV.gRunHVRoundD_Radius * UnityEngine.Mathf.Cos((lCurAngle + 90) / 180f * RunV.gPI);
+        lRot.y = 293.834F + lAddAngle;
+        } else if (lRoundE == lTrue) {
+        lAddAngle = (lActualHor - lRoundEStart) / RunV.gRunHVRoundE_Length * 39;
+        lCurAngle = 321 + lAddAngle;
+        lPos.x = RunV.gRunHVRoundE_Origin.x - RunV.gRunHVRoundE_Radius * UnityEngine.Mathf.Sin((lCurAngle + 90) / 180f * RunV.gPI);
+        lPos.z = RunV.gRunHVRoundE_Origin.z - RunV.gRunHVRoundE_Radius * UnityEngine.Mathf.Cos((lCurAngle + 90) / 180f * RunV.gPI);
+        lRot.y = 319.834F + lAddAngle;
+        } else if (lRoundF == lTrue) {
+        lAddAngle = (lActualHor - lRoundFStart) / RunV.gRunHVRoundF_Length * 160;
+        lCurAngle = 2 + lAddAngle;
+        lPos.x = RunV.gRunHVRoundF_Origin.x - RunV.gRunHVRoundF_Radius * UnityEngine.Mathf.Sin((lCurAngle + 90) / 180f * RunV.gPI);
+        lPos.z = RunV.gRunHVRoundF_Origin.z - RunV.gRunHVRoundF_Radius * UnityEngine.Mathf.Cos((lCurAngle + 90) / 180f * RunV.gPI);
+        lRot.y = RunV.gRunHVStraightD_Angle + lAddAngle;
         }
 
         // Height comes from a separate profile along the distance and is independent of the
         // section chosen.
-        b.y = RunF.CalHVActualUpDown(w);
+        lPos.y = RunF.CalHVActualUpDown(lActualHor);
 
         // A positive lateral offset shifts the point perpendicular to the heading. A zero or
         // negative offset leaves it on the reference line.
-        if (!(x <= 0)) {
-        b.x = b.x - x * UnityEngine.Mathf.Sin((g.y + 90) / 180f * RunV.gPI);
-        b.z = b.z - x * UnityEngine.Mathf.Cos((g.y + 90) / 180f * RunV.gPI);
+        if (!(lActualVer <= 0)) {
+        lPos.x = lPos.x - lActualVer * UnityEngine.Mathf.Sin((lRot.y + 90) / 180f * RunV.gPI);
+        lPos.z = lPos.z - lActualVer * UnityEngine.Mathf.Cos((lRot.y + 90) / 180f * RunV.gPI);
         }
 
-        if (lCalPosOnly == av) {
-        lCCNewLookAt.x = b.x;
-        lCCNewLookAt.y = b.y;
-        lCCNewLookAt.z = b.z;
+        if (lCalPosOnly == lTrue) {
+        lCCNewLookAt.x = lPos.x;
+        lCCNewLookAt.y = lPos.y;
+        lCCNewLookAt.z = lPos.z;
         } 
         else {
-        lHorsePos[lHorse].x = b.x;
-        lHorsePos[lHorse].y = b.y;
-        lHorsePos[lHorse].z = b.z;
+        lHorsePos[lHorse].x = lPos.x;
+        lHorsePos[lHorse].y = lPos.y;
+        lHorsePos[lHorse].z = lPos.z;
 
-        lHorseRot[lHorse].y = g.y;
+        lHorseRot[lHorse].y = lRot.y;
 
         lHorseCamRot[lHorse].x = lHorseRot[lHorse].x;
         lHorseCamRot[lHorse].y = lHorseRot[lHorse].y;
         lHorseCamRot[lHorse].z = lHorseRot[lHorse].z;
         }
 
-        // r is set to 0 above and never changed, so this always takes the else branch and zeroes
+        // lLRStatus is set to 0 above and never changed, so this always takes the else branch and zeroes
         // the lean.
-        if (r == 1) {
+        if (lLRStatus == 1) {
         if (!(lHorseLRRotZ[lHorse] >= 4)) {
         lHorseLRRotZ[lHorse] = lHorseLRRotZ[lHorse] + 10 * RunV.gTimeElapsed * 0.001f;
 
         if (!(lHorseLRRotZ[lHorse] <= 4)) lHorseLRRotZ[lHorse] = 4;
         }
-        } else if (r == 2) {
+        } else if (lLRStatus == 2) {
         if (!(lHorseLRRotZ[lHorse] <= 0)) {
         lHorseLRRotZ[lHorse] = lHorseLRRotZ[lHorse] - 10 * RunV.gTimeElapsed * 0.001f;
 
