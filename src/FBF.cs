@@ -45,7 +45,6 @@ public class FBF : MonoBehaviour
 	/// </summary>
 	public static void FacebookLogin(int lType, bool lDisplayMsgBox, bool lLogin)
 	{
-		bool lFunRun = true;
 		if (New_ResultLogger.gFBLoginStatus == 0) {
 			gFBType 			= lType;
 			gFBDisplayMsgBox	= lDisplayMsgBox;
@@ -60,7 +59,7 @@ public class FBF : MonoBehaviour
 			// request state.
 			if (gFBType == 4) {
 				New_ResultLogger.gFBLoginStatus = 4;
-			} else if (lLogin == lFunRun) {
+			} else if (lLogin) {
 				New_ResultLogger.gFBLoginStatus = 1;
 				FacebookAndroid.login();
 				Debug.Log("FacebookAccess.login()");

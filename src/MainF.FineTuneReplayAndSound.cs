@@ -564,7 +564,6 @@ public partial class MainF : MonoBehaviour
 	{
 		// Ownership of the sound focus goes in this order: the controlled horse first, then the
 		// viewer's focus, and otherwise the current leader.
-		bool TRUE = true;
 		if(RunV.gRacUserControlHorse > 0)
 		{
 			lLastPeopleSoundHorNo = RunV.gRacUserControlHorse;
@@ -577,7 +576,7 @@ public partial class MainF : MonoBehaviour
 		{
 			lLastPeopleSoundHorNo = lRunViewerFocusHorse;
 		}
-		if(RunV.gRacMode != 6 && SoundF.gSoundOpen == TRUE && RunV.gRacStatus >= 8)
+		if(RunV.gRacMode != 6 && SoundF.gSoundOpen && RunV.gRacStatus >= 8)
 		{	
 			if(RunV.gRacUserControlHorse == 0) //no controlling horse.
 			{	
@@ -635,7 +634,7 @@ public partial class MainF : MonoBehaviour
 				}
 			}
 		}
-		else if(RunV.gRacMode == 6 && SoundF.gSoundOpen == TRUE)
+		else if(RunV.gRacMode == 6 && SoundF.gSoundOpen)
 		{
 			// In mode 6, once the followed horse passes the finish the crowd fades at 0.4 per
 			// second, and playback stops being refreshed when the volume goes below zero.

@@ -5,17 +5,15 @@ public partial class MainF : UnityEngine.MonoBehaviour {
     /// priority order.
     /// </summary>
     public void MouseUp() {
-        bool z;
-        z = true;
 
-        int a;
-        a = default(int);
+        int lBoxNo;
+        lBoxNo = default(int);
 
-        UnityEngine.Event g;
-        g = UnityEngine.Event.current;
+        UnityEngine.Event lEvent;
+        lEvent = UnityEngine.Event.current;
 
-        lPressPos.x = g.mousePosition.x;
-        lPressPos.y = g.mousePosition.y;
+        lPressPos.x = lEvent.mousePosition.x;
+        lPressPos.y = lEvent.mousePosition.y;
 
         lButtonUp = false;
 
@@ -37,23 +35,23 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 
         // While sharing is active, all input is ignored.
         if (lShareStatus > 0) {
-        } else if (RaceCard.gDisplayErrMsg == z) {
+        } else if (RaceCard.gDisplayErrMsg) {
         if (!isPress) {
         // The error dialog swallows every other button until it is dismissed.
-        if (lButtonUp == z && PubF.isButtonUp(ButMessageQuit, lPressPos.x, lPressPos.y, "ButMessageQuit", RunV.gTimeElapsed)) {
+        if (lButtonUp && PubF.isButtonUp(ButMessageQuit, lPressPos.x, lPressPos.y, "ButMessageQuit", RunV.gTimeElapsed)) {
         // lPressHold at 1000 appears to block repeated handling right after a click.
-        lPressHold = (float)1000;
+        lPressHold = 1000;
         RaceCard.gDisplayErrMsg = false;
         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
         isPress = true;
         }
         }
-        } else if (lResultScreen == z) {
+        } else if (lResultScreen) {
         if (!(lPressHold > 0)) {
         if (!isPress) {
         // The back button only works outside the tutorial, or at tutorial steps 5 and 11.
         if (StartupF.gShowHowToPlay == 0 || StartupF.gShowHowToPlay == 1 && (StartupF.gHowToPlayStep == 5 || StartupF.gHowToPlayStep == 11)) {
-        if (lButtonUp == z && PubF.isButtonUp(ButCloseResult, lPressPos.x, lPressPos.y, "ButCloseResult", RunV.gTimeElapsed)) {
+        if (lButtonUp && PubF.isButtonUp(ButCloseResult, lPressPos.x, lPressPos.y, "ButCloseResult", RunV.gTimeElapsed)) {
         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 
         // Saves the finishing order (1st to 3rd) into whichever tip source was chosen. Only the
@@ -72,11 +70,11 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         UnityEngine.PlayerPrefs.Save();
         }
 
-        lBackLoading = z;
-        lPressHold = (float)1000;
+        lBackLoading = true;
+        lPressHold = 1000;
         isPress = true;
         } else if (PubF.isMouseOver(ButCloseResult, lPressPos.x, lPressPos.y)) {
-        UnityEngine.GUI.DrawTexture(PubF.ARect((float)879, (float)2, (float)TexResult_back_light.width, (float)TexResult_back_light.height), TexResult_back_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+        UnityEngine.GUI.DrawTexture(PubF.ARect(879, 2, (float)TexResult_back_light.width, (float)TexResult_back_light.height), TexResult_back_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 
         StartupF.DrawTagMouseOver((int)ButCloseResult.xMin, (int)ButCloseResult.yMin, "Back", "返回");
 
@@ -86,13 +84,13 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 
         // Share starts the chain in Result_Share: screenshot, sign-in, tips to the server, post.
         if (!isPress && lShareType == 1) {
-        if (lButtonUp == z && PubF.isButtonUp(ButShareResult, lPressPos.x, lPressPos.y, "ButShareResult", RunV.gTimeElapsed)) {
+        if (lButtonUp && PubF.isButtonUp(ButShareResult, lPressPos.x, lPressPos.y, "ButShareResult", RunV.gTimeElapsed)) {
         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
         lShareStatus = 1;
-        lPressHold = (float)1000;
+        lPressHold = 1000;
         isPress = true;
         } else if (PubF.isMouseOver(ButShareResult, lPressPos.x, lPressPos.y)) {
-        UnityEngine.GUI.DrawTexture(ButShareResult, TexResult_share_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+        UnityEngine.GUI.DrawTexture(ButShareResult, TexResult_share_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
         isPress = true;
         }
         }
@@ -101,13 +99,13 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         if (RunV.gRacNo == 0 && StartupF.gShowHowToPlay == 1) {
 
         if (StartupF.gHowToPlayStep == 4 || StartupF.gHowToPlayStep == 11) {
-        if (StartupF.gHowToPlayStep == 4 && lButtonUp == z && PubF.isButtonUp(ButHowToPlayNext, lPressPos.x, lPressPos.y, "ButHowToPlayNext", RunV.gTimeElapsed)) {
+        if (StartupF.gHowToPlayStep == 4 && lButtonUp && PubF.isButtonUp(ButHowToPlayNext, lPressPos.x, lPressPos.y, "ButHowToPlayNext", RunV.gTimeElapsed)) {
         StartupF.gHowToPlayStep = 5;
         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
         isPress = true;
         }
 
-        if (lButtonUp == z && PubF.isButtonUp(ButHowToPlayClose, lPressPos.x, lPressPos.y, "ButHowToPlayClose", RunV.gTimeElapsed)) {
+        if (lButtonUp && PubF.isButtonUp(ButHowToPlayClose, lPressPos.x, lPressPos.y, "ButHowToPlayClose", RunV.gTimeElapsed)) {
         StartupF.ClearHowToPlayTexture();
         StartupF.gShowHowToPlay = 0;
         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -120,7 +118,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         if (!isPress) {
         if (RunV.gRacNo == 0 && StartupF.gShowHowToPlay == 1) {
 
-        if (StartupF.gHowToPlayStep == 5 && lButtonUp == z && PubF.isButtonUp(ButHowToPlayClose, lPressPos.x, lPressPos.y, "ButHowToPlayClose", RunV.gTimeElapsed)) {
+        if (StartupF.gHowToPlayStep == 5 && lButtonUp && PubF.isButtonUp(ButHowToPlayClose, lPressPos.x, lPressPos.y, "ButHowToPlayClose", RunV.gTimeElapsed)) {
         StartupF.ClearHowToPlayTexture();
         StartupF.gShowHowToPlay = 0;
         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -135,30 +133,30 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         // Horse boxes are clickable only once the last horse has started (the last running place;
         // scratched runners never start), and until the leader is 5000 past the last distance mark.
         if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[RunV.gNoofRacingHorse - RunV.gRacNoofScratch]] <= 0) && !(RunV.gRacRunHor[RunV.gRacRunSortHor[1]] >= RunV.gRacLastDistance[1] + 5000)) {
-        a = 1;
-        while (a <= RunV.gNoofRacingHorse) {
-        if (lButtonUp == z && PubF.isButtonUp(ButRace_box_no[a], lPressPos.x, lPressPos.y, "Race_Box_no" + a, RunV.gTimeElapsed)) {
+        lBoxNo = 1;
+        while (lBoxNo <= RunV.gNoofRacingHorse) {
+        if (lButtonUp && PubF.isButtonUp(ButRace_box_no[lBoxNo], lPressPos.x, lPressPos.y, "Race_Box_no" + lBoxNo, RunV.gTimeElapsed)) {
         // Clicking the box of the horse already in focus clears the focus, shown as 0.
-        if (lRunViewerFocusHorse == RunV.gRacRunSortHor[a]) lRunViewerFocusHorse = 0;
-        else lRunViewerFocusHorse = RunV.gRacRunSortHor[a];
+        if (lRunViewerFocusHorse == RunV.gRacRunSortHor[lBoxNo]) lRunViewerFocusHorse = 0;
+        else lRunViewerFocusHorse = RunV.gRacRunSortHor[lBoxNo];
 
         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
-        lPressHold = (float)1000;
+        lPressHold = 1000;
         isPress = true;
         break;
-        } else if (PubF.isMouseOver(ButRace_box_no[a], lPressPos.x, lPressPos.y)) {
-        DrawRaceBoxMouseOver(a);
+        } else if (PubF.isMouseOver(ButRace_box_no[lBoxNo], lPressPos.x, lPressPos.y)) {
+        DrawRaceBoxMouseOver(lBoxNo);
         isPress = true;
         break;
         }
 
-        a++;
+        lBoxNo++;
         }
         }
         }
 
         if (!isPress) {
-        if (lButtonUp == z && PubF.isButtonUp(ButSoundOnOff, lPressPos.x, lPressPos.y, "ButSoundOnOff", RunV.gTimeElapsed)) {
+        if (lButtonUp && PubF.isButtonUp(ButSoundOnOff, lPressPos.x, lPressPos.y, "ButSoundOnOff", RunV.gTimeElapsed)) {
         if (SoundF.gStopSound == 0) {
         SoundF.gStopSound = 1;
 
@@ -168,25 +166,25 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         }
 
         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
-        lPressHold = (float)1000;
+        lPressHold = 1000;
         isPress = true;
         } else if (PubF.isMouseOver(ButSoundOnOff, lPressPos.x, lPressPos.y)) {
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButSoundOnOff.xMin, ButSoundOnOff.yMin, PubF.AWidth(TexRace_music_light.width), PubF.AHeight(TexRace_music_light.height)), TexRace_music_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButSoundOnOff.xMin, ButSoundOnOff.yMin, PubF.AWidth(TexRace_music_light.width), PubF.AHeight(TexRace_music_light.height)), TexRace_music_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 
         isPress = true;
         }
         }
 
         if (!isPress) {
-        if (lButtonUp == z && PubF.isButtonUp(ButPauseOnOff, lPressPos.x, lPressPos.y, "ButPauseOnOff", RunV.gTimeElapsed)) {
+        if (lButtonUp && PubF.isButtonUp(ButPauseOnOff, lPressPos.x, lPressPos.y, "ButPauseOnOff", RunV.gTimeElapsed)) {
         if (!lProgramPause) lProgramPause = true;
         else lProgramPause = false;
 
         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
-        lPressHold = (float)1000;
+        lPressHold = 1000;
         isPress = true;
         } else if (PubF.isMouseOver(ButPauseOnOff, lPressPos.x, lPressPos.y)) {
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButPauseOnOff.xMin, ButPauseOnOff.yMin, PubF.AWidth(TexRace_play_pause_light.width), PubF.AHeight(TexRace_play_pause_light.height)), TexRace_play_pause_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButPauseOnOff.xMin, ButPauseOnOff.yMin, PubF.AWidth(TexRace_play_pause_light.width), PubF.AHeight(TexRace_play_pause_light.height)), TexRace_play_pause_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 
         isPress = true;
         }
@@ -197,13 +195,13 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         // The skip is offered only after the leader starts and before it reaches the second last
         // distance mark. It is also hidden once it has been used.
         if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]] <= 0) && !(RunV.gRacRunHor[RunV.gRacRunSortHor[1]] >= RunV.gRacLastDistance[2])) {
-        if (lButtonUp == z && PubF.isButtonUp(ButLast200, lPressPos.x, lPressPos.y, "ButLast200", RunV.gTimeElapsed)) {
-        lLast200 = z;
+        if (lButtonUp && PubF.isButtonUp(ButLast200, lPressPos.x, lPressPos.y, "ButLast200", RunV.gTimeElapsed)) {
+        lLast200 = true;
         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
-        lPressHold = (float)1000;
+        lPressHold = 1000;
         isPress = true;
         } else if (PubF.isMouseOver(ButLast200, lPressPos.x, lPressPos.y)) {
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButLast200.xMin, ButLast200.yMin, PubF.AWidth(TexRace_last200m_light.width), PubF.AHeight(TexRace_last200m_light.height)), TexRace_last200m_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButLast200.xMin, ButLast200.yMin, PubF.AWidth(TexRace_last200m_light.width), PubF.AHeight(TexRace_last200m_light.height)), TexRace_last200m_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 
         isPress = true;
         }
@@ -212,15 +210,15 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         }
 
         if (!isPress) {
-        if (lButtonUp == z && PubF.isButtonUp(ButCloseOnOff, lPressPos.x, lPressPos.y, "ButCloseOnOff", RunV.gTimeElapsed)) {
+        if (lButtonUp && PubF.isButtonUp(ButCloseOnOff, lPressPos.x, lPressPos.y, "ButCloseOnOff", RunV.gTimeElapsed)) {
         // Closing also unpauses the race, so the close can go ahead.
         lProgramPause = false;
-        lProgramClose = z;
+        lProgramClose = true;
         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
-        lPressHold = (float)1000;
+        lPressHold = 1000;
         isPress = true;
         } else if (PubF.isMouseOver(ButCloseOnOff, lPressPos.x, lPressPos.y)) {
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButCloseOnOff.xMin, ButCloseOnOff.yMin, PubF.AWidth(TexRace_cancel_light.width), PubF.AHeight(TexRace_cancel_light.height)), TexRace_cancel_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButCloseOnOff.xMin, ButCloseOnOff.yMin, PubF.AWidth(TexRace_cancel_light.width), PubF.AHeight(TexRace_cancel_light.height)), TexRace_cancel_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 
         isPress = true;
         }
@@ -228,14 +226,12 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         }
 
         // With nothing pressed or hovered, the hover tag timer resets.
-        if (!isPress) StartupF.PopMenuMouseOverInterval = (float)0;
+        if (!isPress) StartupF.PopMenuMouseOverInterval = 0;
     }
 
     public void DrawRaceBoxMouseOver(int x) {
-        bool z;
-        z = true;
 
-        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButRace_box_no[x].xMin, ButRace_box_no[x].yMin, PubF.AWidth(TexRace_box_light.width), PubF.AHeight(TexRace_box_light.height)), TexRace_box_light, UnityEngine.ScaleMode.StretchToFill, z, (float)0);
+        UnityEngine.GUI.DrawTexture(new UnityEngine.Rect(ButRace_box_no[x].xMin, ButRace_box_no[x].yMin, PubF.AWidth(TexRace_box_light.width), PubF.AHeight(TexRace_box_light.height)), TexRace_box_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
     }
 
     /// <summary>
@@ -244,8 +240,6 @@ public partial class MainF : UnityEngine.MonoBehaviour {
     /// then interpolates along it and pushes outward by the offset.
     /// </summary>
     public void CalHVActualHorPosition(int lHorse, bool lCamOnly, float lHorseHor, float lHorseVer, bool lCalPosOnly, float lPosHor, float lPosVer) {
-        bool lTrue;
-        lTrue = true;
 
         float lRatio;
         lRatio = default(float);
@@ -328,7 +322,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
 
         // Camera mode uses the given distance. With horse 0, it takes the lane of the horse whose
         // stand number is 7; if none matches, the lane stays 0.
-        if (lCamOnly == lTrue) {
+        if (lCamOnly) {
         lActualHor = lHorseHor;
 
         if (lHorse == 0) {
@@ -345,7 +339,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         lActualVer = (float)RunV.gRacRunVer[lHorse];
         }
         } 
-        else if (lCalPosOnly == lTrue) {
+        else if (lCalPosOnly) {
         lActualHor = lPosHor;
         lActualVer = lPosVer;
         } 
@@ -366,38 +360,38 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         // its start offset.
         if (!(lActualHor <= RunV.gRacDistance * 100)) {
         if (!(lActualHor <= RunV.gRunHVAfterPartDistance[7])) {
-        lStraightD = lTrue;
+        lStraightD = true;
         lStraightDStart = RunV.gRunHVAfterPartDistance[7];
         } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[6])) {
-        lRoundE = lTrue;
+        lRoundE = true;
         lRoundEStart = RunV.gRunHVAfterPartDistance[6];
         } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[5])) {
-        lRoundD = lTrue;
+        lRoundD = true;
         lRoundDStart = RunV.gRunHVAfterPartDistance[5];
         } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[4])) {
-        lStraightC = lTrue;
+        lStraightC = true;
         lStraightCStart = RunV.gRunHVAfterPartDistance[4];
         } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[3])) {
-        lRoundC = lTrue;
+        lRoundC = true;
         lRoundCStart = RunV.gRunHVAfterPartDistance[3];
         } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[2])) {
-        lRoundB = lTrue;
+        lRoundB = true;
         lRoundBStart = RunV.gRunHVAfterPartDistance[2];
         } else if (!(lActualHor <= RunV.gRunHVAfterPartDistance[1])) {
-        lRoundA = lTrue;
+        lRoundA = true;
         lRoundAStart = RunV.gRunHVAfterPartDistance[1];
         } else if (!(lActualHor <= RunV.gRacDistance * 100)) {
-        lStraightB = lTrue;
+        lStraightB = true;
         lStraightBStart = RunV.gRacDistance * 100;
         }
         } else if (!(lActualHor < RunV.gRunHVPartDistance[14]) && !(lActualHor > RunV.gRacDistance * 100)) {
-        lStraightA = lTrue;
+        lStraightA = true;
         lStraightAStart = RunV.gRunHVPartDistance[14];
         } else if (!(lActualHor < RunV.gRunHVPartDistance[13]) && !(lActualHor > RunV.gRunHVPartDistance[14])) {
-        lRoundF = lTrue;
+        lRoundF = true;
         lRoundFStart = RunV.gRunHVPartDistance[13];
         } else if (!(lActualHor < RunV.gRunHVPartDistance[12]) && !(lActualHor > RunV.gRunHVPartDistance[13])) {
-        lStraightD = lTrue;
+        lStraightD = true;
         lStraightDStart = RunV.gRunHVPartDistance[12];
         } else if (!(lActualHor < RunV.gRunHVPartDistance[11]) && !(lActualHor > RunV.gRunHVPartDistance[12])) {
         // A 1000 race starts on this stretch, so it is lerped from its own start point. The
@@ -408,7 +402,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         lRot.y = RunV.gRunHVStraightD_Angle;
         } 
         else {
-        lRoundE = lTrue;
+        lRoundE = true;
         lRoundEStart = RunV.gRunHVPartDistance[11];
         }
         } else if (!(lActualHor < RunV.gRunHVPartDistance[10]) && !(lActualHor > RunV.gRunHVPartDistance[11])) {
@@ -418,11 +412,11 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         lRot.y = RunV.gRunHVStraightD_Angle;
         } 
         else {
-        lRoundD = lTrue;
+        lRoundD = true;
         lRoundDStart = RunV.gRunHVPartDistance[10];
         }
         } else if (!(lActualHor < RunV.gRunHVPartDistance[9]) && !(lActualHor > RunV.gRunHVPartDistance[10])) {
-        lStraightC = lTrue;
+        lStraightC = true;
         lStraightCStart = RunV.gRunHVPartDistance[9];
         } else if (!(lActualHor < RunV.gRunHVPartDistance[8]) && !(lActualHor > RunV.gRunHVPartDistance[9])) {
         // A 1200 race starts here and is lerped from its own start point, the same way as the 1000
@@ -433,20 +427,20 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         lRot.y = RunV.gRunHVStraightC_Angle;
         } 
         else {
-        lRoundC = lTrue;
+        lRoundC = true;
         lRoundCStart = RunV.gRunHVPartDistance[8];
         }
         } else if (!(lActualHor < RunV.gRunHVPartDistance[7]) && !(lActualHor > RunV.gRunHVPartDistance[8])) {
-        lRoundB = lTrue;
+        lRoundB = true;
         lRoundBStart = RunV.gRunHVPartDistance[7];
         } else if (!(lActualHor < RunV.gRunHVPartDistance[6]) && !(lActualHor > RunV.gRunHVPartDistance[7])) {
-        lRoundA = lTrue;
+        lRoundA = true;
         lRoundAStart = RunV.gRunHVPartDistance[6];
         } else if (!(lActualHor < RunV.gRunHVPartDistance[5]) && !(lActualHor > RunV.gRunHVPartDistance[6])) {
-        lStraightB = lTrue;
+        lStraightB = true;
         lStraightBStart = RunV.gRunHVPartDistance[5];
         } else if (!(lActualHor < RunV.gRunHVPartDistance[4]) && !(lActualHor > RunV.gRunHVPartDistance[5])) {
-        lStraightA = lTrue;
+        lStraightA = true;
         lStraightAStart = RunV.gRunHVPartDistance[4];
         } else if (!(lActualHor < RunV.gRunHVPartDistance[3]) && !(lActualHor > RunV.gRunHVPartDistance[4])) {
         // An 1800 race starts here and is lerped from its own start point, the same way as the
@@ -457,11 +451,11 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         lRot.y = RunV.gRunHVStraightA_Angle;
         } 
         else {
-        lRoundF = lTrue;
+        lRoundF = true;
         lRoundFStart = RunV.gRunHVPartDistance[3];
         }
         } else if (!(lActualHor < RunV.gRunHVPartDistance[2]) && !(lActualHor > RunV.gRunHVPartDistance[3])) {
-        lStraightD = lTrue;
+        lStraightD = true;
         lStraightDStart = RunV.gRunHVPartDistance[2];
         } else if (!(lActualHor < RunV.gRunHVPartDistance[1]) && !(lActualHor > RunV.gRunHVPartDistance[2])) {
         // The first part is always lerped from the 2400 start point, with no distance check.
@@ -473,23 +467,23 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         // Straights are linear lerps from the section start, e.g. 50 units into a 200-long
         // straight gives lRatio = 0.25. No clamp is applied, so a distance past the section's length
         // extrapolates beyond its end point.
-        if (lStraightA == lTrue) {
+        if (lStraightA) {
         lRatio = (lActualHor - lStraightAStart) / RunV.gRunHVStraightA_Length;
         lPos = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundF_End, RunV.gRunHVDist, lRatio);
         lRot.y = RunV.gRunHVStraightA_Angle;
-        } else if (lStraightB == lTrue) {
+        } else if (lStraightB) {
         lRatio = (lActualHor - lStraightBStart) / RunV.gRunHVStraightB_Length;
         lPos = UnityEngine.Vector3.Lerp(RunV.gRunHVDist, RunV.gRunHVRoundA_Start, lRatio);
         lRot.y = RunV.gRunHVStraightB_Angle;
-        } else if (lStraightC == lTrue) {
+        } else if (lStraightC) {
         lRatio = (lActualHor - lStraightCStart) / RunV.gRunHVStraightC_Length;
         lPos = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundC_End, RunV.gRunHVRoundD_Start, lRatio);
         lRot.y = RunV.gRunHVStraightC_Angle;
-        } else if (lStraightD == lTrue) {
+        } else if (lStraightD) {
         lRatio = (lActualHor - lStraightDStart) / RunV.gRunHVStraightD_Length;
         lPos = UnityEngine.Vector3.Lerp(RunV.gRunHVRoundE_End, RunV.gRunHVRoundF_Start, lRatio);
         lRot.y = RunV.gRunHVStraightD_Angle;
-        } else if (lRoundA == lTrue) {
+        } else if (lRoundA) {
         // Bends map the distance covered into degrees of arc. Here a full RoundA_Length adds 28
         // degrees to a starting angle of 161. The +90 turns the heading into the radial direction
         // from the bend origin.
@@ -500,31 +494,31 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         // The facing angle runs in step with the arc angle, offset by a fixed amount per bend, so
         // the horse stays tangent to the curve.
         lRot.y = 160.852F + lAddAngle;
-        } else if (lRoundB == lTrue) {
+        } else if (lRoundB) {
         lAddAngle = (lActualHor - lRoundBStart) / RunV.gRunHVRoundB_Length * 47;
         lCurAngle = 187 + lAddAngle;
         lPos.x = RunV.gRunHVRoundB_Origin.x - RunV.gRunHVRoundB_Radius * UnityEngine.Mathf.Sin((lCurAngle + 90) / 180f * RunV.gPI);
         lPos.z = RunV.gRunHVRoundB_Origin.z - RunV.gRunHVRoundB_Radius * UnityEngine.Mathf.Cos((lCurAngle + 90) / 180f * RunV.gPI);
         lRot.y = 188.852F + lAddAngle;
-        } else if (lRoundC == lTrue) {
+        } else if (lRoundC) {
         lAddAngle = (lActualHor - lRoundCStart) / RunV.gRunHVRoundC_Length * 56;
         lCurAngle = 236 + lAddAngle;
         lPos.x = RunV.gRunHVRoundC_Origin.x - RunV.gRunHVRoundC_Radius * UnityEngine.Mathf.Sin((lCurAngle + 90) / 180f * RunV.gPI);
         lPos.z = RunV.gRunHVRoundC_Origin.z - RunV.gRunHVRoundC_Radius * UnityEngine.Mathf.Cos((lCurAngle + 90) / 180f * RunV.gPI);
         lRot.y = 235.852F + lAddAngle;
-        } else if (lRoundD == lTrue) {
+        } else if (lRoundD) {
         lAddAngle = (lActualHor - lRoundDStart) / RunV.gRunHVRoundD_Length * 26;
         lCurAngle = 292 + lAddAngle;
         lPos.x = RunV.gRunHVRoundD_Origin.x - RunV.gRunHVRoundD_Radius * UnityEngine.Mathf.Sin((lCurAngle + 90) / 180f * RunV.gPI);
         lPos.z = RunV.gRunHVRoundD_Origin.z - RunV.gRunHVRoundD_Radius * UnityEngine.Mathf.Cos((lCurAngle + 90) / 180f * RunV.gPI);
         lRot.y = 293.834F + lAddAngle;
-        } else if (lRoundE == lTrue) {
+        } else if (lRoundE) {
         lAddAngle = (lActualHor - lRoundEStart) / RunV.gRunHVRoundE_Length * 39;
         lCurAngle = 321 + lAddAngle;
         lPos.x = RunV.gRunHVRoundE_Origin.x - RunV.gRunHVRoundE_Radius * UnityEngine.Mathf.Sin((lCurAngle + 90) / 180f * RunV.gPI);
         lPos.z = RunV.gRunHVRoundE_Origin.z - RunV.gRunHVRoundE_Radius * UnityEngine.Mathf.Cos((lCurAngle + 90) / 180f * RunV.gPI);
         lRot.y = 319.834F + lAddAngle;
-        } else if (lRoundF == lTrue) {
+        } else if (lRoundF) {
         lAddAngle = (lActualHor - lRoundFStart) / RunV.gRunHVRoundF_Length * 160;
         lCurAngle = 2 + lAddAngle;
         lPos.x = RunV.gRunHVRoundF_Origin.x - RunV.gRunHVRoundF_Radius * UnityEngine.Mathf.Sin((lCurAngle + 90) / 180f * RunV.gPI);
@@ -543,7 +537,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         lPos.z = lPos.z - lActualVer * UnityEngine.Mathf.Cos((lRot.y + 90) / 180f * RunV.gPI);
         }
 
-        if (lCalPosOnly == lTrue) {
+        if (lCalPosOnly) {
         lCCNewLookAt.x = lPos.x;
         lCCNewLookAt.y = lPos.y;
         lCCNewLookAt.z = lPos.z;

@@ -317,7 +317,6 @@ public partial class MainF :  MonoBehaviour
 	public virtual void Result_Share() {		
 		// Once the upload has started, ShareTips sets lDataArrived to true. The comparison at
 		// state 6 therefore runs DataArrived only while a reply is still expected.
-		bool lDataArrivedVar=true;
 		
 		//lShareStatus
 		//0: Normal 
@@ -389,7 +388,7 @@ public partial class MainF :  MonoBehaviour
 			if (lShareBar>100) 
 				lShareBar = 100;
 				
-			if (lDataArrived == lDataArrivedVar) {
+			if (lDataArrived) {
 				DataArrived();
 			} 
 			
@@ -478,7 +477,6 @@ public partial class MainF :  MonoBehaviour
 	} 
 	
 	public virtual void DataArrived() {
-		bool lTrueVar=true;		
 		string lData = null;
 		//Errornous
 		if (NetF.gNetError>0) {
@@ -501,7 +499,7 @@ public partial class MainF :  MonoBehaviour
 			}
 			
 		//Normal
-		} else if (NetF.gNetStatus == 0 && NetF.gNetFinish == lTrueVar && PubF.inStr(NetF.gNetReceiveStr, RunV.gInd)>0) {
+		} else if (NetF.gNetStatus == 0 && NetF.gNetFinish && PubF.inStr(NetF.gNetReceiveStr, RunV.gInd)>0) {
 			TCPSocketProcess();
 		}
 	}

@@ -9,12 +9,11 @@ public partial class MainF : MonoBehaviour {
 	/// </summary>
 	public virtual void ChangeAnimationAction (int lHorseNo)
 	{
-		const bool C_On  = true;
 		if (RunV.gRacRunHor[lHorseNo] > 0) {
 			// The flag is raised when an idle clip starts. On the first running frame this stops
 			// the idle clips, so the check below sees nothing playing and a running clip is picked
 			// at once.
-			if (RunV.gHorseAnimationFirstTime[lHorseNo] == C_On) {
+			if (RunV.gHorseAnimationFirstTime[lHorseNo]) {
 				gRunHorse[lHorseNo].animation.Stop();
 				gRunJockey[lHorseNo].animation.Stop();
 				RunV.gHorseAnimationFirstTime[lHorseNo] = false;
@@ -86,18 +85,17 @@ public partial class MainF : MonoBehaviour {
 				}
 				gRunHorse[lHorseNo].animation.CrossFade(RunV.gRunHorseAction[RunV.gRacRunHorseActionNo[lHorseNo]],0.02f);
 				gRunJockey[lHorseNo].animation.CrossFade(RunV.gRunJockeyAction[RunV.gRacRunJockeyActionNo[lHorseNo]],0.02f);
-				RunV.gHorseAnimationFirstTime[lHorseNo] = C_On;
+				RunV.gHorseAnimationFirstTime[lHorseNo] = true;
 			}
 		} 
 	}
 	public virtual bool CheckHorseAnimationIsPlay (int lHorseNo)
 	{
 		bool lI = false;
-		const bool C_On  = true;
 		// Only horse clips 1..11 count, which covers both the running and idle sets above. Jockey
 		// clips are not checked, so the horse's clip alone decides when both are switched.
 		for(int i = 1; i <= 11; i++){
-			if (gRunHorse[lHorseNo].animation.IsPlaying(RunV.gRunHorseAction[i]) == C_On){
+			if (gRunHorse[lHorseNo].animation.IsPlaying(RunV.gRunHorseAction[i])){
 				lI = true;
 				break;
 			}
@@ -302,7 +300,6 @@ public partial class MainF : MonoBehaviour {
 	/// </summary>
 	public virtual void CalHorsePos ()
 	{
-		const bool C_On = true;
 		if (RunV.gRacMode == 6 || RunV.gRacMode == 7) {
 			if (RunV.gRacStatus == 6) {
 				RunV.gRacStatus = 7;
@@ -310,7 +307,7 @@ public partial class MainF : MonoBehaviour {
 				RunV.gRacStatus = 8;
 				RunV.gGateOpen = true; 
 			} else if (RunV.gRacStatus == 8){
-				if (lProgramClose == C_On) {
+				if (lProgramClose) {
 					lResultScreen = true;	
 				}else {
 					lRunInterval += RunV.gTimeElapsed;
@@ -329,7 +326,7 @@ public partial class MainF : MonoBehaviour {
 			if (RunV.gRacStatus == 4) {
 				RunV.gRacStatus = 6;
 			} else if (RunV.gRacStatus == 6) {
-				if (lProgramClose == C_On) {
+				if (lProgramClose) {
 				    RunV.gRacStatus = 7;
 				}else {
 					lGateDelateCount += RunV.gTimeElapsed;
@@ -343,7 +340,7 @@ public partial class MainF : MonoBehaviour {
 					}
 				}
 			} else if (RunV.gRacStatus == 7) {
-				if (lProgramClose == C_On) {
+				if (lProgramClose) {
 					RunV.gRacStatus = 8;
 				} else {
 					lRunCountDownFlag = (int)(lRunCountDownFlag + RunV.gTimeElapsed);
@@ -358,7 +355,7 @@ public partial class MainF : MonoBehaviour {
 			} else if (RunV.gRacStatus == 8) {
 				if (!RunV.gGateOpen) RunV.gGateOpen =true ;
 				lGetOnlineValue = false;
-				if (lProgramClose == C_On) {
+				if (lProgramClose) {
 					// Runs the whole remaining race in one call, with no per-frame interval, until
 					// the simulation sets status 9. This loop only ends if StartCalRunning or the
 					// calls after it eventually move gRacStatus to 9.
@@ -373,7 +370,7 @@ public partial class MainF : MonoBehaviour {
 					// When lLast200 is on and the leader has not reached gRacLastDistance[2], the
 					// race is fast-forwarded to that point within this one frame. Normal 45 ms
 					// stepping then resumes from there.
-					if (lLast200 == C_On && RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > 0 && RunV.gRacRunHor[RunV.gRacRunSortHor[1]] < RunV.gRacLastDistance[2]){ 
+					if (lLast200 && RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > 0 && RunV.gRacRunHor[RunV.gRacRunSortHor[1]] < RunV.gRacLastDistance[2]){ 
 						while (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] < RunV.gRacLastDistance[2]) {
 							StartCalRunning ();
 							lGetOnlineValue = true;
@@ -403,7 +400,7 @@ public partial class MainF : MonoBehaviour {
 			} else if (RunV.gRacStatus == 9) {
 				SoundF.StopAllSound();
 				RacingResult_Start();
-				if (lProgramClose == C_On) {
+				if (lProgramClose) {
 					lResultScreen = true;	
 				}else { 
 					// Switching to mode 6 hands the next calls to the replay branch, which then

@@ -418,7 +418,6 @@ public partial class MainF : MonoBehaviour
 
     public new virtual void ShatinScr_RenderAll()
     {
-        bool _allowDisp = true;
         int lHorNo;
         // lGetOnlineValue is set to true just before the check below, so the horse placement block
         // runs on every frame unless CalHorsePos changes the flag.
@@ -426,7 +425,7 @@ public partial class MainF : MonoBehaviour
         CalHorsePos();
         if (!lProgramClose)
         {
-            if (lGetOnlineValue == _allowDisp)
+            if (lGetOnlineValue)
             {
                 // With no focused horse, the pointer is moved to y = -1000 so that it is out of
                 // view.
@@ -545,7 +544,7 @@ public partial class MainF : MonoBehaviour
                 SoundControl();
             }
 
-            if (RunV.gRacControlView == _allowDisp)
+            if (RunV.gRacControlView)
             {
                 lCCCurViewFrustum = 50;
                 if (RunV.gRacStatus > 5)
@@ -645,12 +644,12 @@ public partial class MainF : MonoBehaviour
                         // track 2). Otherwise it is gRacLastDistance[4].
                         if ((RunV.gRacDistance >= 2000) && (RunV.gRacDistance <= 2400))
                         {
-                            if ((RunV.gGateOpen == _allowDisp) && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[10] - 60000))
+                            if (RunV.gGateOpen && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[10] - 60000))
                             {
                                 lGateHide = true;
                             }
                         }
-                        else if ((RunV.gGateOpen == _allowDisp) && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[4]))
+                        else if (RunV.gGateOpen && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[4]))
                         {
                             lGateHide = true;
                         }
@@ -659,12 +658,12 @@ public partial class MainF : MonoBehaviour
                     {
                         if ((RunV.gRacDistance >= 1650) && (RunV.gRacDistance <= 2400))
                         {
-                            if ((RunV.gGateOpen == _allowDisp) && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[10] - 20000))
+                            if (RunV.gGateOpen && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[10] - 20000))
                             {
                                 lGateHide = true;
                             }
                         }
-                        else if ((RunV.gGateOpen == _allowDisp) && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[4]))
+                        else if (RunV.gGateOpen && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[4]))
                         {
                             lGateHide = true;
                         }
@@ -673,12 +672,12 @@ public partial class MainF : MonoBehaviour
                     {
                         if ((RunV.gRacDistance >= 1650) && (RunV.gRacDistance <= 2000))
                         {
-                            if ((RunV.gGateOpen == _allowDisp) && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[10] - 60000))
+                            if (RunV.gGateOpen && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[10] - 60000))
                             {
                                 lGateHide = true;
                             }
                         }
-                        else if ((RunV.gGateOpen == _allowDisp) && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[4]))
+                        else if (RunV.gGateOpen && (RunV.gRacRunHor[RunV.gRacRunSortHor[1]] > RunV.gRacLastDistance[4]))
                         {
                             lGateHide = true;
                         }
@@ -687,7 +686,7 @@ public partial class MainF : MonoBehaviour
 
                 // The gate object is destroyed only once, because lGateHide stays true and the
                 // whole block is skipped on later frames.
-                if (lGateHide == _allowDisp)
+                if (lGateHide)
                 {
                     UnityEngine.Object.Destroy(gGateObject);
                 }

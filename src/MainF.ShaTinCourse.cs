@@ -8,7 +8,6 @@ public partial class MainF : MonoBehaviour {
 	/// position and rotation.
 	/// </summary>
 	public void CalActualHorPosition (int lHorse, bool lCamOnly, float lHorseHor, float lHorseVer, bool lCalPosOnly, float lPosHor, float lPosVer) {
-		bool b = true;
       Vector3 lPos = new Vector3();
       float lHorseRotY = 0;
       float lGrassDistance = 0;
@@ -20,7 +19,7 @@ public partial class MainF : MonoBehaviour {
       int lCamMode = 0;
       int lRun = 0;
       lCamMode = 0;
-      if (lCamOnly == b) {
+      if (lCamOnly) {
         lHor = lHorseHor;
         if (lHorse == 0) {
           for (lRun = 1; lRun <= RunV.gNoofRacingHorse; lRun++) {
@@ -34,7 +33,7 @@ public partial class MainF : MonoBehaviour {
           lVer = (float)RunV.gRacRunVer[lHorse] + RunV.gRunHorseActualHeight / (float)2;
         }
       }
-      else if (lCalPosOnly == b) {
+      else if (lCalPosOnly) {
         lHor = lPosHor;
         lVer = lPosVer;
       }
@@ -260,9 +259,9 @@ public partial class MainF : MonoBehaviour {
           }
         }
       }
-      if (lCamOnly == b) {
+      if (lCamOnly) {
       }
-      else if (lCalPosOnly == b) {
+      else if (lCalPosOnly) {
         lCCNewLookAt.x = lPos.x;
         lCCNewLookAt.y = lPos.y;
         lCCNewLookAt.z = lPos.z;

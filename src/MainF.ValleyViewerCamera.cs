@@ -15,7 +15,6 @@ public virtual void getHVViewerCam () { // if RunViewer selected
     // Current variables are CurDistance, CurAdj, LookAtCurAdj, CurViewFrustum these will gradually adjust to lCCDistance, lCCAdj, lCCLookAtCurAdj, lCCViewFrustum every 1/60 second upto the lCCSecond time
     // e.g.  from current viewfrustum 50 to 40 in 2 seconds, i.e. (50-40/2) eachtime it will automatically adjust viewfrustum
 
-	bool g = true;
 	int a;
 	// in some case at last few second 1.) side camera at 2nd arch - when horse pass finished striaght distance then enter the slope distance
 	lCCCamStop = false;
@@ -361,7 +360,7 @@ public virtual void getHVViewerCam () { // if RunViewer selected
 				lCCAdj = new Vector3(700, -200, 0);
 				lCCLookAtAdj=new Vector3(0, 250, 0);
 				// time sky done abt 17100, but using 200 only long to sky, so last 200 use 0 second
-				if (RunV.gRacMode==6 || lLast200==g) lCCSecond=0; else lCCSecond=5;
+				if (RunV.gRacMode==6 || lLast200) lCCSecond=0; else lCCSecond=5;
 				lCCStatus=142;
 				lCCViewFrustum=40;
 			} else if (RunV.gRacRunHor [lCCHorSortNo]<=RunV.gRunHVPartDistance [14]+24000) {

@@ -8,7 +8,6 @@ public partial class MainF : MonoBehaviour
 	/// </summary>
 	public virtual void  getViewerCam()
 	{
-		bool w = true;
 		
 		int a;
 		a=0;
@@ -663,7 +662,7 @@ public partial class MainF : MonoBehaviour
 				}
 				// w is true here, so this checks whether lLast200 is set. It forces an immediate
 				// cut.
-				if (lLast200 == w) {
+				if (lLast200) {
 					lCCSecond=0;
 				}
 			} else if (RunV.gRacRunHor[lCCHorSortNo] >= RunV.gRacLastDistance[1] + 5000 & RunV.gRacRunHor[lCCHorSortNo] <= RunV.gRacDistance * 100) {

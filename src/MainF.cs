@@ -356,7 +356,6 @@ public partial class MainF : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool isTrue = true;
 		// gTimeElapsed is in milliseconds. Other code subtracts it from millisecond counters such
 		// as lPressHold.
 		RunV.gTimeElapsed = Time.deltaTime * 1000;
@@ -369,7 +368,7 @@ public partial class MainF : MonoBehaviour
 		// The first frame does the scene setup instead of rendering. Start has already run
 		// SetDisplayLevel, so objects destroyed there are gone before the Prepare_* steps run.
 		// gRacMode is set to 8 only after the setup finishes.
-		if (RunV.gFirstLoad == isTrue)
+		if (RunV.gFirstLoad)
 		{
 			RunV.gFirstLoad = false;
 			// Track 2 skips ShatinScr_Init. ShatinScr_Start and Prepare_HVGate run for both
@@ -447,7 +446,7 @@ public partial class MainF : MonoBehaviour
 		// set, because runners are numbered from 1.
 		for (; i < ((Array)this.ButRace_box_no).Length; i++)
 		{
-			this.ButRace_box_no[i] = (new Rect((float)(Screen.width + 100), (float)(Screen.height + 100), (float)1, (float)1));
+			this.ButRace_box_no[i] = (new Rect((float)(Screen.width + 100), (float)(Screen.height + 100), 1, 1));
 		}
 		i = 1;
 		for (; i <= boxCount; i++)
@@ -459,7 +458,6 @@ public partial class MainF : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool isTrue = true;
 		int c;
 		if (this.MenuSkin)
 		{
@@ -467,7 +465,7 @@ public partial class MainF : MonoBehaviour
 		}
 		// The result screen and the race overlay are exclusive. The press-hold handling and system
 		// info below run in both.
-		if (this.lResultScreen == isTrue)
+		if (this.lResultScreen)
 		{
 			this.Draw_RacingResult();
 			this.DisplayRacingResult();
@@ -481,7 +479,7 @@ public partial class MainF : MonoBehaviour
 			}
 			// Cases 1, 2, 5 and 6 show the same connection-failure text. Any lMsgNo value outside
 			// 1 to 6 shows no box while the error flag stays set.
-			if (RaceCard.gDisplayErrMsg == isTrue)
+			if (RaceCard.gDisplayErrMsg)
 			{
 				int msgNo;
 				msgNo = this.lMsgNo;
@@ -509,7 +507,7 @@ public partial class MainF : MonoBehaviour
 			}
 			// lisLoading makes sure LoadLevel is called only once, even though OnGUI keeps
 			// running, and the loading bar keeps drawing, until the scene changes.
-			if (this.lBackLoading == isTrue)
+			if (this.lBackLoading)
 			{
 				StartupF.DrawLoadingBar();
 				if (!this.lisLoading)

@@ -433,7 +433,6 @@ public partial class RaceCard : MonoBehaviour
 	/// </summary>
 	public virtual void ChangeWeight(int lNewWeight)
 	{
-		bool flag = true;
 		int index = 0;
 		string text = null;
 		bool flag2 = false;
@@ -449,7 +448,7 @@ public partial class RaceCard : MonoBehaviour
 				flag2 = true;
 			}
 		}
-		if (flag2 == flag)
+		if (flag2)
 		{
 			SaveUndoList(text);
 		}
@@ -462,7 +461,6 @@ public partial class RaceCard : MonoBehaviour
 	/// </summary>
 	public virtual void ChangeJockey(int lNewJockey)
 	{
-		bool flag = true;
 		int index = 0;
 		string text = null;
 		bool flag2 = false;
@@ -501,7 +499,7 @@ public partial class RaceCard : MonoBehaviour
 				flag2 = true;
 			}
 		}
-		if (flag2 == flag)
+		if (flag2)
 		{
 			SaveUndoList(text);
 		}
@@ -513,7 +511,6 @@ public partial class RaceCard : MonoBehaviour
 	/// </summary>
 	public virtual void ChangeAbility(int lNewAbility)
 	{
-		bool flag = true;
 		int index = 0;
 		string text = null;
 		bool flag2 = false;
@@ -527,7 +524,7 @@ public partial class RaceCard : MonoBehaviour
 				flag2 = true;
 			}
 		}
-		if (flag2 == flag)
+		if (flag2)
 		{
 			SaveUndoList(text);
 		}
@@ -540,7 +537,6 @@ public partial class RaceCard : MonoBehaviour
 	/// </summary>
 	public virtual void ChangeMinDistance(int lNewMinDistance)
 	{
-		bool flag = true;
 		int index = 0;
 		string text = null;
 		bool flag2 = false;
@@ -559,7 +555,7 @@ public partial class RaceCard : MonoBehaviour
 				flag2 = true;
 			}
 		}
-		if (flag2 == flag)
+		if (flag2)
 		{
 			SaveUndoList(text);
 		}
@@ -571,7 +567,6 @@ public partial class RaceCard : MonoBehaviour
 	/// </summary>
 	public virtual void ChangeMaxDistance(int lNewMaxDistance)
 	{
-		bool flag = true;
 		int index = 0;
 		string text = null;
 		bool flag2 = false;
@@ -590,7 +585,7 @@ public partial class RaceCard : MonoBehaviour
 				flag2 = true;
 			}
 		}
-		if (flag2 == flag)
+		if (flag2)
 		{
 			SaveUndoList(text);
 		}
@@ -598,7 +593,6 @@ public partial class RaceCard : MonoBehaviour
 
 	public virtual void ChangeCondition(int lNewCondition)
 	{
-		bool flag = true;
 		int index = 0;
 		string text = null;
 		bool flag2 = false;
@@ -612,7 +606,7 @@ public partial class RaceCard : MonoBehaviour
 				flag2 = true;
 			}
 		}
-		if (flag2 == flag)
+		if (flag2)
 		{
 			SaveUndoList(text);
 		}
@@ -623,7 +617,6 @@ public partial class RaceCard : MonoBehaviour
 	/// </summary>
 	public virtual void ChangeRunningMethod(int lNewRunningMethod)
 	{
-		bool flag = true;
 		int index = 0;
 		string text = null;
 		bool flag2 = false;
@@ -637,7 +630,7 @@ public partial class RaceCard : MonoBehaviour
 				flag2 = true;
 			}
 		}
-		if (flag2 == flag)
+		if (flag2)
 		{
 			SaveUndoList(text);
 		}

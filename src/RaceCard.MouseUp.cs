@@ -14,7 +14,6 @@ public partial class RaceCard : MonoBehaviour
     /// </summary>
     public virtual void  MouseUp ()
     {
-        bool holderb = true;
         int holderi = 0;
         // Event.current is only set during OnGUI; the press position is read from it rather than
         // from Input so it matches GUI coordinates.
@@ -46,8 +45,8 @@ public partial class RaceCard : MonoBehaviour
         isPress = false;
         // While the error message is shown, only its quit button is live; all other screens are
         // skipped so the message is modal.
-        if (gDisplayErrMsg == holderb) {
-            if (((!isPress) && (lButtonUp == holderb) && PubF.isButtonUp(ButMessageQuit, lPressPos.x, lPressPos.y, "ButMessageQuit", RunV.gTimeElapsed))) {
+        if (gDisplayErrMsg) {
+            if ((!isPress && lButtonUp && PubF.isButtonUp(ButMessageQuit, lPressPos.x, lPressPos.y, "ButMessageQuit", RunV.gTimeElapsed))) {
                 // lPressHold is set after most actions, 1000 for screen changes and list picks and
                 // 500 for grid cells and paging; it appears to hold off input for a while after an
                 // action.
@@ -67,7 +66,7 @@ public partial class RaceCard : MonoBehaviour
                     // The Next button is live only on the listed tutorial steps; other steps are
                     // moved on by other actions, such as Run on steps 3 and 10 or Back on step 12.
                     if (((StartupF.gHowToPlayStep == 2) || (StartupF.gHowToPlayStep == 6) || (StartupF.gHowToPlayStep == 7) || (StartupF.gHowToPlayStep == 8) || (StartupF.gHowToPlayStep == 9))) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButHowToPlayNext, lPressPos.x, lPressPos.y, "ButHowToPlayNext", RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButtonUp(ButHowToPlayNext, lPressPos.x, lPressPos.y, "ButHowToPlayNext", RunV.gTimeElapsed))) {
                             if ((StartupF.gHowToPlayStep == 2)) {
                                 StartupF.gHowToPlayStep = 3;
                             }
@@ -101,7 +100,7 @@ public partial class RaceCard : MonoBehaviour
                             isPress = true;
                         }
                     }
-                    if (((!isPress) && (lButtonUp == holderb) && PubF.isButtonUp(ButHowToPlayClose, lPressPos.x, lPressPos.y, "ButHowToPlayClose", RunV.gTimeElapsed))) {
+                    if ((!isPress && lButtonUp && PubF.isButtonUp(ButHowToPlayClose, lPressPos.x, lPressPos.y, "ButHowToPlayClose", RunV.gTimeElapsed))) {
                         // Closing the tutorial frees its textures first, then clears the flag so
                         // the normal toolbar guards (gShowHowToPlay == 0) become live on the next
                         // pass.
@@ -113,7 +112,7 @@ public partial class RaceCard : MonoBehaviour
                 }
                 // Race selection is hidden during the tutorial and on the practice race.
                 if (((!isPress) && (RunV.gRacNo != 0) && (StartupF.gShowHowToPlay == 0))) {
-                    if (((lButtonUp == holderb) && PubF.isButtonUp(ButSelectRace, lPressPos.x, lPressPos.y, "SelectRace", RunV.gTimeElapsed))) {
+                    if ((lButtonUp && PubF.isButtonUp(ButSelectRace, lPressPos.x, lPressPos.y, "SelectRace", RunV.gTimeElapsed))) {
                         gRaceCardScreen = 2;
                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                         isPress = true;
@@ -134,7 +133,7 @@ public partial class RaceCard : MonoBehaviour
                     }
                 }
                 if (((!isPress) && (StartupF.gShowHowToPlay == 0))) {
-                    if (((lButtonUp == holderb) && PubF.isButtonUp(ButHelp, lPressPos.x, lPressPos.y, "Help", RunV.gTimeElapsed))) {
+                    if ((lButtonUp && PubF.isButtonUp(ButHelp, lPressPos.x, lPressPos.y, "Help", RunV.gTimeElapsed))) {
                         gRaceCardScreen = 4;
                         lHelpNo = 0;
                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -150,8 +149,8 @@ public partial class RaceCard : MonoBehaviour
                 }
                 // The toolbar edit buttons (tips, save, select all, undo, grid, pop-ups) need
                 // lHaveDefaultTip, so they stay inert until the race has tip data loaded.
-                if (((!isPress) && (RunV.gRacNo != 0) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
-                    if (((lButtonUp == holderb) && PubF.isButtonUp(ButDefaultTips, lPressPos.x, lPressPos.y, "DefaultTips", RunV.gTimeElapsed))) {
+                if ((!isPress && (RunV.gRacNo != 0) && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
+                    if ((lButtonUp && PubF.isButtonUp(ButDefaultTips, lPressPos.x, lPressPos.y, "DefaultTips", RunV.gTimeElapsed))) {
                         // Any unsaved edits (lUndoIndex > 0) on a real race go through the save
                         // confirm on screen 5 first. lAfterConfirmSaveAction records what to do
                         // after it, 5 being open the tips screen; ConfirmSaveAction acts on it.
@@ -196,8 +195,8 @@ public partial class RaceCard : MonoBehaviour
                     }
                 }
                 // Save is offered only on real races, and only when lSaveButton allows it.
-                if (((!isPress) && (RunV.gRacNo != 0) && (lSaveButton == holderb) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
-                    if (((lButtonUp == holderb) && PubF.isButtonUp(ButSave, lPressPos.x, lPressPos.y, "ButSave", RunV.gTimeElapsed))) {
+                if ((!isPress && (RunV.gRacNo != 0) && lSaveButton && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
+                    if ((lButtonUp && PubF.isButtonUp(ButSave, lPressPos.x, lPressPos.y, "ButSave", RunV.gTimeElapsed))) {
                         // Action 0 after confirm means the save itself was the goal, with no
                         // further navigation.
                         lAfterConfirmSaveAction = 0;
@@ -215,8 +214,8 @@ public partial class RaceCard : MonoBehaviour
                 }
                 // lSelectAllButtonStatus drives both visibility and label: 0 hides it, 1 shows
                 // Select All, 2 shows Clear All.
-                if (((!isPress) && (lSelectAllButtonStatus > 0) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
-                    if (((lButtonUp == holderb) && PubF.isButtonUp(ButSelectAll, lPressPos.x, lPressPos.y, "SelectAll", RunV.gTimeElapsed))) {
+                if ((!isPress && (lSelectAllButtonStatus > 0) && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
+                    if ((lButtonUp && PubF.isButtonUp(ButSelectAll, lPressPos.x, lPressPos.y, "SelectAll", RunV.gTimeElapsed))) {
                         SelectAll();
                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                         isPress = true;
@@ -236,8 +235,8 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                 }
-                if (((!isPress) && (lUndoIndex > 0) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
-                    if (((lButtonUp == holderb) && PubF.isButtonUp(ButUndo, lPressPos.x, lPressPos.y, "Undo", RunV.gTimeElapsed))) {
+                if ((!isPress && (lUndoIndex > 0) && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
+                    if ((lButtonUp && PubF.isButtonUp(ButUndo, lPressPos.x, lPressPos.y, "Undo", RunV.gTimeElapsed))) {
                         UndoProcess();
                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                         isPress = true;
@@ -256,8 +255,8 @@ public partial class RaceCard : MonoBehaviour
                 // changing it.
                 if (((!isPress) 
                             && (StartupF.gShowHowToPlay == 0) || ((StartupF.gShowHowToPlay == 1) && ((StartupF.gHowToPlayStep == 3) || (StartupF.gHowToPlayStep == 10))))) {
-                    if ((lHaveDefaultTip == holderb)) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButRun, lPressPos.x, lPressPos.y, "Run", RunV.gTimeElapsed))) {
+                    if (lHaveDefaultTip) {
+                        if ((lButtonUp && PubF.isButtonUp(ButRun, lPressPos.x, lPressPos.y, "Run", RunV.gTimeElapsed))) {
                             // A draw layout that fails CheckDrawValid shows message 1 and never
                             // starts the race.
                             if ((!CheckDrawValid())) {
@@ -274,7 +273,7 @@ public partial class RaceCard : MonoBehaviour
                                 else {
                                     // The run starts only when CheckRaceInfoValid passes; if it
                                     // fails the screen stays at 1 with no message set here.
-                                    if ((CheckRaceInfoValid() == holderb)) {
+                                    if (CheckRaceInfoValid()) {
                                         MainF.StartRun();
                                         gRaceCardScreen = 3;
                                     }
@@ -296,7 +295,7 @@ public partial class RaceCard : MonoBehaviour
                 // an earlier block took the release.
                 if (((!isPress) 
                             && (StartupF.gShowHowToPlay == 0) || ((StartupF.gShowHowToPlay == 1) && (StartupF.gHowToPlayStep == 12)))) {
-                    if (((lButtonUp == holderb) && PubF.isButtonUp(ButBack, lPressPos.x, lPressPos.y, "Back", RunV.gTimeElapsed))) {
+                    if ((lButtonUp && PubF.isButtonUp(ButBack, lPressPos.x, lPressPos.y, "Back", RunV.gTimeElapsed))) {
                         // Unsaved edits go through confirm with action 1, which stands for Back.
                         if (((lUndoIndex > 0) && (RunV.gRacNo != 0))) {
                             lAfterConfirmSaveAction = 1;
@@ -313,7 +312,7 @@ public partial class RaceCard : MonoBehaviour
                         }
                         // Saved tips are written to prefs once on leaving a real race, whichever
                         // way it is left, and the flag is cleared so this is not repeated.
-                        if (((gHaveSaveTips == holderb) && (RunV.gRacNo != 0))) {
+                        if ((gHaveSaveTips && (RunV.gRacNo != 0))) {
                             gHaveSaveTips = false;
                             StartupF.PrefsSave();
                         }
@@ -330,11 +329,11 @@ public partial class RaceCard : MonoBehaviour
                 }
                 // Pop-up lists are 1-based; slot 0 of each button array is never tested. Draw
                 // entries show only for runners with a positive gSRunStrNo in this race.
-                if (((!isPress) && (lSelDrawPopMenu == holderb) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
+                if ((!isPress && lSelDrawPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
                     holderi = 1;
                     for (; (holderi < ButPopDraw.Length); holderi++) {
                         if ((StartupF.gSRunStrNo[RunV.gRacNo, holderi] > 0)) {
-                            if (((lButtonUp == holderb) && PubF.isButtonUp(ButPopDraw[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopDraw", holderi.ToString()), RunV.gTimeElapsed))) {
+                            if ((lButtonUp && PubF.isButtonUp(ButPopDraw[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopDraw", holderi.ToString()), RunV.gTimeElapsed))) {
                                 // Picking a draw swaps it with the runner that held it. The list
                                 // is closed and the matching grid highlight (column 1) is cleared
                                 // together, so no stale selection remains.
@@ -356,10 +355,10 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                 }
-                if (((!isPress) && (lSelWeightPopMenu == holderb) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
+                if ((!isPress && lSelWeightPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
                     holderi = 1;
                     for (; (holderi < ButPopWeight.Length); holderi++) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButPopWeight[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopWeight", holderi.ToString()), RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopWeight[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopWeight", holderi.ToString()), RunV.gTimeElapsed))) {
                             // The weight list may have more buttons than entries; only slots 1 to
                             // 21 act. A press on a slot past 21 is still consumed, so it cannot
                             // fall through to the grid behind the open list.
@@ -384,10 +383,10 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                 }
-                if (((!isPress) && (lSelJockeyPopMenu == holderb) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
+                if ((!isPress && lSelJockeyPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
                     holderi = 1;
                     for (; (holderi < ButPopJockey.Length); holderi++) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButPopJockey[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopJockey", holderi.ToString()), RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopJockey[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopJockey", holderi.ToString()), RunV.gTimeElapsed))) {
                             // Only slots up to gNoofSelectJockey act; later slots swallow the
                             // press, as with weight.
                             if ((holderi <= StartupF.gNoofSelectJockey)) {
@@ -411,10 +410,10 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                 }
-                if (((!isPress) && (lSelAbilityPopMenu == holderb) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
+                if ((!isPress && lSelAbilityPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
                     holderi = 1;
                     for (; (holderi < ButPopAbility.Length); holderi++) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButPopAbility[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopAbility", holderi.ToString()), RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopAbility[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopAbility", holderi.ToString()), RunV.gTimeElapsed))) {
                             // Every ability slot acts; the list shows a window of values starting
                             // at lSelectAbilityStart and is paged by the up and down buttons
                             // below.
@@ -435,11 +434,11 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                 }
-                if (((!isPress) && (lSelAbilityPopMenu == holderb) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
+                if ((!isPress && lSelAbilityPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
                     // Page up moves the window back 10 only when at least 11, so
                     // lSelectAbilityStart never drops below 1; for example 21 becomes 11, and 11
                     // becomes 1.
-                    if (((lButtonUp == holderb) && PubF.isButtonUp(ButPopAbilityUp, lPressPos.x, lPressPos.y, "SelectRace_PopAbilityUp", RunV.gTimeElapsed))) {
+                    if ((lButtonUp && PubF.isButtonUp(ButPopAbilityUp, lPressPos.x, lPressPos.y, "SelectRace_PopAbilityUp", RunV.gTimeElapsed))) {
                         if ((lSelectAbilityStart >= 11)) {
                             lSelectAbilityStart = (lSelectAbilityStart - 10);
                             ChangeAbilityList();
@@ -459,8 +458,8 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                 }
-                if (((!isPress) && (lSelAbilityPopMenu == holderb) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
-                    if (((lButtonUp == holderb) && PubF.isButtonUp(ButPopAbilityDown, lPressPos.x, lPressPos.y, "SelectRace_PopAbilityDown", RunV.gTimeElapsed))) {
+                if ((!isPress && lSelAbilityPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
+                    if ((lButtonUp && PubF.isButtonUp(ButPopAbilityDown, lPressPos.x, lPressPos.y, "SelectRace_PopAbilityDown", RunV.gTimeElapsed))) {
                         // Page down moves on 10 only while at most 131, so the window start stays
                         // at or below 141; for example 131 becomes 141, and 141 stays put.
                         if ((lSelectAbilityStart <= 131)) {
@@ -480,10 +479,10 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                 }
-                if (((!isPress) && (lSelMinDistancePopMenu == holderb) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
+                if ((!isPress && lSelMinDistancePopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
                     holderi = 1;
                     for (; (holderi < ButPopMinDistance.Length); holderi++) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButPopMinDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopMinDistance", holderi.ToString()), RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopMinDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopMinDistance", holderi.ToString()), RunV.gTimeElapsed))) {
                             // Distance slots act only within lSelDistanceList; slot 0 of that list
                             // is not offered, so a list of length n gives picks 1 to n-1.
                             if ((holderi < lSelDistanceList.Length)) {
@@ -507,10 +506,10 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                 }
-                if (((!isPress) && (lSelMaxDistancePopMenu == holderb) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
+                if ((!isPress && lSelMaxDistancePopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
                     holderi = 1;
                     for (; (holderi < ButPopMaxDistance.Length); holderi++) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButPopMaxDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopMaxDistance", holderi.ToString()), RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopMaxDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopMaxDistance", holderi.ToString()), RunV.gTimeElapsed))) {
                             if ((holderi < lSelDistanceList.Length)) {
                                 ChangeMaxDistance(holderi);
                                 lSelMaxDistancePopMenu = false;
@@ -532,10 +531,10 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                 }
-                if (((!isPress) && (lSelConditionPopMenu == holderb) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
+                if ((!isPress && lSelConditionPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
                     holderi = 1;
                     for (; (holderi < ButPopCondition.Length); holderi++) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButPopCondition[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopCondition", holderi.ToString()), RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopCondition[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopCondition", holderi.ToString()), RunV.gTimeElapsed))) {
                             ChangeCondition(holderi);
                             lSelConditionPopMenu = false;
                             ClearAllSelectGrid(7, 0);
@@ -553,10 +552,10 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                 }
-                if (((!isPress) && (lSelRunningMethodPopMenu == holderb) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
+                if ((!isPress && lSelRunningMethodPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
                     holderi = 1;
                     for (; (holderi < ButPopRunningMethod.Length); holderi++) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButPopRunningMethod[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopRunningMethod", holderi.ToString()), RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopRunningMethod[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopRunningMethod", holderi.ToString()), RunV.gTimeElapsed))) {
                             // Only running methods 1 to 4 act; any other slot just swallows the
                             // press.
                             if ((holderi <= 4)) {
@@ -582,7 +581,7 @@ public partial class RaceCard : MonoBehaviour
                 }
                 // The runner grid: rows are 1-based runners, skipping empty and scratched ones.
                 // Columns are tested left to right and the first hit ends the loop.
-                if (((!isPress) && (StartupF.gShowHowToPlay == 0) && (lHaveDefaultTip == holderb))) {
+                if ((!isPress && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
                     holderi = 1;
                     for (; (holderi < ButDraw.Length); holderi++) {
                         if (((StartupF.gSRunStrNo[RunV.gRacNo, holderi] > 0) && (StartupF.gSRunScratch[RunV.gRacNo, holderi] == 0))) {
@@ -590,7 +589,7 @@ public partial class RaceCard : MonoBehaviour
                             // practice race; on real races only the ability, distance, condition
                             // and running-method columns respond.
                             if ((RunV.gRacNo == 0)) {
-                                if (((lButtonUp == holderb) && PubF.isButtonUp(ButDraw[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Draw", holderi.ToString()), RunV.gTimeElapsed))) {
+                                if ((lButtonUp && PubF.isButtonUp(ButDraw[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Draw", holderi.ToString()), RunV.gTimeElapsed))) {
                                     SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                     lSelGrid = 1;
                                     SelecGrid(lSelGrid, holderi);
@@ -611,7 +610,7 @@ public partial class RaceCard : MonoBehaviour
                                         break;
                                     }
                                     else {
-                                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButWeight[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Weight", holderi.ToString()), RunV.gTimeElapsed))) {
+                                        if ((lButtonUp && PubF.isButtonUp(ButWeight[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Weight", holderi.ToString()), RunV.gTimeElapsed))) {
                                             SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                             lSelGrid = 2;
                                             SelecGrid(lSelGrid, holderi);
@@ -626,7 +625,7 @@ public partial class RaceCard : MonoBehaviour
                                                 break;
                                             }
                                             else {
-                                                if (((lButtonUp == holderb) && PubF.isButtonUp(ButJockey[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Jockey", holderi.ToString()), RunV.gTimeElapsed))) {
+                                                if ((lButtonUp && PubF.isButtonUp(ButJockey[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Jockey", holderi.ToString()), RunV.gTimeElapsed))) {
                                                     SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                     lSelGrid = 3;
                                                     SelecGrid(lSelGrid, holderi);
@@ -646,7 +645,7 @@ public partial class RaceCard : MonoBehaviour
                                     }
                                 }
                             }
-                            if (((lButtonUp == holderb) && PubF.isButtonUp(ButAbility[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Ability", holderi.ToString()), RunV.gTimeElapsed))) {
+                            if ((lButtonUp && PubF.isButtonUp(ButAbility[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Ability", holderi.ToString()), RunV.gTimeElapsed))) {
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                 lSelGrid = 4;
                                 SelecGrid(lSelGrid, holderi);
@@ -661,7 +660,7 @@ public partial class RaceCard : MonoBehaviour
                                     break;
                                 }
                                 else {
-                                    if (((lButtonUp == holderb) && PubF.isButtonUp(ButMinDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_MinDistance", holderi.ToString()), RunV.gTimeElapsed))) {
+                                    if ((lButtonUp && PubF.isButtonUp(ButMinDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_MinDistance", holderi.ToString()), RunV.gTimeElapsed))) {
                                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                         lSelGrid = 5;
                                         SelecGrid(lSelGrid, holderi);
@@ -676,7 +675,7 @@ public partial class RaceCard : MonoBehaviour
                                             break;
                                         }
                                         else {
-                                            if (((lButtonUp == holderb) && PubF.isButtonUp(ButMaxDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_MaxDistance", holderi.ToString()), RunV.gTimeElapsed))) {
+                                            if ((lButtonUp && PubF.isButtonUp(ButMaxDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_MaxDistance", holderi.ToString()), RunV.gTimeElapsed))) {
                                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                 lSelGrid = 6;
                                                 SelecGrid(lSelGrid, holderi);
@@ -691,7 +690,7 @@ public partial class RaceCard : MonoBehaviour
                                                     break;
                                                 }
                                                 else {
-                                                    if (((lButtonUp == holderb) && PubF.isButtonUp(ButCondition[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Condition", holderi.ToString()), RunV.gTimeElapsed))) {
+                                                    if ((lButtonUp && PubF.isButtonUp(ButCondition[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Condition", holderi.ToString()), RunV.gTimeElapsed))) {
                                                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                         lSelGrid = 7;
                                                         SelecGrid(lSelGrid, holderi);
@@ -706,7 +705,7 @@ public partial class RaceCard : MonoBehaviour
                                                             break;
                                                         }
                                                         else {
-                                                            if (((lButtonUp == holderb) && PubF.isButtonUp(ButRunningMethod[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_RunningMethod", holderi.ToString()), RunV.gTimeElapsed))) {
+                                                            if ((lButtonUp && PubF.isButtonUp(ButRunningMethod[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_RunningMethod", holderi.ToString()), RunV.gTimeElapsed))) {
                                                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                 lSelGrid = 8;
                                                                 SelecGrid(lSelGrid, holderi);
@@ -736,7 +735,7 @@ public partial class RaceCard : MonoBehaviour
                 // gSelectCase and loads its practice data.
                 if (((RunV.gRacNo == 0) && (StartupF.gShowHowToPlay == 0))) {
                     if ((!isPress)) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButCase1, lPressPos.x, lPressPos.y, "ButCase1", RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButtonUp(ButCase1, lPressPos.x, lPressPos.y, "ButCase1", RunV.gTimeElapsed))) {
                             StartupF.gSelectCase = 1;
                             StartupF.getPracticeModeInfo(1);
                             SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -753,7 +752,7 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                     if ((!isPress)) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButCase2, lPressPos.x, lPressPos.y, "ButCase2", RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButtonUp(ButCase2, lPressPos.x, lPressPos.y, "ButCase2", RunV.gTimeElapsed))) {
                             StartupF.gSelectCase = 2;
                             StartupF.getPracticeModeInfo(2);
                             SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -768,7 +767,7 @@ public partial class RaceCard : MonoBehaviour
                         }
                     }
                     if ((!isPress)) {
-                        if (((lButtonUp == holderb) && PubF.isButtonUp(ButCase3, lPressPos.x, lPressPos.y, "ButCase3", RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButtonUp(ButCase3, lPressPos.x, lPressPos.y, "ButCase3", RunV.gTimeElapsed))) {
                             StartupF.gSelectCase = 3;
                             StartupF.getPracticeModeInfo(3);
                             SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -794,7 +793,7 @@ public partial class RaceCard : MonoBehaviour
                             if ((StartupF.gSRacNo[lRealButRaceNo[holderi]] > 0)) {
                                 // The picker and later screens use PubF.isButton, not isButtonUp
                                 // as the main card does; the two helpers are not interchangeable.
-                                if (((lButtonUp == holderb) && PubF.isButton(ButRaceNo[holderi], lPressPos.x, lPressPos.y, "SelectRace_RaceNo", RunV.gTimeElapsed))) {
+                                if ((lButtonUp && PubF.isButton(ButRaceNo[holderi], lPressPos.x, lPressPos.y, "SelectRace_RaceNo", RunV.gTimeElapsed))) {
                                     // Changing race with unsaved edits defers the change: action 3
                                     // with the target race stored in lAfterConfirmSaveRacNo.
                                     if (((lUndoIndex > 0) && (RunV.gRacNo != 0))) {
@@ -826,7 +825,7 @@ public partial class RaceCard : MonoBehaviour
                             }
                         }
                     }
-                    if (((!isPress) && (lButtonUp == holderb) && PubF.isButtonUp(ButSelectRace, lPressPos.x, lPressPos.y, "SelectRace", RunV.gTimeElapsed))) {
+                    if ((!isPress && lButtonUp && PubF.isButtonUp(ButSelectRace, lPressPos.x, lPressPos.y, "SelectRace", RunV.gTimeElapsed))) {
                         StartCheckVersion();
                         gRaceCardScreen = 1;
                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -834,7 +833,7 @@ public partial class RaceCard : MonoBehaviour
                         isPress = true;
                     }
                     if ((!isPress)) {
-                        if (((lButtonUp == holderb) && PubF.isButton(ButSelectRaceBack, lPressPos.x, lPressPos.y, "SelectRace_Back", RunV.gTimeElapsed))) {
+                        if ((lButtonUp && PubF.isButton(ButSelectRaceBack, lPressPos.x, lPressPos.y, "SelectRace_Back", RunV.gTimeElapsed))) {
                             StartCheckVersion();
                             gRaceCardScreen = 1;
                             SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -854,7 +853,7 @@ public partial class RaceCard : MonoBehaviour
                     // up, topic 2 covers pages 11 and up.
                     if ((gRaceCardScreen == 4)) {
                         // Pressing Help again on the index toggles back to the card.
-                        if (((!isPress) && (lHelpNo == 0) && (lButtonUp == holderb) && PubF.isButtonUp(ButHelp, lPressPos.x, lPressPos.y, "Help", RunV.gTimeElapsed))) {
+                        if ((!isPress && (lHelpNo == 0) && lButtonUp && PubF.isButtonUp(ButHelp, lPressPos.x, lPressPos.y, "Help", RunV.gTimeElapsed))) {
                             gRaceCardScreen = 1;
                             lHelpNo = 0;
                             SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -862,7 +861,7 @@ public partial class RaceCard : MonoBehaviour
                             isPress = true;
                         }
                         if (((!isPress) && (lHelpNo == 0))) {
-                            if (((lButtonUp == holderb) && PubF.isButton(ButHelp1, lPressPos.x, lPressPos.y, "ButHelp1", RunV.gTimeElapsed))) {
+                            if ((lButtonUp && PubF.isButton(ButHelp1, lPressPos.x, lPressPos.y, "ButHelp1", RunV.gTimeElapsed))) {
                                 LoadHelpTexture(1);
                                 lHelpNo = 1;
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -877,7 +876,7 @@ public partial class RaceCard : MonoBehaviour
                             }
                         }
                         if (((!isPress) && (lHelpNo == 0))) {
-                            if (((lButtonUp == holderb) && PubF.isButton(ButHelp2, lPressPos.x, lPressPos.y, "ButHelp2", RunV.gTimeElapsed))) {
+                            if ((lButtonUp && PubF.isButton(ButHelp2, lPressPos.x, lPressPos.y, "ButHelp2", RunV.gTimeElapsed))) {
                                 LoadHelpTexture(2);
                                 lHelpNo = 11;
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -892,7 +891,7 @@ public partial class RaceCard : MonoBehaviour
                             }
                         }
                         if (((!isPress) && (lHelpNo == 0))) {
-                            if (((lButtonUp == holderb) && PubF.isButton(ButHelpMainClose, lPressPos.x, lPressPos.y, "ButHelpMainClose", RunV.gTimeElapsed))) {
+                            if ((lButtonUp && PubF.isButton(ButHelpMainClose, lPressPos.x, lPressPos.y, "ButHelpMainClose", RunV.gTimeElapsed))) {
                                 gRaceCardScreen = 1;
                                 lHelpNo = 0;
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -907,7 +906,7 @@ public partial class RaceCard : MonoBehaviour
                             }
                         }
                         if (((!isPress) && (lHelpNo >= 1))) {
-                            if (((lButtonUp == holderb) && PubF.isButton(ButHelpClose, lPressPos.x, lPressPos.y, "ButHelpClose", RunV.gTimeElapsed))) {
+                            if ((lButtonUp && PubF.isButton(ButHelpClose, lPressPos.x, lPressPos.y, "ButHelpClose", RunV.gTimeElapsed))) {
                                 gRaceCardScreen = 1;
                                 lHelpNo = 0;
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -925,7 +924,7 @@ public partial class RaceCard : MonoBehaviour
                         // only for 11: on page 11, the first page of topic 2, the left arrow
                         // swallows the press without moving.
                         if (((!isPress) && (lHelpNo > 1))) {
-                            if (((lButtonUp == holderb) && PubF.isButton(ButHelpLeft, lPressPos.x, lPressPos.y, "ButHelpLeft", RunV.gTimeElapsed))) {
+                            if ((lButtonUp && PubF.isButton(ButHelpLeft, lPressPos.x, lPressPos.y, "ButHelpLeft", RunV.gTimeElapsed))) {
                                 if (((lHelpNo == 1) || (lHelpNo == 11))) {
                                 }
                                 else {
@@ -947,7 +946,7 @@ public partial class RaceCard : MonoBehaviour
                             }
                         }
                         if (((!isPress) && (lHelpNo >= 1))) {
-                            if (((lButtonUp == holderb) && PubF.isButton(ButHelpRight, lPressPos.x, lPressPos.y, "ButHelpRight", RunV.gTimeElapsed))) {
+                            if ((lButtonUp && PubF.isButton(ButHelpRight, lPressPos.x, lPressPos.y, "ButHelpRight", RunV.gTimeElapsed))) {
                                 // Right stops at each topic's last page: language 1 ends topic 1
                                 // at page 4, language 2 at page 3, and page 19 is the hard end of
                                 // topic 2. At a stop the press is still consumed.
@@ -993,7 +992,7 @@ public partial class RaceCard : MonoBehaviour
                         // the save confirm; on 10 it is the new-version prompt.
                         if (((gRaceCardScreen == 5) || (gRaceCardScreen == 10))) {
                             if ((!isPress)) {
-                                if (((lButtonUp == holderb) && PubF.isButton(ButSaveYes, lPressPos.x, lPressPos.y, "ButSaveYes", RunV.gTimeElapsed))) {
+                                if ((lButtonUp && PubF.isButton(ButSaveYes, lPressPos.x, lPressPos.y, "ButSaveYes", RunV.gTimeElapsed))) {
                                     if ((gRaceCardScreen == 5)) {
                                         // Yes saves first, then runs the deferred action; No runs
                                         // the same action without saving.
@@ -1025,7 +1024,7 @@ public partial class RaceCard : MonoBehaviour
                                 }
                             }
                             if ((!isPress)) {
-                                if (((lButtonUp == holderb) && PubF.isButton(ButSaveNo, lPressPos.x, lPressPos.y, "ButSaveNo", RunV.gTimeElapsed))) {
+                                if ((lButtonUp && PubF.isButton(ButSaveNo, lPressPos.x, lPressPos.y, "ButSaveNo", RunV.gTimeElapsed))) {
                                     if ((gRaceCardScreen == 5)) {
                                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                         lPressHold = 1000;
@@ -1050,7 +1049,7 @@ public partial class RaceCard : MonoBehaviour
                                 }
                             }
                             if ((!isPress)) {
-                                if (((lButtonUp == holderb) && PubF.isButton(ButSaveClose, lPressPos.x, lPressPos.y, "ButSaveClose", RunV.gTimeElapsed))) {
+                                if ((lButtonUp && PubF.isButton(ButSaveClose, lPressPos.x, lPressPos.y, "ButSaveClose", RunV.gTimeElapsed))) {
                                     // Closing the version prompt clears the flag but leaves
                                     // checking on (gStopCheckVersion false), so it can ask again
                                     // later.
@@ -1089,7 +1088,7 @@ public partial class RaceCard : MonoBehaviour
                                             }
                                             else {
                                                 if (((!isPress) 
-                                                            && (lButtonUp == holderb) 
+                                                            && lButtonUp 
                                                             && (PubF.isButtonUp(ButDefaultTips, lPressPos.x, lPressPos.y, "DefaultTips", RunV.gTimeElapsed)))) {
                                                     gRaceCardScreen = 1;
                                                     SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -1097,7 +1096,7 @@ public partial class RaceCard : MonoBehaviour
                                                     isPress = true;
                                                 }
                                                 if ((!isPress)) {
-                                                    if (((lButtonUp == holderb) 
+                                                    if (((lButtonUp) 
                                                                 && PubF.isButton(ButSelectTip[1], lPressPos.x, lPressPos.y, "ButSelectTip1", RunV.gTimeElapsed))) {
                                                         gSelectTip = 1;
                                                         PrepareSystemTips();
@@ -1113,7 +1112,7 @@ public partial class RaceCard : MonoBehaviour
                                                     }
                                                 }
                                                 if ((!isPress)) {
-                                                    if (((lButtonUp == holderb) 
+                                                    if (((lButtonUp) 
                                                                 && PubF.isButton(ButSelectTip[2], lPressPos.x, lPressPos.y, "ButSelectTip2", RunV.gTimeElapsed))) {
                                                         gSelectTip = 2;
                                                         PrepareUserInput();
@@ -1129,7 +1128,7 @@ public partial class RaceCard : MonoBehaviour
                                                     }
                                                 }
                                                 if ((!isPress)) {
-                                                    if (((lButtonUp == holderb) 
+                                                    if (((lButtonUp) 
                                                                 && PubF.isButton(ButSelectTip[3], lPressPos.x, lPressPos.y, "ButSelectTip3", RunV.gTimeElapsed))) {
                                                         // Device 3 cannot use the Facebook source and shows
                                                         // message 7.
@@ -1156,7 +1155,7 @@ public partial class RaceCard : MonoBehaviour
                                                     }
                                                 }
                                                 if ((!isPress)) {
-                                                    if (((lButtonUp == holderb) 
+                                                    if (((lButtonUp) 
                                                                 && PubF.isButton(ButSelectTip[4], lPressPos.x, lPressPos.y, "ButSelectTip4", RunV.gTimeElapsed))) {
                                                         CalFriendActualID();
                                                         gSelectTip = 4;
@@ -1178,7 +1177,7 @@ public partial class RaceCard : MonoBehaviour
                                                         // units apart from y 213, so row 3 is highlighted at
                                                         // 213 + 2*38 = 289.
                                                         if ((lSysTipRace[holderi] != String.Empty)) {
-                                                            if (((lButtonUp == holderb) 
+                                                            if (((lButtonUp) 
                                                                         && PubF.isButton(ButSystemTip[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("ButSystemTip", holderi.ToString()), RunV.gTimeElapsed))) {
                                                                 gCurTipLineNo = holderi;
                                                                 getHorseDataFromTipStr(lSysTipRace[gCurTipLineNo], RunV.gRacNo, false);
@@ -1202,7 +1201,7 @@ public partial class RaceCard : MonoBehaviour
                                                         // counts only when it was saved for the current
                                                         // gStrNo and is not empty.
                                                         if (((StartupF.gUserInputStrNo[holderi, RunV.gRacNo] == StartupF.gStrNo) && (StartupF.gUserInputRace[holderi, RunV.gRacNo] != String.Empty))) {
-                                                            if (((lButtonUp == holderb) 
+                                                            if (((lButtonUp) 
                                                                         && PubF.isButton(ButUserInputTip[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("ButUserInputTip", holderi.ToString()), RunV.gTimeElapsed))) {
                                                                 gCurUserInputNo = holderi;
                                                                 getHorseDataFromTipStr(StartupF.gUserInputRace[gCurUserInputNo, RunV.gRacNo], RunV.gRacNo, true);
@@ -1219,7 +1218,7 @@ public partial class RaceCard : MonoBehaviour
                                                             // The delete button of a row is tested only when its
                                                             // load button did not take the release.
                                                             if ((!isPress)) {
-                                                                if (((lButtonUp == holderb) 
+                                                                if (((lButtonUp) 
                                                                             && PubF.isButton(ButUserInputDelete[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("ButUserInputDelete", holderi.ToString()), RunV.gTimeElapsed))) {
                                                                     DeleteUserInput(holderi);
                                                                     SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -1252,7 +1251,7 @@ public partial class RaceCard : MonoBehaviour
                                                                 // Rows go through lFBActID; a row whose mapped
                                                                 // gFBServerID is not positive is skipped.
                                                                 if (((StartupF.gFBServerID[lFBActID[holderi]] > 0) 
-                                                                            && (lButtonUp == holderb) 
+                                                                            && lButtonUp 
                                                                             && PubF.isButton(StartupF.ButFBTip[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("StartupF.ButFBTip", holderi.ToString()), RunV.gTimeElapsed))) {
                                                                     gCurFBLineNo = holderi;
                                                                     getHorseDataFromTipStr(StartupF.gFBTipRace[lFBActID[gCurFBLineNo], RunV.gRacNo], RunV.gRacNo, true);
@@ -1263,7 +1262,7 @@ public partial class RaceCard : MonoBehaviour
                                                             }
                                                         }
                                                         if (((!isPress) && (StartupF.gFBStatus >= 6))) {
-                                                            if (((lButtonUp == holderb) 
+                                                            if (((lButtonUp) 
                                                                         && PubF.isButton(ButFBRefresh, lPressPos.x, lPressPos.y, "ButFBRefresh", RunV.gTimeElapsed))) {
                                                                 // Refresh is limited to one login per clock hour:
                                                                 // the key is "month/day hour". A second press within
@@ -1290,7 +1289,7 @@ public partial class RaceCard : MonoBehaviour
                                                             }
                                                         }
                                                         if (((!isPress) && (StartupF.gFBStatus >= 6))) {
-                                                            if (((lButtonUp == holderb) 
+                                                            if (((lButtonUp) 
                                                                         && PubF.isButton(ButFBLogout, lPressPos.x, lPressPos.y, "ButFBLogout", RunV.gTimeElapsed))) {
                                                                 // On logout, Facebook tips are cleared and then
                                                                 // saved empty before prefs are written, so they do
@@ -1317,7 +1316,7 @@ public partial class RaceCard : MonoBehaviour
                                                         // Login is offered only while gFBStatus is 2 or
                                                         // lower.
                                                         if (((!isPress) && (StartupF.gFBStatus <= 2))) {
-                                                            if (((lButtonUp == holderb) && PubF.isButton(ButFBLogin, lPressPos.x, lPressPos.y, "ButFBLogin", RunV.gTimeElapsed))) {
+                                                            if ((lButtonUp && PubF.isButton(ButFBLogin, lPressPos.x, lPressPos.y, "ButFBLogin", RunV.gTimeElapsed))) {
                                                                 FacebookLogin();
                                                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                 lPressHold = 1000;
@@ -1344,7 +1343,7 @@ public partial class RaceCard : MonoBehaviour
                                                              ) {
                                                                 holderi = 1;
                                                                 for (; (holderi < StartupF.ButFriendTip.Length); holderi++) {
-                                                                    if (((lButtonUp == holderb) 
+                                                                    if (((lButtonUp) 
                                                                                 && PubF.isButton(StartupF.ButFriendTip[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("StartupF.ButFriendTip", holderi.ToString()), RunV.gTimeElapsed))) {
                                                                         gCurFriendLineNo = holderi;
                                                                         getHorseDataFromTipStr(StartupF.gFriendTipRace[lFriendActID[gCurFriendLineNo], RunV.gRacNo], RunV.gRacNo, true);
@@ -1362,7 +1361,7 @@ public partial class RaceCard : MonoBehaviour
                                                              )) {
                                                                 holderi = 1;
                                                                 for (; (holderi < StartupF.ButFriendDelete.Length); holderi++) {
-                                                                    if (((lButtonUp == holderb) 
+                                                                    if (((lButtonUp) 
                                                                                 && PubF.isButton(StartupF.ButFriendDelete[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("StartupF.ButFriendDelete", holderi.ToString()), RunV.gTimeElapsed))) {
                                                                         // Delete only records the row as gCurFriendLineNo
                                                                         // here.
@@ -1374,7 +1373,7 @@ public partial class RaceCard : MonoBehaviour
                                                                 }
                                                             }
                                                             if (((!isPress) && (StartupF.gFriendStatus == 3) && (lFriendAddFriend == 0))) {
-                                                                if (((lButtonUp == holderb) 
+                                                                if (((lButtonUp) 
                                                                             && PubF.isButton(ButFriendRefresh, lPressPos.x, lPressPos.y, "ButFriendRefresh", RunV.gTimeElapsed))) {
                                                                     SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                     lPressHold = 1000;
@@ -1389,7 +1388,7 @@ public partial class RaceCard : MonoBehaviour
                                                                 }
                                                             }
                                                             if (((!isPress) && (StartupF.gFriendStatus == 3) && (lFriendAddFriend == 0))) {
-                                                                if (((lButtonUp == holderb) 
+                                                                if (((lButtonUp) 
                                                                             && PubF.isButton(ButFriendLogout, lPressPos.x, lPressPos.y, "ButFriendLogout", RunV.gTimeElapsed))) {
                                                                     StartupF.gFriendStatus = 0;
                                                                     StartupF.ClearFriendTips();
@@ -1408,7 +1407,7 @@ public partial class RaceCard : MonoBehaviour
                                                                 }
                                                             }
                                                             if (((!isPress) && (StartupF.gFriendStatus == 3) && (lFriendAddFriend == 0))) {
-                                                                if (((lButtonUp == holderb) && PubF.isButton(ButFriendAdd, lPressPos.x, lPressPos.y, "ButFriendAdd", RunV.gTimeElapsed))) {
+                                                                if ((lButtonUp && PubF.isButton(ButFriendAdd, lPressPos.x, lPressPos.y, "ButFriendAdd", RunV.gTimeElapsed))) {
                                                                     // Adding is refused once gFriendCount reaches 51,
                                                                     // with message 20.
                                                                     if ((StartupF.gFriendCount >= 51)) {
@@ -1431,7 +1430,7 @@ public partial class RaceCard : MonoBehaviour
                                                                 }
                                                             }
                                                             if (((!isPress) && (StartupF.gFriendStatus == 3) && (lFriendAddFriend == 1))) {
-                                                                if (((lButtonUp == holderb) 
+                                                                if (((lButtonUp) 
                                                                             && PubF.isButton(ButFriendAddConfirm, lPressPos.x, lPressPos.y, "ButFriendAddConfirm", RunV.gTimeElapsed))) {
                                                                     // All three email fields use the same checks in this
                                                                     // order: empty gives 8; not English, or no '@', or
@@ -1470,7 +1469,7 @@ public partial class RaceCard : MonoBehaviour
                                                                 }
                                                             }
                                                             if (((!isPress) && (StartupF.gFriendStatus == 3) && (lFriendAddFriend == 1))) {
-                                                                if (((lButtonUp == holderb) 
+                                                                if (((lButtonUp) 
                                                                             && PubF.isButton(ButFriendAddConfirmExit, lPressPos.x, lPressPos.y, "ButFriendAddConfirmExit", RunV.gTimeElapsed))) {
                                                                     lFriendAddFriend = 0;
                                                                     SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -1485,7 +1484,7 @@ public partial class RaceCard : MonoBehaviour
                                                                 }
                                                             }
                                                             if (((!isPress) && (StartupF.gFriendStatus == 0))) {
-                                                                if (((lButtonUp == holderb) && PubF.isButton(ButFriendLogin, lPressPos.x, lPressPos.y, "ButFriendLogin", RunV.gTimeElapsed))) {
+                                                                if ((lButtonUp && PubF.isButton(ButFriendLogin, lPressPos.x, lPressPos.y, "ButFriendLogin", RunV.gTimeElapsed))) {
                                                                     if ((StartupF.gFriendLoginEmail == String.Empty)) {
                                                                         gDisplayErrMsg = true;
                                                                         lMsgNo = 8;
@@ -1521,7 +1520,7 @@ public partial class RaceCard : MonoBehaviour
                                                                 }
                                                             }
                                                             if (((!isPress) && (StartupF.gFriendStatus == 0))) {
-                                                                if (((lButtonUp == holderb) && PubF.isButton(ButFriendRegister, lPressPos.x, lPressPos.y, "ButFriendRegister", RunV.gTimeElapsed))) {
+                                                                if ((lButtonUp && PubF.isButton(ButFriendRegister, lPressPos.x, lPressPos.y, "ButFriendRegister", RunV.gTimeElapsed))) {
                                                                     lFriendRegisterStatus = 1;
                                                                     SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                     lPressHold = 1000;
@@ -1538,7 +1537,7 @@ public partial class RaceCard : MonoBehaviour
                                                         else {
                                                             if ((lFriendRegisterStatus == 1)) {
                                                                 if ((!isPress)) {
-                                                                    if (((lButtonUp == holderb) && PubF.isButton(ButRegisterOK, lPressPos.x, lPressPos.y, "ButRegisterOK", RunV.gTimeElapsed))) {
+                                                                    if ((lButtonUp && PubF.isButton(ButRegisterOK, lPressPos.x, lPressPos.y, "ButRegisterOK", RunV.gTimeElapsed))) {
                                                                         if ((lRegisterEmail == String.Empty)) {
                                                                             gDisplayErrMsg = true;
                                                                             lMsgNo = 8;
@@ -1564,7 +1563,7 @@ public partial class RaceCard : MonoBehaviour
                                                                                         // A nickname may be up to 20 characters when
                                                                                         // English, or up to 4 otherwise (messages 12 and
                                                                                         // 21); an empty name gives 9.
-                                                                                        if (((PubF.CheckisEnglish(lNickName) == holderb) 
+                                                                                        if (((PubF.CheckisEnglish(lNickName)) 
                                                                                                     && (PubF.Len(lNickName) > 20))) {
                                                                                             gDisplayErrMsg = true;
                                                                                             lMsgNo = 12;
@@ -1597,7 +1596,7 @@ public partial class RaceCard : MonoBehaviour
                                                                     }
                                                                 }
                                                                 if ((!isPress)) {
-                                                                    if (((lButtonUp == holderb) && PubF.isButton(ButRegisterBack, lPressPos.x, lPressPos.y, "ButRegisterBack", RunV.gTimeElapsed))) {
+                                                                    if ((lButtonUp && PubF.isButton(ButRegisterBack, lPressPos.x, lPressPos.y, "ButRegisterBack", RunV.gTimeElapsed))) {
                                                                         lFriendRegisterStatus = 0;
                                                                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                         lPressHold = 1000;
@@ -1614,7 +1613,7 @@ public partial class RaceCard : MonoBehaviour
                                                         }
                                                     }
                                                     if ((!isPress)) {
-                                                        if (((lButtonUp == holderb) && PubF.isButton(ButCloseTips, lPressPos.x, lPressPos.y, "ButCloseTips", RunV.gTimeElapsed))) {
+                                                        if ((lButtonUp && PubF.isButton(ButCloseTips, lPressPos.x, lPressPos.y, "ButCloseTips", RunV.gTimeElapsed))) {
                                                             gRaceCardScreen = 1;
                                                             SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                             lPressHold = 1000;
@@ -1640,7 +1639,7 @@ public partial class RaceCard : MonoBehaviour
                                 // close only when ticked.
                                 if ((gRaceCardScreen == 9)) {
                                     if ((!isPress)) {
-                                        if (((lButtonUp == holderb) 
+                                        if (((lButtonUp) 
                                                     && PubF.isButtonUp(ButInputHintsClose, lPressPos.x, lPressPos.y, "ButInputHintsClose", RunV.gTimeElapsed))) {
                                             if ((lTempInputHintsClick == 1)) {
                                                 StartupF.gInputHints = 1;
@@ -1660,7 +1659,7 @@ public partial class RaceCard : MonoBehaviour
                                         }
                                     }
                                     if (((!isPress) 
-                                                && (lButtonUp == holderb) 
+                                                && lButtonUp 
                                                 && (PubF.isButtonUp(ButInputHintsClick, lPressPos.x, lPressPos.y, "ButInputHintsClick", RunV.gTimeElapsed)))) {
                                         if ((lTempInputHintsClick == 0)) {
                                             lTempInputHintsClick = 1;

@@ -9,13 +9,12 @@ public partial class RaceCard : MonoBehaviour
     /// </summary>
     public virtual void DrawPopMenu()
     {
-        bool flag = true;
         // Reset every frame so a closed picker falls back to the dark "select all" image at the
         // end.
         lSelectAllButtonStatus = 0;
         // The draw picker never changes lSelectAllButtonStatus from 0, so it always shows the dark
         // "select all" image.
-        if (this.lSelDrawPopMenu == flag)
+        if (this.lSelDrawPopMenu)
         {
             int num1 = 1;
             while (num1 <= RunV.gNoofRacingHorse)
@@ -31,7 +30,7 @@ public partial class RaceCard : MonoBehaviour
                 num1++;
             }
         }
-        else if (this.lSelWeightPopMenu == flag)
+        else if (this.lSelWeightPopMenu)
         {
             int i = 1;
             while (i <= 0x1c)
@@ -77,7 +76,7 @@ public partial class RaceCard : MonoBehaviour
                 i++;
             }
         }
-        else if (this.lSelJockeyPopMenu == flag)
+        else if (this.lSelJockeyPopMenu)
         {
             int j = 1;
             while (j <= 0x1c)
@@ -130,7 +129,7 @@ public partial class RaceCard : MonoBehaviour
                 j++;
             }
         }
-        else if (this.lSelAbilityPopMenu == flag)
+        else if (this.lSelAbilityPopMenu)
         {
             int k = 1;
             while (k <= 10)
@@ -170,7 +169,7 @@ public partial class RaceCard : MonoBehaviour
                 k++;
             }
         }
-        else if (this.lSelMinDistancePopMenu == flag)
+        else if (this.lSelMinDistancePopMenu)
         {
             int m = 1;
             // The distance bars use the tall layout with 76-pixel rows, so seven rows cover the
@@ -198,7 +197,7 @@ public partial class RaceCard : MonoBehaviour
                 m++;
             }
         }
-        else if (this.lSelMaxDistancePopMenu == flag)
+        else if (this.lSelMaxDistancePopMenu)
         {
             int n = 1;
             while (n <= 7)
@@ -222,7 +221,7 @@ public partial class RaceCard : MonoBehaviour
                 n++;
             }
         }
-        else if (this.lSelConditionPopMenu == flag)
+        else if (this.lSelConditionPopMenu)
         {
             int num11 = 1;
             // Unlike the other pickers, the number of condition bars comes from the list length.
@@ -245,7 +244,7 @@ public partial class RaceCard : MonoBehaviour
                 num11++;
             }
         }
-        else if (this.lSelRunningMethodPopMenu == flag)
+        else if (this.lSelRunningMethodPopMenu)
         {
             int num12 = 1;
             while (num12 <= 7)
@@ -359,7 +358,6 @@ public partial class RaceCard : MonoBehaviour
     /// </summary>
     public virtual void DrawPopMenuMouseOver(int lSelGrid, int x)
     {
-        bool flag = true;
         bool flag2 = true;
         // The interval is advanced here; this code never resets it.
         if (StartupF.PopMenuMouseOverInterval < 1000)
@@ -374,7 +372,7 @@ public partial class RaceCard : MonoBehaviour
             // The rect width and height use the scaled texture size; the height goes through ATop,
             // not AHeight.
             GUI.DrawTexture(new Rect(this.ButPopDraw[x].xMin, this.ButPopDraw[x].yMin, PubF.AWidth(Texbutton_bar_S_light.width), PubF.ATop(Texbutton_bar_S_light.height)), Texbutton_bar_S_light, ScaleMode.StretchToFill, true);
-            if (flag2 == flag)
+            if (flag2)
             {
                 this.DrawTag(x, this.ButPopDraw[x], Texbutton_bar_S_ZOOM, x.ToString(), 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
             }
@@ -386,7 +384,7 @@ public partial class RaceCard : MonoBehaviour
             {
                 case 2:
                     GUI.DrawTexture(new Rect(this.ButPopWeight[x].xMin, this.ButPopWeight[x].yMin, PubF.AWidth(Texbutton_bar_S_light.width), PubF.ATop(Texbutton_bar_S_light.height)), Texbutton_bar_S_light, ScaleMode.StretchToFill, true);
-                    if (flag2 == flag)
+                    if (flag2)
                     {
                         // This label must use the same 134 - x rule as the weight picker.
                         this.DrawTag(x, this.ButPopWeight[x], Texbutton_bar_S_ZOOM, (134 - x).ToString(), 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
@@ -395,7 +393,7 @@ public partial class RaceCard : MonoBehaviour
 
                 case 3:
                     GUI.DrawTexture(new Rect(this.ButPopJockey[x].xMin, this.ButPopJockey[x].yMin, PubF.AWidth(Texbutton_bar_L_light.width), PubF.ATop(Texbutton_bar_L_light.height)), Texbutton_bar_L_light, ScaleMode.StretchToFill, true);
-                    if (flag2 == flag)
+                    if (flag2)
                     {
                         str = string.Empty;
                         if (StartupF.gSelectLessWeight[x] != 0)
@@ -415,7 +413,7 @@ public partial class RaceCard : MonoBehaviour
 
                 case 4:
                     GUI.DrawTexture(new Rect(this.ButPopAbility[x].xMin, this.ButPopAbility[x].yMin, PubF.AWidth(Texbutton_bar_H_half_light.width), PubF.ATop(Texbutton_bar_H_half_light.height)), Texbutton_bar_H_half_light, ScaleMode.StretchToFill, true);
-                    if (flag2 == flag)
+                    if (flag2)
                     {
                         this.DrawTag(x, this.ButPopAbility[x], Texbutton_bar_S_ZOOM, this.lSelAbilityList[x].ToString(), 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }
@@ -423,7 +421,7 @@ public partial class RaceCard : MonoBehaviour
 
                 case 5:
                     GUI.DrawTexture(new Rect(this.ButPopMinDistance[x].xMin, this.ButPopMinDistance[x].yMin, PubF.AWidth(Texbutton_bar_H_light.width), PubF.ATop(Texbutton_bar_H_light.height)), Texbutton_bar_H_light, ScaleMode.StretchToFill, true);
-                    if (flag2 == flag)
+                    if (flag2)
                     {
                         this.DrawTag(x, this.ButPopMinDistance[x], Texbutton_bar_S_ZOOM, this.lSelDistanceList[x] + "m", 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }
@@ -431,7 +429,7 @@ public partial class RaceCard : MonoBehaviour
 
                 case 6:
                     GUI.DrawTexture(new Rect(this.ButPopMaxDistance[x].xMin, this.ButPopMaxDistance[x].yMin, PubF.AWidth(Texbutton_bar_H_light.width), PubF.ATop(Texbutton_bar_H_light.height)), Texbutton_bar_H_light, ScaleMode.StretchToFill, true);
-                    if (flag2 == flag)
+                    if (flag2)
                     {
                         this.DrawTag(x, this.ButPopMaxDistance[x], Texbutton_bar_S_ZOOM, this.lSelDistanceList[x] + "m", 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }
@@ -439,7 +437,7 @@ public partial class RaceCard : MonoBehaviour
 
                 case 7:
                     GUI.DrawTexture(new Rect(this.ButPopCondition[x].xMin, this.ButPopCondition[x].yMin, PubF.AWidth(Texbutton_bar_S_light.width), PubF.ATop(Texbutton_bar_S_light.height)), Texbutton_bar_S_light, ScaleMode.StretchToFill, true);
-                    if (flag2 == flag)
+                    if (flag2)
                     {
                         this.DrawTag(x, this.ButPopCondition[x], Texbutton_bar_S_ZOOM, this.getCondition(this.lSelConditionList[x]), 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }
@@ -447,7 +445,7 @@ public partial class RaceCard : MonoBehaviour
 
                 case 8:
                     GUI.DrawTexture(new Rect(this.ButPopRunningMethod[x].xMin, this.ButPopRunningMethod[x].yMin, PubF.AWidth(Texbutton_bar_H_light.width), PubF.ATop(Texbutton_bar_H_light.height)), Texbutton_bar_H_light, ScaleMode.StretchToFill, true);
-                    if (flag2 == flag)
+                    if (flag2)
                     {
                         // The tag image is the hovered entry's own style image.
                         this.DrawTagRunningMethod(x, this.ButPopRunningMethod[x], Texbutton_bar_S_ZOOM, Texbig_bar_style[x], 0xac, 0x73, 190, 150);
@@ -456,7 +454,7 @@ public partial class RaceCard : MonoBehaviour
 
                 case 0x29:
                     GUI.DrawTexture(new Rect(this.ButPopAbilityUp.xMin, this.ButPopAbilityUp.yMin, PubF.AWidth(Texbutton_bar_H_light.width), PubF.ATop(Texbutton_bar_H_light.height)), Texbutton_bar_H_light, ScaleMode.StretchToFill, true);
-                    if (flag2 == flag)
+                    if (flag2)
                     {
                         // Same text as the upper ability paging label, shown enlarged.
                         this.DrawTag(x, this.ButPopAbilityUp, Texbutton_bar_L_ZOOM, ((this.lSelectAbilityStart - 10).ToString() + "...") + (this.lSelectAbilityStart - 1), 0x152, 0x73, 356, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
@@ -465,7 +463,7 @@ public partial class RaceCard : MonoBehaviour
 
                 case 0x2a:
                     GUI.DrawTexture(new Rect(this.ButPopAbilityDown.xMin, this.ButPopAbilityDown.yMin, PubF.AWidth(Texbutton_bar_H_light.width), PubF.ATop(Texbutton_bar_H_light.height)), Texbutton_bar_H_light, ScaleMode.StretchToFill, true);
-                    if (flag2 == flag)
+                    if (flag2)
                     {
                         this.DrawTag(x, this.ButPopAbilityDown, Texbutton_bar_L_ZOOM, ((this.lSelectAbilityStart + 10).ToString() + "...") + (this.lSelectAbilityStart + 0x13), 0x152, 0x73, 356, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }

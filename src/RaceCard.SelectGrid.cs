@@ -291,7 +291,6 @@ public partial class RaceCard : MonoBehaviour
 	/// </summary>
 	public virtual void DrawSelectGridMouseOver (int lSelGrid, int x)
 	{
-		bool bIsDisplay=true;
 		bool bIsStop=true;
 
 		// The enlarged tag waits until hover time accumulated from RunV.gTimeElapsed reaches 1000;
@@ -316,21 +315,20 @@ public partial class RaceCard : MonoBehaviour
 		case 1:
 			GUI.DrawTexture (new Rect (ButDraw [x].xMin, ButDraw [x].yMin, PubF.AWidth (Texgrid_light_Draw.width), 
 								PubF.AHeight (Texgrid_light_Draw.height)), Texgrid_light_Draw);
-			// bIsDisplay is always true, so this test is just "the hover delay has run out";
-			// before then only the column highlight is drawn.
-			if(bIsStop==bIsDisplay)
+			// The tag waits for the hover delay; before then only the column highlight is drawn.
+			if(bIsStop)
 				DrawTag (x,ButDraw [x],TexS_ZOOM,StartupF.gSRunDraw [RunV.gRacNo, x].ToString (), 172, 115, 190, 150,lWhiteColor,lDefaultColor,2,2);
 			break;
 		case 2:
 			GUI.DrawTexture (new Rect (ButWeight [x].xMin, ButWeight [x].yMin, PubF.AWidth (Texgrid_light_Wt.width), 
 								PubF.AHeight (Texgrid_light_Wt.height)), Texgrid_light_Wt);
-			if(bIsStop==bIsDisplay)
+			if(bIsStop)
 				DrawTag (x,ButWeight [x],TexS_ZOOM,StartupF.gSRunHandWeight [RunV.gRacNo, x].ToString (), 172, 115, 190, 150,lWhiteColor,lDefaultColor,2,2);
 			break;
 		case 3:
 			GUI.DrawTexture (new Rect (ButJockey [x].xMin, ButJockey [x].yMin, PubF.AWidth (Texgrid_light_Jockey.width), 
 								PubF.AHeight (Texgrid_light_Jockey.height)), Texgrid_light_Jockey);
-			if(bIsStop==bIsDisplay)
+			if(bIsStop)
 			{
 				// Jockey names use the wider TexL_ZOOM tag and language-specific text scales: the
 				// English name when RunV.gLang is 1, the Chinese name otherwise.
@@ -344,31 +342,31 @@ public partial class RaceCard : MonoBehaviour
 		case 4:
 			GUI.DrawTexture (new Rect (ButAbility [x].xMin, ButAbility [x].yMin, PubF.AWidth (Texgrid_light_Ability.width), 
 								PubF.AHeight (Texgrid_light_Ability.height)), Texgrid_light_Ability);
-			if(bIsStop==bIsDisplay)
+			if(bIsStop)
 				DrawTag (x,ButAbility [x],TexS_ZOOM,StartupF.gSRunAbility [RunV.gRacNo, x].ToString (), 172, 115, 190, 150,lWhiteColor,lDefaultColor,2,2);
 			break;
 		case 5:
 			GUI.DrawTexture (new Rect (ButMinDistance [x].xMin, ButMinDistance [x].yMin, PubF.AWidth (Texgrid_light_Distance.width), 
 								PubF.AHeight (Texgrid_light_Distance.height)), Texgrid_light_Distance);
-			if(bIsStop==bIsDisplay)
+			if(bIsStop)
 				DrawTag (x,ButMinDistance [x],TexS_ZOOM,StartupF.gSRunMinDistance [RunV.gRacNo, x]+"m", 172, 115, 190, 150,lWhiteColor,lDefaultColor,2,2);
 			break;
 		case 6:
 			GUI.DrawTexture (new Rect (ButMaxDistance [x].xMin, ButMaxDistance [x].yMin, PubF.AWidth (Texgrid_light_Distance.width), 
 								PubF.AHeight (Texgrid_light_Distance.height)), Texgrid_light_Distance);
-			if(bIsStop==bIsDisplay)
+			if(bIsStop)
 				DrawTag (x,ButMaxDistance [x],TexS_ZOOM,StartupF.gSRunMaxDistance [RunV.gRacNo, x]+"m", 172, 115, 190, 150,lWhiteColor,lDefaultColor,2,2);
 			break;
 		case 7:
 			GUI.DrawTexture (new Rect (ButCondition [x].xMin, ButCondition [x].yMin, PubF.AWidth (Texgrid_light_Condition.width), 
 								PubF.AHeight (Texgrid_light_Condition.height)), Texgrid_light_Condition);
-			if(bIsStop==bIsDisplay)
+			if(bIsStop)
 				DrawTag (x,ButCondition [x],TexS_ZOOM,getCondition(StartupF.gSRunCondition [RunV.gRacNo, x]), 172, 115, 190, 150,lWhiteColor,lDefaultColor,2,2);
 			break;
 		case 8:
 			GUI.DrawTexture (new Rect (ButRunningMethod [x].xMin, ButRunningMethod [x].yMin, PubF.AWidth (Texgrid_light_Style.width), 
 								PubF.AHeight (Texgrid_light_Style.height)), Texgrid_light_Style);
-			if(bIsStop==bIsDisplay)
+			if(bIsStop)
 				DrawTagRunningMethod (x,ButRunningMethod [x],TexS_ZOOM,Texstyle [StartupF.gSRunRunningMethod [RunV.gRacNo, x]], 172, 115, 190, 150);
 			break;
 		}

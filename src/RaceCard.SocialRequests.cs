@@ -8,8 +8,6 @@ public partial class RaceCard : MonoBehaviour
 	/// reply) and 6 (all batches done). A failed login drops back to 0 and shows message 2.
 	/// </summary>
 	public virtual void getFacebookFriendList(){
-		bool b;
-		b=true;
 		int i;
 		i = 0;
 		int j;
@@ -113,7 +111,7 @@ public partial class RaceCard : MonoBehaviour
 		else if( StartupF.gFBStatus ==5) {
 			if( lFBLoginBar >100)
 				lFBLoginBar = 100;
-			if( lDataArrived == b)
+			if( lDataArrived)
 				DataArrived();
 			
 		}
@@ -126,8 +124,6 @@ public partial class RaceCard : MonoBehaviour
 	/// to 2, then polls until the reply sets it to 0.
 	/// </summary>
 	public virtual void getFacebookUserTips(){
-		bool b;		
-		b = true;
 		
      	if( StartupF.gFBGetTipsStatus >0) {
      		lFBLoginBar += RunV.gTimeElapsed / 1000;
@@ -141,7 +137,7 @@ public partial class RaceCard : MonoBehaviour
 		else if( StartupF.gFBGetTipsStatus ==2) {
 			if( lFBLoginBar >100)
 				lFBLoginBar = 100;
-			if( lDataArrived == b)
+			if( lDataArrived)
 				DataArrived();
 			
 		}
@@ -153,8 +149,6 @@ public partial class RaceCard : MonoBehaviour
 	/// once the bar passes a threshold, then poll DataArrived.
 	/// </summary>
 	public virtual void FriendRegister(){
-		bool b;
-		b = true;
 		
 		if( lFriendRegisterStatus >= 2 ) {
 			lFBLoginBar += RunV.gTimeElapsed / 1000;
@@ -170,14 +164,12 @@ public partial class RaceCard : MonoBehaviour
 		else if( lFriendRegisterStatus >= 3) {
 			if( lFBLoginBar >100)
 				lFBLoginBar = 100;
-			if( lDataArrived == b)
+			if( lDataArrived)
 				DataArrived();
 			
 		}
 	}
 	public virtual void FriendAdd(){
-		bool b;		
-		b = true;
 		if( lFriendAddFriend >=2 ) {
 			lFBLoginBar += RunV.gTimeElapsed / 1000;
 			if( lFBLoginBar >= 100) 
@@ -190,7 +182,7 @@ public partial class RaceCard : MonoBehaviour
 		else if( lFriendAddFriend >= 3) {
 			if( lFBLoginBar >100)
 				lFBLoginBar = 100;
-			if( lDataArrived == b)
+			if( lDataArrived)
 				DataArrived();
 			
 		}
@@ -198,8 +190,6 @@ public partial class RaceCard : MonoBehaviour
 	}
 	
 	public virtual void FriendLogin(){
-		bool b;		
-		b = true;
 		if(StartupF.gFriendStatus >= 1) { 
 			lFBLoginBar += RunV.gTimeElapsed / 1000;
 			if( lFBLoginBar >= 100) 
@@ -212,7 +202,7 @@ public partial class RaceCard : MonoBehaviour
 		else if( StartupF.gFriendStatus >=2) {
 			if( lFBLoginBar >100)
 				lFBLoginBar = 100;
-			if( lDataArrived == b)
+			if( lDataArrived)
 				DataArrived();
 			
 		}
@@ -275,7 +265,7 @@ public partial class RaceCard : MonoBehaviour
 		if( lFBLoginBar >0) {
 			// The source rect width lFBLoginBar/100 crops the bar texture instead of stretching
 			// it. At 40, the left 40% of the texture fills 40% of the width.
-			Graphics.DrawTexture(new Rect(PubF.ALeft((int)(lLeft + 24)), PubF.ATop((int)(lTop + 41)), PubF.AWidth((int)(TexTP_new_select03_connect_FB_bar.width)) * lFBLoginBar / 100, PubF.AHeight((int)(TexTP_new_select03_connect_FB_bar.height))), TexTP_new_select03_connect_FB_bar, new Rect((float)0, (float)0, lFBLoginBar / 100, 1f), 0, 0, 0, 0);
+			Graphics.DrawTexture(new Rect(PubF.ALeft((int)(lLeft + 24)), PubF.ATop((int)(lTop + 41)), PubF.AWidth((int)(TexTP_new_select03_connect_FB_bar.width)) * lFBLoginBar / 100, PubF.AHeight((int)(TexTP_new_select03_connect_FB_bar.height))), TexTP_new_select03_connect_FB_bar, new Rect(0, 0, lFBLoginBar / 100, 1f), 0, 0, 0, 0);
 		
 			// The spinner turns 120 degrees per second counter-clockwise, independent of frame
 			// rate.
@@ -360,8 +350,6 @@ public partial class RaceCard : MonoBehaviour
 	}
 	
 	public virtual void getFBUserFromServer(){
-		bool b;
-		b = true;
 		string lSendData;
 		lSendData = null;
 		int i;
@@ -373,7 +361,7 @@ public partial class RaceCard : MonoBehaviour
 		lSendData = "F01A" + RunV.gSep;
 		lSendData = lSendData + FBF.gFBMeEmail + RunV.gSep;
 		// Non-English names are sent UTF-8 converted; English names are sent as they are.
-		if( PubF.CheckisEnglish( FBF.gFBMeName ) == b ) lSendData = lSendData + FBF.gFBMeName + RunV.gSep;
+		if( PubF.CheckisEnglish( FBF.gFBMeName ) ) lSendData = lSendData + FBF.gFBMeName + RunV.gSep;
 		else lSendData = lSendData + PubF.gStrToUTF8( FBF.gFBMeName ) + RunV.gSep;
 		// The player's own ID goes only in the first batch. Later batches keep the field empty so
 		// the field positions do not shift.
@@ -433,8 +421,6 @@ public partial class RaceCard : MonoBehaviour
 	}
 	
 	public virtual void FriendRegisterFromServer(){
-		bool b;
-		b = true;
 		string lSendData;
 		lSendData = null;
 		string lSendDataID;
@@ -447,18 +433,18 @@ public partial class RaceCard : MonoBehaviour
 		lSendData = "L01" + RunV.gSep;
 		lSendData = lSendData + lRegisterEmail + RunV.gSep;
 		if( PubF.gDevice == 1 ){
-			if( PubF.gIOSDevice == b) lSendData = lSendData + "I1" + RunV.gSep; 
+			if( PubF.gIOSDevice) lSendData = lSendData + "I1" + RunV.gSep; 
 			else  lSendData = lSendData + "A1" + RunV.gSep; 
 		}
 		else if( PubF.gDevice == 2 ){
-			if( PubF.gIOSDevice == b) lSendData = lSendData + "I2" + RunV.gSep; 
+			if( PubF.gIOSDevice) lSendData = lSendData + "I2" + RunV.gSep; 
 			else   lSendData = lSendData + "A2" + RunV.gSep; 
 		}
 		else if( PubF.gDevice == 3 ){ lSendData = lSendData + "P" + RunV.gSep; }
 		else if( PubF.gDevice == 4 ){ lSendData = lSendData + "W" + RunV.gSep; }
 		else lSendData = lSendData + "P" + RunV.gSep; 
 		lSendData = lSendData + SystemInfo.deviceModel + "/" + SystemInfo.deviceUniqueIdentifier + RunV.gSep;
-		if( PubF.CheckisEnglish( lNickName ) == b ) lSendData = lSendData + lNickName + RunV.gSep;
+		if( PubF.CheckisEnglish( lNickName ) ) lSendData = lSendData + lNickName + RunV.gSep;
 		else lSendData = lSendData + PubF.gStrToUTF8( lNickName ) + RunV.gSep;
 		lSendData = lSendData + RunV.gInd;
 		lSendFunc = "L01";
@@ -524,10 +510,8 @@ public partial class RaceCard : MonoBehaviour
 	/// stop flag is set.
 	/// </summary>
 	public virtual void StartCheckVersion(){
-		bool b;
-		b = true;
 		if( PubF.DateBetweenToSecond(System.DateTime.Now, PubF.StrToDate( gCheckVersionDateTime )) <= 0 && RunV.gRacNo !=0
-		    && lHaveDefaultTip == b  
+		    && lHaveDefaultTip  
 		    && StartupF.gShowHowToPlay == 0 && !gStopCheckVersion  && !gNeverStopCheckVersion ) 
 			gCheckVersionStatus = 1;
 	}
@@ -555,8 +539,6 @@ public partial class RaceCard : MonoBehaviour
 	/// for the request that was sent.
 	/// </summary>
 	public virtual void DataArrived(){
-		bool b;		
-		b = true;
 		string clineStr;		
 		clineStr = string.Empty;
 		if( NetF.gNetError > 0) { //		'Error
@@ -571,7 +553,7 @@ public partial class RaceCard : MonoBehaviour
 				TCPErrorProc( lSendFunc );
 			}
 		}
-		else if( NetF.gNetStatus ==0 && NetF.gNetFinish == b) {
+		else if( NetF.gNetStatus ==0 && NetF.gNetFinish) {
 			// Nothing is parsed until the end marker gInd has arrived, so partial replies keep
 			// waiting.
 			if( PubF.inStr(NetF.gNetReceiveStr , RunV.gInd) >0 ) TCPSocketProcess();
@@ -679,8 +661,6 @@ public partial class RaceCard : MonoBehaviour
 	}
 	
 	public virtual void TCPResult_FBTips( string lData ){
-		bool b;
-		b = true;
 		int i;
 		i = 0;
 		int j;
@@ -763,7 +743,7 @@ public partial class RaceCard : MonoBehaviour
 				} // 'while
 				
 				// Rows are re-sorted and saved only if at least one friend matched.
-				if( loldlogin == b) {
+				if( loldlogin) {
 					CalFBActualID();
 					StartupF.PrefsSave();
 				}

@@ -28,7 +28,6 @@ public partial class RaceCard : MonoBehaviour
 
 	public virtual void DrawTips()
 	{
-		bool flag = true;
 		int num = 0;
 		GUI.color = Color.white;
 		PubF.DrawSimpleTexture(TexTP_new_select01, 260, 82);
@@ -184,7 +183,7 @@ public partial class RaceCard : MonoBehaviour
 					if (PubF.ATop(213 + (num - 1) * 38) - lFBScrollPos.y >= PubF.ATop(183) && PubF.ATop(213 + (num - 1) * 38) - lFBScrollPos.y <= PubF.ATop(590))
 					{
 						// English names get a smaller scale than other names, 0.75 versus 1.1.
-						if (PubF.CheckisEnglish(StartupF.gFBName[num4]) == flag)
+						if (PubF.CheckisEnglish(StartupF.gFBName[num4]))
 						{
 							PubF.DrawText_Scroll(StartupF.gFBName[num4], 304, 213 + (num - 1) * 38, 166, 38, 0.75f, 1, lFBScrollPos.y, Color.white, Color.white, 4);
 						}
@@ -280,7 +279,7 @@ public partial class RaceCard : MonoBehaviour
 					if (!(PubF.ATop(213 + (num - 1) * 38) - lFBScrollPos.y < PubF.ATop(183)) && !(PubF.ATop(213 + (num - 1) * 38) - lFBScrollPos.y > PubF.ATop(590)))
 					{
 						int num6 = lFriendActID[num];
-						if (PubF.CheckisEnglish(StartupF.gFriendName[num6]) == flag)
+						if (PubF.CheckisEnglish(StartupF.gFriendName[num6]))
 						{
 							PubF.DrawText_Scroll(StartupF.gFriendName[num6], 266, 213 + (num - 1) * 38, 171, 38, 0.75f, 1, lFBScrollPos.y, Color.white, Color.white, 4);
 						}
@@ -474,7 +473,6 @@ public partial class RaceCard : MonoBehaviour
 	/// </summary>
 	public virtual void ConfirmSaveAction()
 	{
-		bool flag = true;
 		if (lAfterConfirmSaveAction == 1)
 		{
 			gRaceCardScreen = 7;
@@ -483,7 +481,7 @@ public partial class RaceCard : MonoBehaviour
 		{
 			// Starts the race only when the race info is valid. Otherwise the current screen
 			// stays.
-			if (CheckRaceInfoValid() == flag)
+			if (CheckRaceInfoValid())
 			{
 				MainF.StartRun();
 				gRaceCardScreen = 3;
@@ -592,7 +590,6 @@ public partial class RaceCard : MonoBehaviour
 	/// </summary>
 	public virtual void getHorseDataFromTipStr(string lTipStr, int lRacNo, bool lCutResult)
 	{
-		bool flag = true;
 		string text = null;
 		int num = 0;
 		int num2 = 0;
@@ -607,7 +604,7 @@ public partial class RaceCard : MonoBehaviour
 		}
 		// With lCutResult the leading result field ("a-b-c" or empty) is dropped so the loop
 		// starts at the first horse group.
-		if (lCutResult == flag)
+		if (lCutResult)
 		{
 			RunV.gGDArr = PubF.getData(lTipStr, "/");
 			lTipStr = RunV.gGDArr[1];

@@ -224,14 +224,13 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static void ComputerControl(int lHorseNo, bool lisRound, bool lComputerHorse)
 	{
-		bool yes = true;
 		int leftHorseNo = default(int);
 		leftHorseNo = 0;
 		float rightSpace = default(float);
 		rightSpace = 0f;
 		int position = default(int);
 		position = 0;
-		if (lComputerHorse == yes)
+		if (lComputerHorse)
 		{
 			// The action is cleared first, so a phase that picks nothing leaves the horse with no
 			// order this frame.
@@ -314,7 +313,7 @@ public class RunF : MonoBehaviour
 								// gCLHRetHorseNo comes from the CheckLeftHorse call in the
 								// condition above.
 								leftHorseNo = RunV.gCLHRetHorseNo;
-								if (leftHorseNo > 0 && RunV.gRacComputerControl[leftHorseNo] == yes)
+								if (leftHorseNo > 0 && RunV.gRacComputerControl[leftHorseNo])
 								{
 									RunV.gRacUserAction[lHorseNo] = ComputerLeftHorse(lHorseNo, lisRound, lRestrict: true, 2);
 								}
@@ -471,14 +470,13 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static void ComputerControl_HV(int lHorseNo, bool lisRound, bool lComputerHorse)
 	{
-		bool yes = true;
 		int leftHorseNo = default(int);
 		leftHorseNo = 0;
 		float rightSpace = default(float);
 		rightSpace = 0f;
 		int position = default(int);
 		position = 0;
-		if (lComputerHorse == yes)
+		if (lComputerHorse)
 		{
 			RunV.gRacUserAction[lHorseNo] = string.Empty;
 			if (!(RunV.gRacRunHor[lHorseNo] < 0) && !(RunV.gRacRunHor[lHorseNo] > RunV.gRacFirstDistance[1]))
@@ -553,7 +551,7 @@ public class RunF : MonoBehaviour
 							else
 							{
 								leftHorseNo = RunV.gCLHRetHorseNo;
-								if (leftHorseNo > 0 && RunV.gRacComputerControl[leftHorseNo] == yes)
+								if (leftHorseNo > 0 && RunV.gRacComputerControl[leftHorseNo])
 								{
 									RunV.gRacUserAction[lHorseNo] = ComputerLeftHorse(lHorseNo, lisRound, lRestrict: true, 2);
 								}
@@ -756,12 +754,11 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static string ComputerPushHorse(int lHorseNo, float lAllowMaxSpeed, bool lAllowBigPower)
 	{
-		bool yes = true;
 		string ComputerPushHorse = null;
 		ComputerPushHorse = string.Empty;
 		if (!(RunV.gRacRunCurSpeed[lHorseNo] >= lAllowMaxSpeed - 20f))
 		{
-			ComputerPushHorse = ((lAllowBigPower == yes) ? "11" : "1");
+			ComputerPushHorse = (lAllowBigPower ? "11" : "1");
 		}
 		else if (!(RunV.gRacRunCurSpeed[lHorseNo] >= lAllowMaxSpeed - 5f))
 		{
@@ -776,12 +773,11 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static string ComputerStopHorse(int lHorseNo, float lAllowMaxSpeed, bool lAllowBigPower)
 	{
-		bool yes = true;
 		string ComputerStopHorse = null;
 		ComputerStopHorse = string.Empty;
 		if (!(RunV.gRacRunCurSpeed[lHorseNo] < lAllowMaxSpeed + 10f))
 		{
-			ComputerStopHorse = ((lAllowBigPower == yes) ? "44" : "4");
+			ComputerStopHorse = (lAllowBigPower ? "44" : "4");
 		}
 		else if (!(RunV.gRacRunCurSpeed[lHorseNo] <= lAllowMaxSpeed))
 		{
@@ -1186,7 +1182,6 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static float ReduceSpeedRound(int lHorseNo, float lAddSpeed)
 	{
-		bool yes = true;
 		bool isRound = default(bool);
 		isRound = false;
 		int roundNo = default(int);
@@ -1226,7 +1221,7 @@ public class RunF : MonoBehaviour
 			}
 			break;
 		}
-		if (isRound == yes)
+		if (isRound)
 		{
 			switch (RunV.gRacLand)
 			{
@@ -1586,7 +1581,6 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static void CalFrontMove(int lHorseNo, float lMove, bool lisRound)
 	{
-		bool yes = true;
 		float allowedMove = default(float);
 		allowedMove = 0f;
 		int frontHorseNo = default(int);
@@ -1720,13 +1714,13 @@ public class RunF : MonoBehaviour
 				}
 				// CheckHorseTooSlow as shown always returns false, so with that body this branch
 				// and the next one are not taken.
-				if (CheckHorseTooSlow(frontHorseNo, lCheckVeryVerySlow: true) == yes)
+				if (CheckHorseTooSlow(frontHorseNo, lCheckVeryVerySlow: true))
 				{
 					CalLeftMove(frontHorseNo, 200f, true, false);
 					ReduceTopPower(frontHorseNo, 50f);
 					return;
 				}
-				if (CheckHorseTooSlow(frontHorseNo, lCheckVeryVerySlow: false) == yes)
+				if (CheckHorseTooSlow(frontHorseNo, lCheckVeryVerySlow: false))
 				{
 					CalLeftMove(frontHorseNo, 150f, true, false);
 					ReduceTopPower(frontHorseNo, 20f);
@@ -1788,14 +1782,14 @@ public class RunF : MonoBehaviour
 			{
 				if (CheckHorseTooSlow(frontHorseNo, lCheckVeryVerySlow: false))
 				{
-					if (CheckHorseTooSlow(frontHorseNo, lCheckVeryVerySlow: true) == yes)
+					if (CheckHorseTooSlow(frontHorseNo, lCheckVeryVerySlow: true))
 					{
 						RunV.gRacRunVer[frontHorseNo] = 800f;
 						RunV.gRacRunHor[frontHorseNo] = RunV.gRacRunHor[frontHorseNo] - 1000f;
 						ReduceSpeed(frontHorseNo, 150f, 0f);
 						ReduceTopPower(frontHorseNo, 200f);
 					}
-					else if (CheckHorseTooSlow(frontHorseNo, lCheckVeryVerySlow: false) == yes)
+					else if (CheckHorseTooSlow(frontHorseNo, lCheckVeryVerySlow: false))
 					{
 						CalLeftMove(frontHorseNo, 100f, true, false);
 						if (RunV.gRacUserLeftImageCount[lHorseNo] == 0 || (RunV.gRacUserImagePrev[lHorseNo] != 5 && RunV.gRacUserImagePrev[lHorseNo] != 6))
@@ -1890,7 +1884,7 @@ public class RunF : MonoBehaviour
 								}
 							}
 						}
-						if (moveLeft == yes)
+						if (moveLeft)
 						{
 							CalLeftMove(lHorseNo, sideGap, false, false);
 							RunV.gRacUserActionStopLR[lHorseNo] = 5;
@@ -1898,7 +1892,7 @@ public class RunF : MonoBehaviour
 					}
 				}
 			}
-			else if (!(RunV.gRacRunHor[lHorseNo] < RunV.gRacControlLFStart) && !(RunV.gRacRunHor[lHorseNo] > RunV.gRacControlLFEnd) && CheckHorseTooSlow(frontHorseNo, lCheckVeryVerySlow: false) == yes)
+			else if (!(RunV.gRacRunHor[lHorseNo] < RunV.gRacControlLFStart) && !(RunV.gRacRunHor[lHorseNo] > RunV.gRacControlLFEnd) && CheckHorseTooSlow(frontHorseNo, lCheckVeryVerySlow: false))
 			{
 				CalLeftMove(frontHorseNo, 100f, true, false);
 				RunV.gRacUserActionStopLR[frontHorseNo] = 5;
@@ -1907,7 +1901,7 @@ public class RunF : MonoBehaviour
 		}
 		// Picks image 4 for 5 frames while blocked. An animation already showing 4 is not
 		// restarted.
-		if (blocked == yes && (RunV.gRacUserLeftImageCount[lHorseNo] == 0 || RunV.gRacUserImagePrev[lHorseNo] != 4))
+		if (blocked && (RunV.gRacUserLeftImageCount[lHorseNo] == 0 || RunV.gRacUserImagePrev[lHorseNo] != 4))
 		{
 			RunV.gRacUserLeftImageCount[lHorseNo] = 5;
 			RunV.gRacUserImageNext[lHorseNo] = 4;
@@ -1934,7 +1928,6 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static float CheckRightHorse(int lHorseNo, float lMove)
 	{
-		bool yes = true;
 		float top = default(float);
 		top = 0f;
 		float back = default(float);
@@ -1983,7 +1976,7 @@ public class RunF : MonoBehaviour
 					{
 						overlap = true;
 					}
-					if (overlap == yes)
+					if (overlap)
 					{
 						if (!(allowedMove <= top - (otherBottom + 1f)))
 						{
@@ -2017,7 +2010,6 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static void CalRightMove(int lHorseNo, float lMove, bool lBoomAllLeftHorse, bool lNoCheckBoomLR)
 	{
-		bool yes = true;
 		float firstMove = default(float);
 		float secondMove = default(float);
 		float thirdMove = default(float);
@@ -2035,7 +2027,7 @@ public class RunF : MonoBehaviour
 		if (horse1 > 0)
 		{
 			push1 = lMove - firstMove;
-			if (lNoCheckBoomLR == yes)
+			if (lNoCheckBoomLR)
 			{
 				// With lNoCheckBoomLR set, the push handed on is scaled by the mover's
 				// CheckHorseBoomLR factor and then passed through PubF.Int.
@@ -2172,7 +2164,6 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static float CheckLeftHorse(int lHorseNo, float lMove)
 	{
-		bool yes = true;
 		float top = default(float);
 		top = 0f;
 		float back = default(float);
@@ -2219,7 +2210,7 @@ public class RunF : MonoBehaviour
 					{
 						overlap = true;
 					}
-					if (overlap == yes)
+					if (overlap)
 					{
 						if (!(allowedMove <= otherTop - (bottom + 1f)))
 						{
@@ -2249,7 +2240,6 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static void CalLeftMove(int lHorseNo, float lMove, bool lBoomAllLeftHorse, bool lNoCheckBoomLR)
 	{
-		bool yes = true;
 		float firstMove = default(float);
 		float secondMove = default(float);
 		float thirdMove = default(float);
@@ -2267,7 +2257,7 @@ public class RunF : MonoBehaviour
 		if (horse1 > 0)
 		{
 			push1 = lMove - firstMove;
-			if (lNoCheckBoomLR == yes)
+			if (lNoCheckBoomLR)
 			{
 				push1 = PubF.Int(push1 * CheckHorseBoomLR(lHorseNo));
 			}
@@ -2381,7 +2371,6 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static void HorseClick(int lHorseNo, float lMove, int lLR, int lPower)
 	{
-		bool yes = true;
 		float sideMove = default(float);
 		sideMove = 0f;
 		if (!(RunV.gRacRunCurTopPower[lHorseNo] <= 0f) && !(RunV.gRacRunCurPower[lHorseNo] <= 0f))
@@ -2450,7 +2439,7 @@ public class RunF : MonoBehaviour
 					lMove *= 0.9f;
 				}
 			}
-			if (RunV.gRacComputerControl[lHorseNo] == yes)
+			if (RunV.gRacComputerControl[lHorseNo])
 			{
 				// Computer horses are capped below top speed by race class. Classes other than 6,
 				// 7 and 8 get no speed gain from a click.
@@ -2651,7 +2640,6 @@ public class RunF : MonoBehaviour
 	/// </summary>
 	public static void CalHorseRunningValue(int lHorseNo)
 	{
-		bool yes = true;
 		RunV.gRacRunTempHor[lHorseNo] = 0;
 		RunV.gRacRunTempResult[lHorseNo] = 0;
 		RunV.gRacRunTempDiffTime[lHorseNo] = 0L;
@@ -2713,7 +2701,7 @@ public class RunF : MonoBehaviour
 		RunV.gRacRunRemindFrontNext[lHorseNo] = 0;
 		RunV.gRacRunRemindLeftNext[lHorseNo] = 0;
 		RunV.gRacRunRemindRightNext[lHorseNo] = 0;
-		if (RunV.gRacComputerControl[lHorseNo] == yes)
+		if (RunV.gRacComputerControl[lHorseNo])
 		{
 			getRunningMethodAdj123(lHorseNo);
 			if (RunV.gRacLand == 3)

@@ -289,7 +289,6 @@ public class SoundF : MonoBehaviour
 
 	public static void SoundPlay(int lChannel, AudioClip lSound, float lVolume, bool lLoop)
 	{
-		bool flag = true;
 		bool flag2 = default(bool);
 		flag2 = true;
 		// Channel 3 is governed only by gStopSpeaker and every other channel only by gStopSound; a
@@ -302,7 +301,7 @@ public class SoundF : MonoBehaviour
 		{
 			flag2 = false;
 		}
-		if (flag2 != flag)
+		if (!flag2)
 		{
 			return;
 		}

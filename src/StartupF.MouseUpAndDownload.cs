@@ -11,7 +11,6 @@ public partial class StartupF : MonoBehaviour
 /// </summary>
 public virtual void MouseUp(){
 
-		bool isTouched=true ;
 		Event lCurEvent  = Event.current;
 		lPressPos.x = lCurEvent.mousePosition.x;
 		lPressPos.y = lCurEvent.mousePosition.y;
@@ -42,7 +41,7 @@ public virtual void MouseUp(){
 			// default or close the how-to-play page, not both. The new value is saved straight
 			// away.
 			if (!isPress && gShowHowToPlay == 1){ 
-				if (lButtonUp == isTouched && PubF.isButtonUp(ButHowToPlayClick, lPressPos.x, lPressPos.y, "ButHowToPlayClick", RunV.gTimeElapsed)){
+				if (lButtonUp && PubF.isButtonUp(ButHowToPlayClick, lPressPos.x, lPressPos.y, "ButHowToPlayClick", RunV.gTimeElapsed)){
 					if (gDefaultHowToPlay == 0){
 						gDefaultHowToPlay = 1;
 					}else{
@@ -54,7 +53,7 @@ public virtual void MouseUp(){
 			}
 
 			if (!isPress && gShowHowToPlay == 1){ // close how to play
-				if (lButtonUp == isTouched && PubF.isButtonUp(ButHowToPlayClose, lPressPos.x, lPressPos.y, "ButHowToPlayClose", RunV.gTimeElapsed)){
+				if (lButtonUp && PubF.isButtonUp(ButHowToPlayClose, lPressPos.x, lPressPos.y, "ButHowToPlayClose", RunV.gTimeElapsed)){
 					ClearHowToPlayTexture(); //clear mem
 					gShowHowToPlay = 0;
 					SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -65,7 +64,7 @@ public virtual void MouseUp(){
 			// Racing mode needs the how-to-play page closed and gEndDateEMsg empty. A non-empty
 			// gEndDateEMsg blocks it completely, including its highlight.
 			if (!isPress && gShowHowToPlay == 0 && gEndDateEMsg=="") { // Racing Mode
-				if (lButtonUp == isTouched && PubF.isButtonUp(ButRacingMode, lPressPos.x, lPressPos.y, "RacingMode", RunV.gTimeElapsed)){
+				if (lButtonUp && PubF.isButtonUp(ButRacingMode, lPressPos.x, lPressPos.y, "RacingMode", RunV.gTimeElapsed)){
 					// With no race card (gStrNo 0), screen 4 shows message 3. A card that fails
 					// the second check shows message 4 instead. Only a valid card starts mode 1 at
 					// race 1 with the first tip line selected.
@@ -96,7 +95,7 @@ public virtual void MouseUp(){
 			// Tutorial is not gated by gShowHowToPlay. Mode 2 uses race number 0, unlike racing
 			// mode, which uses race 1.
 			if (!isPress ){ // practice Mode
-				if (lButtonUp == isTouched && PubF.isButtonUp(ButTutorialMode, lPressPos.x, lPressPos.y, "TutorialMode", RunV.gTimeElapsed)){
+				if (lButtonUp && PubF.isButtonUp(ButTutorialMode, lPressPos.x, lPressPos.y, "TutorialMode", RunV.gTimeElapsed)){
 					gMode = 2;
 					getPracticeModeInfo(gSelectCase);
 					getSelectJockeyList();
@@ -112,7 +111,7 @@ public virtual void MouseUp(){
 			
 			// Quit is never offered on iOS devices.
 			if (!isPress && !PubF.gIOSDevice && gShowHowToPlay == 0){ // same as iOS policy, don't have quit
-        if (lButtonUp == isTouched && PubF.isButtonUp(ButQuit, lPressPos.x, lPressPos.y, "ButQuit", RunV.gTimeElapsed)){
+        if (lButtonUp && PubF.isButtonUp(ButQuit, lPressPos.x, lPressPos.y, "ButQuit", RunV.gTimeElapsed)){
 					SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
         Application.Quit();
         isPress = true;
@@ -124,7 +123,7 @@ public virtual void MouseUp(){
 			}
 			
 			if (!isPress && gShowHowToPlay == 0){ // how to play
-				if (lButtonUp == isTouched && PubF.isButtonUp(ButHowClick, lPressPos.x, lPressPos.y, "ButHowClick", RunV.gTimeElapsed)){
+				if (lButtonUp && PubF.isButtonUp(ButHowClick, lPressPos.x, lPressPos.y, "ButHowClick", RunV.gTimeElapsed)){
 					LoadHowToPlayTexture();
 					gShowHowToPlay = 1;
 					gHowToPlayStep = 1;
@@ -142,7 +141,7 @@ public virtual void MouseUp(){
 				// getDataFromServer send empty card number and publish date fields, so the full
 				// data set is requested rather than an update. Tips are cleared first so stale
 				// ones aren't shown.
-				if (lButtonUp == isTouched && PubF.isButtonUp(ButinfoRefreshLight, lPressPos.x, lPressPos.y, "infoRefreshLight", RunV.gTimeElapsed)){
+				if (lButtonUp && PubF.isButtonUp(ButinfoRefreshLight, lPressPos.x, lPressPos.y, "infoRefreshLight", RunV.gTimeElapsed)){
 					gStartupScreen = 3;
 					lAfterSecDownload = 5;
 					lDownloadingBarPer = 0;
@@ -159,7 +158,7 @@ public virtual void MouseUp(){
 			}
 			
 			if (!isPress && gShowHowToPlay == 0){ // setting
-				if (lButtonUp == isTouched && PubF.isButtonUp(ButSettingLight, lPressPos.x, lPressPos.y, "SettingLight", RunV.gTimeElapsed)){
+				if (lButtonUp && PubF.isButtonUp(ButSettingLight, lPressPos.x, lPressPos.y, "SettingLight", RunV.gTimeElapsed)){
 					// The live settings are copied into the lNew* working values. Every setting
 					// button edits only these copies. They are applied only by Startup_OK, and
 					// Back leaves them unapplied.
@@ -181,10 +180,10 @@ public virtual void MouseUp(){
 		}else if (gStartupScreen == 2){  // menu screen
 
 			// The info page covers the menu, so while it is shown only its own buttons respond.
-			if (lShowInfo == isTouched){
+			if (lShowInfo){
 				if (lShowLicencePage == 0){
 					if (!isPress){
-						if (lButtonUp == isTouched && PubF.isButtonUp(ButInfoClose, lPressPos.x, lPressPos.y, "ButInfoClose", RunV.gTimeElapsed)){
+						if (lButtonUp && PubF.isButtonUp(ButInfoClose, lPressPos.x, lPressPos.y, "ButInfoClose", RunV.gTimeElapsed)){
 							ClearAppInfoTexture();
 							lShowInfo = false;
 							SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -201,7 +200,7 @@ public virtual void MouseUp(){
 	 
 					if (!isPress){ //license
 						if (PubF.gDevice == 1 || PubF.gDevice == 2){
-							if (lButtonUp == isTouched && PubF.isButtonUp(ButLicence, lPressPos.x, lPressPos.y, "ButLicence", RunV.gTimeElapsed)){
+							if (lButtonUp && PubF.isButtonUp(ButLicence, lPressPos.x, lPressPos.y, "ButLicence", RunV.gTimeElapsed)){
 								lShowLicencePage = 1;
 								SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 								isPress = true;
@@ -219,7 +218,7 @@ public virtual void MouseUp(){
 			if (lShowLicencePage > 0){ //license
 				if (PubF.gDevice == 1 || PubF.gDevice == 2){
 					if (!isPress){
-						if (lButtonUp == isTouched && PubF.isButtonUp(ButLicenceClose , lPressPos.x, lPressPos.y, "ButLicenceClose", RunV.gTimeElapsed)){
+						if (lButtonUp && PubF.isButtonUp(ButLicenceClose , lPressPos.x, lPressPos.y, "ButLicenceClose", RunV.gTimeElapsed)){
 							lShowLicencePage = 0 ;
 							SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 							isPress = true;
@@ -230,7 +229,7 @@ public virtual void MouseUp(){
 						}
 					}
 					if (!isPress){
-						if (lButtonUp == isTouched && PubF.isButtonUp(ButLicencePrev , lPressPos.x, lPressPos.y, "ButLicencePrev", RunV.gTimeElapsed)){
+						if (lButtonUp && PubF.isButtonUp(ButLicencePrev , lPressPos.x, lPressPos.y, "ButLicencePrev", RunV.gTimeElapsed)){
 							// Prev on page 1 still consumes the click but does nothing, and no
 							// highlight is drawn.
 							if (lShowLicencePage > 1){							
@@ -248,7 +247,7 @@ public virtual void MouseUp(){
 					}
 		
 					if (!isPress){
-						if (lButtonUp == isTouched && PubF.isButtonUp(ButLicenceNext , lPressPos.x, lPressPos.y, "ButLicenceNext", RunV.gTimeElapsed)){
+						if (lButtonUp && PubF.isButtonUp(ButLicenceNext , lPressPos.x, lPressPos.y, "ButLicenceNext", RunV.gTimeElapsed)){
 							// The last licence page is 9 for language 1 and 7 for language 2. Next
 							// on that page consumes the click without moving, and no highlight is
 							// drawn.
@@ -269,12 +268,12 @@ public virtual void MouseUp(){
 					}
 				}
 			}
-			}else if (lDisplayScreen == isTouched){ //display page
+			}else if (lDisplayScreen){ //display page
 
 				// While lScreenResChange is above 0 after a resolution change, every display-page
 				// button is inert, including close.
 				if (!isPress && ! (lScreenResChange > 0)){ //close page
-					if (lButtonUp == isTouched && PubF.isButtonUp(ButDisp_Close , lPressPos.x, lPressPos.y, "ButDisp_Close", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(ButDisp_Close , lPressPos.x, lPressPos.y, "ButDisp_Close", RunV.gTimeElapsed)){
 						lDisplayScreen = false;
 						SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 						isPress = true;
@@ -285,7 +284,7 @@ public virtual void MouseUp(){
 					}
 				}
 				if (!isPress && ! (lScreenResChange > 0)){
-					if (lButtonUp == isTouched && PubF.isButtonUp(ButDisp_OK , lPressPos.x, lPressPos.y, "ButDisp_OK", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(ButDisp_OK , lPressPos.x, lPressPos.y, "ButDisp_OK", RunV.gTimeElapsed)){
 						// Quality is written only when it changed. Hi, Mid and Low map to quality
 						// levels 5, 3 and 1, and the choice is saved to PlayerPrefs so it
 						// persists.
@@ -335,21 +334,21 @@ public virtual void MouseUp(){
 				if (!isPress && ! (lScreenResChange > 0)){
 					// The size and quality buttons here only pick a pending value. Nothing is
 					// applied until OK.
-					if (lButtonUp == isTouched && PubF.isButtonUp(ButDisp_FullScr, lPressPos.x, lPressPos.y, "ButDisp_FullScr", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(ButDisp_FullScr, lPressPos.x, lPressPos.y, "ButDisp_FullScr", RunV.gTimeElapsed)){
 						lNewDisplaySize = 1 ;
 						SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 						isPress = true;
 					}
 				}
 				if (!isPress && ! (lScreenResChange > 0)){
-					if (lButtonUp == isTouched && PubF.isButtonUp(ButDisp_1024x768, lPressPos.x, lPressPos.y, "ButDisp_1024x768", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(ButDisp_1024x768, lPressPos.x, lPressPos.y, "ButDisp_1024x768", RunV.gTimeElapsed)){
 						lNewDisplaySize = 2 ;
 						SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 						isPress = true;
 					}
 				}
 				if (!isPress && ! (lScreenResChange > 0)){
-					if (lButtonUp == isTouched && PubF.isButtonUp(ButDisp_800x600, lPressPos.x, lPressPos.y, "ButDisp_800x600", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(ButDisp_800x600, lPressPos.x, lPressPos.y, "ButDisp_800x600", RunV.gTimeElapsed)){
 						lNewDisplaySize = 3 ;
 						SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 						isPress = true;
@@ -357,21 +356,21 @@ public virtual void MouseUp(){
 				}
 		
 				if (!isPress && ! (lScreenResChange > 0)){
-					if (lButtonUp == isTouched && PubF.isButtonUp(ButDisp_High, lPressPos.x, lPressPos.y, "ButDisp_High", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(ButDisp_High, lPressPos.x, lPressPos.y, "ButDisp_High", RunV.gTimeElapsed)){
 						lNewDisplayHML = 1 ;
 						SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 						isPress = true;
 					}
 				}
 				if (!isPress && ! (lScreenResChange > 0)){
-					if (lButtonUp == isTouched && PubF.isButtonUp(ButDisp_Mid, lPressPos.x, lPressPos.y, "ButDisp_Mid", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(ButDisp_Mid, lPressPos.x, lPressPos.y, "ButDisp_Mid", RunV.gTimeElapsed)){
 						lNewDisplayHML = 2 ;
 						SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 						isPress = true;
 					}
 				}
 				if (!isPress && ! (lScreenResChange > 0)){
-					if (lButtonUp == isTouched && PubF.isButtonUp(ButDisp_Low, lPressPos.x, lPressPos.y, "ButDisp_Low", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(ButDisp_Low, lPressPos.x, lPressPos.y, "ButDisp_Low", RunV.gTimeElapsed)){
 						lNewDisplayHML = 3 ;
 						SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 						isPress = true;
@@ -381,7 +380,7 @@ public virtual void MouseUp(){
 			}else{
 				
 				if (!isPress){//sound
-					if (lButtonUp == isTouched && PubF.isButtonUp(Buton_Sound, lPressPos.x, lPressPos.y, "on_mucis", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(Buton_Sound, lPressPos.x, lPressPos.y, "on_mucis", RunV.gTimeElapsed)){
 						if (lNewStopSound == 1){
 							lNewStopSound = 0;
 						}else{
@@ -405,7 +404,7 @@ public virtual void MouseUp(){
 					// Each language button acts only when it would switch the language, so
 					// pressing the current language does nothing. Neither button has a hover
 					// highlight.
-					if (lButtonUp == isTouched && lNewLang == 1 && PubF.isButtonUp(Buton_CHI, lPressPos.x, lPressPos.y, "on_CHI", RunV.gTimeElapsed)){ 	
+					if (lButtonUp && lNewLang == 1 && PubF.isButtonUp(Buton_CHI, lPressPos.x, lPressPos.y, "on_CHI", RunV.gTimeElapsed)){ 	
 						lNewLang = 2;
 						SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 						isPress = true;
@@ -413,7 +412,7 @@ public virtual void MouseUp(){
 				}
 	
 				if (!isPress){ //LANG
-					if (lButtonUp == isTouched && lNewLang == 2 && PubF.isButtonUp(Buton_ENG, lPressPos.x, lPressPos.y, "on_ENG", RunV.gTimeElapsed)){ 	
+					if (lButtonUp && lNewLang == 2 && PubF.isButtonUp(Buton_ENG, lPressPos.x, lPressPos.y, "on_ENG", RunV.gTimeElapsed)){ 	
 						lNewLang = 1;
 						SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 						isPress = true;
@@ -424,7 +423,7 @@ public virtual void MouseUp(){
 				// devices use those buttons as a direct HD/SD toggle.
 				if (PubF.gDevice == 3 || PubF.gDevice == 4){
 					if (!isPress){//Graphic
-						if (lButtonUp == isTouched && (PubF.isButtonUp(Buton_SD, lPressPos.x, lPressPos.y, "on_SD", RunV.gTimeElapsed) || PubF.isButtonUp(Buton_HD, lPressPos.x, lPressPos.y, "on_HD", RunV.gTimeElapsed))){
+						if (lButtonUp && (PubF.isButtonUp(Buton_SD, lPressPos.x, lPressPos.y, "on_SD", RunV.gTimeElapsed) || PubF.isButtonUp(Buton_HD, lPressPos.x, lPressPos.y, "on_HD", RunV.gTimeElapsed))){
 							lDisplayScreen = true;
 							lNewDisplaySize = PubF.gDisplaySize;
 							lNewDisplayHML = PubF.gDisplayHML;
@@ -440,7 +439,7 @@ public virtual void MouseUp(){
 					if (!isPress){
 						// SD acts only when lNewHDSD is 0 and sets it to 1; HD does the reverse.
 						// Hovering still shows the label either way.
-						if (lButtonUp == isTouched && lNewHDSD == 0 && PubF.isButtonUp(Buton_SD, lPressPos.x, lPressPos.y, "on_SD", RunV.gTimeElapsed)){
+						if (lButtonUp && lNewHDSD == 0 && PubF.isButtonUp(Buton_SD, lPressPos.x, lPressPos.y, "on_SD", RunV.gTimeElapsed)){
 							lNewHDSD = 1;
 							SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 							isPress = true;
@@ -450,7 +449,7 @@ public virtual void MouseUp(){
 						}
 					}
 					if (!isPress){ //HD
-						if (lButtonUp == isTouched && lNewHDSD == 1 && PubF.isButtonUp(Buton_HD, lPressPos.x, lPressPos.y, "on_HD", RunV.gTimeElapsed)){ 	
+						if (lButtonUp && lNewHDSD == 1 && PubF.isButtonUp(Buton_HD, lPressPos.x, lPressPos.y, "on_HD", RunV.gTimeElapsed)){ 	
 							lNewHDSD = 0;
 							SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 							isPress = true;
@@ -462,7 +461,7 @@ public virtual void MouseUp(){
 				}
 				
 				if (!isPress){ //jockey AI
-					if (lButtonUp == isTouched && PubF.isButtonUp(Buton_random, lPressPos.x, lPressPos.y, "on_random", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(Buton_random, lPressPos.x, lPressPos.y, "on_random", RunV.gTimeElapsed)){
 						if (lNewRandomJockey == 1){
 							lNewRandomJockey = 0;
 						}else{
@@ -481,7 +480,7 @@ public virtual void MouseUp(){
 					}
 				}
 				if (!isPress){ //back
-					if (lButtonUp == isTouched && PubF.isButtonUp(Butback_light, lPressPos.x, lPressPos.y, "back_light", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(Butback_light, lPressPos.x, lPressPos.y, "back_light", RunV.gTimeElapsed)){
 						gStartupScreen = 1;
 						SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
 						isPress = true;
@@ -494,7 +493,7 @@ public virtual void MouseUp(){
 	
 	
 				if (!isPress){ //Startup_OK
-					if (lButtonUp == isTouched && PubF.isButtonUp(ButStartup_OK_light, lPressPos.x, lPressPos.y, "Startup_OK_light", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(ButStartup_OK_light, lPressPos.x, lPressPos.y, "Startup_OK_light", RunV.gTimeElapsed)){
 						// Language-dependent textures are reloaded only on a real change, because
 						// reloading is the costly part.
 						if (RunV.gLang != lNewLang){
@@ -526,7 +525,7 @@ public virtual void MouseUp(){
 				}
 				
 				if (!isPress){  //info
-					if (lButtonUp == isTouched && PubF.isButtonUp(Buton_info, lPressPos.x, lPressPos.y, "Buton_info", RunV.gTimeElapsed)){
+					if (lButtonUp && PubF.isButtonUp(Buton_info, lPressPos.x, lPressPos.y, "Buton_info", RunV.gTimeElapsed)){
 						LoadAppInfoTexture();
 						lShowInfo = true;
 						SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -542,7 +541,7 @@ public virtual void MouseUp(){
 			
 		}else if (gStartupScreen == 4){ // message
 			if (!isPress){
-				if (lButtonUp == isTouched && PubF.isButtonUp(ButMessageQuit, lPressPos.x, lPressPos.y, "ButMessageQuit", RunV.gTimeElapsed)){
+				if (lButtonUp && PubF.isButtonUp(ButMessageQuit, lPressPos.x, lPressPos.y, "ButMessageQuit", RunV.gTimeElapsed)){
 					lPressHold = 1000;
 					gStartupScreen = 1;
 					SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -562,17 +561,16 @@ public virtual void MouseUp(){
 public virtual void getDataFromServer()
 {
 
-		bool isTouched=true ;
 		string lSendStr;
 		lSendStr = "J02F" + RunV.gSep + gVersion + RunV.gSep;
 		if (PubF.gDevice == 1){ //ipad
-			if (PubF.gIOSDevice == isTouched){
+			if (PubF.gIOSDevice){
 				lSendStr = lSendStr + "I1" + RunV.gSep;
 			}else{
 				lSendStr = lSendStr + "A1" + RunV.gSep;
 			}
 		}else if (PubF.gDevice == 2){ //android
-			if (PubF.gIOSDevice == isTouched){
+			if (PubF.gIOSDevice){
 				lSendStr = lSendStr + "I2" + RunV.gSep;
 			}else{
 				lSendStr = lSendStr + "A2" + RunV.gSep;
@@ -588,7 +586,7 @@ public virtual void getDataFromServer()
 		
 		// Empty card number and date ask for all data. Otherwise the stored card number and date
 		// are sent.
-		if (lgetAllData == isTouched) {
+		if (lgetAllData) {
 			lSendStr = lSendStr + "" + RunV.gSep;
 			lSendStr = lSendStr + "" + RunV.gSep;
 		}else{
@@ -632,7 +630,6 @@ public virtual void getSystemTipFromServer()
 public virtual void DataArrived()
 {
 
-		bool isTouched=true ;
 		// lConnectionTrial is raised on each error. Errors 1 and 2 resend lLastSendData, so at
 		// most 3 sends are made. After that, errors 3 and 31 clear the starter info and show
 		// message 2, and any other error shows message 1.
@@ -654,7 +651,7 @@ public virtual void DataArrived()
 					lMsgNo = 1;
 				}
 			}
-		} else if ((NetF.gNetStatus == 0) && (NetF.gNetFinish == isTouched) && (PubF.inStr(NetF.gNetReceiveStr, RunV.gInd) > 0)) {
+		} else if ((NetF.gNetStatus == 0) && NetF.gNetFinish && (PubF.inStr(NetF.gNetReceiveStr, RunV.gInd) > 0)) {
 			TCPSocketProcess();
 		}
 }

@@ -4,7 +4,6 @@ public partial class StartupF : MonoBehaviour
 {
 	// Use this for initialization
 	public virtual  void Start (){
-					bool lGotFocus = true;
 			Debug.Log (DispRacTime (83335, 2));
             Debug.Log(typeof(System.Net.NetworkInformation.IPAddressInformation));
 			if(PubF.gDevice == 1 && gHDSD == 1){RaceCard.ClearTexture();}
@@ -13,13 +12,13 @@ public partial class StartupF : MonoBehaviour
 			lgetAllData = false;
 			// This block runs only while gStartupFirstLoad is true. It is cleared at the end, so
 			// later Start calls skip server selection, settings loading and auto-download.
-			if (gStartupFirstLoad == lGotFocus){
-					if (gDevelopmentMode == lGotFocus){
+			if (gStartupFirstLoad){
+					if (gDevelopmentMode){
 							gDefaultIPAddress = "racetest.sample-host.example";
 							gIPAddress1 = "racetest.sample-host.example";
 							gIPAddress2 = "racetest.sample-host.example";
 							gIPAddress3 = "racetest.sample-host.example";
-					}else if (gTestingVersion == lGotFocus){
+					}else if (gTestingVersion){
 							gDefaultIPAddress = "racetest.sample-host.example";
 							gIPAddress1 = "racetest.sample-host.example";
 							gIPAddress2 = "racetest.sample-host.example";
@@ -122,7 +121,6 @@ public partial class StartupF : MonoBehaviour
 	}
 	
 	public virtual void  OnGUI (){
-		bool lGotFocus = true;
 			// deltaTime is in seconds, so this value is stored in milliseconds. The lPressHold and
 			// lScreenResChange countdowns rely on that unit.
 			RunV.gTimeElapsed = Time.deltaTime * 1000;
@@ -149,7 +147,7 @@ public partial class StartupF : MonoBehaviour
 					} else if (msgNo == 4) {
 							DisplayMsgBox("There was an error downloading the data. Please try again later.", String.Empty, "   下載排位表時發生錯誤，   請稍後再試。", String.Empty);
 					} else if (msgNo == 5) {
-						if(PubF.gIOSDevice == lGotFocus){
+						if(PubF.gIOSDevice){
 								DisplayMsgBox("Please Update New Version (App Store)", lDownloadLink, "請下載更新版本 (App Store)", lDownloadLink);
 						}else if(PubF.gDevice == 1 || PubF.gDevice == 2){
 								DisplayMsgBox("Please Update New Version (Market)", lDownloadLink, "請下載更新版本 (Market)", lDownloadLink);
@@ -182,7 +180,7 @@ public partial class StartupF : MonoBehaviour
 			// downloading screen with a 2-second fast countdown. If either the first race or the
 			// first runner is missing from PlayerPrefs, everything is fetched again and the tips
 			// are cleared.
-			if (gFirstTimeAutoLoading == lGotFocus){
+			if (gFirstTimeAutoLoading){
 					gFirstTimeAutoLoading = false;
 					gStartupScreen = 3;
 					lAfterSecDownload = 2;
@@ -201,7 +199,6 @@ public partial class StartupF : MonoBehaviour
 	/// positions depend on each choice.
 	/// </summary>
 	public virtual void  DrawSetting (){
-		bool lGotFocus = true;
 			GUI.color = Color.white;
 			GUI.DrawTexture(new Rect((Screen.width - PubF.AWidth(Texsetting_box.width)) / 2, (Screen.height - PubF.AHeight(Texsetting_box.height)) / 2, PubF.AWidth(Texsetting_box.width), PubF.AHeight(Texsetting_box.height)), Texsetting_box, ScaleMode.StretchToFill, true, 0);
 			if (RunV.gLang == 1){
@@ -228,7 +225,7 @@ public partial class StartupF : MonoBehaviour
 			if (lNewRandomJockey == 1){
 				GUI.DrawTexture(PubF.ARect(672, 253, Texon_random.width, Texon_random.height), Texon_random, ScaleMode.StretchToFill, true, 0);
 			}
-			if (lDisplayScreen == lGotFocus){
+			if (lDisplayScreen){
 				GUI.DrawTexture(new Rect((Screen.width - PubF.AWidth(TexPC_box.width)) / 2, (Screen.height - PubF.AHeight(TexPC_box.height)) / 2, PubF.AWidth(TexPC_box.width), PubF.AHeight(TexPC_box.height)), TexPC_box, ScaleMode.StretchToFill, true, 0);
 				if (lNewDisplaySize == 1){
 					GUI.DrawTexture(new Rect(PubF.ALeft(146), PubF.ATop(200), PubF.AWidth(317), PubF.AHeight(85)), TexPC_btn_FullScreen, ScaleMode.StretchToFill, true, 0);
@@ -256,7 +253,7 @@ public partial class StartupF : MonoBehaviour
 					}
 				}
 			}
-			if (lShowInfo == lGotFocus){
+			if (lShowInfo){
 				GUI.DrawTexture(new Rect((Screen.width - PubF.AWidth(Texinfo_credit.width)) / 2, (Screen.height - PubF.AHeight(Texinfo_credit.height)) / 2, PubF.AWidth(Texinfo_credit.width), PubF.AHeight(Texinfo_credit.height)), Texinfo_credit, ScaleMode.StretchToFill, true, 0);
 				PubF.DrawText(gVersion, 40, 315, 184, 200, 1.4f, 1.5f, Color.black, Color.white, 1);
 				if (lShowLicencePage > 0) {
@@ -286,10 +283,9 @@ public partial class StartupF : MonoBehaviour
 	/// sign and the bar.
 	/// </summary>
 	public virtual void  DrawDownloading (){
-		bool lGotFocus = true;
 			GUI.color = Color.white;
 			if (lAfterSecDownload > 0){
-				if (lFastDownload == lGotFocus){
+				if (lFastDownload){
 					lAfterSecDownload -= Time.deltaTime;
 					// With the fast path the bar climbs from 0 to 40 percent over the 2-second
 					// countdown. For example, with 1 s left, 40 - 40 * 1 / 2 = 20. The other
@@ -303,7 +299,7 @@ public partial class StartupF : MonoBehaviour
 				// once, because lAfterSecDownload is then no longer above zero.
 				if (lAfterSecDownload <= 0){
 					lDownloadRacNo = 0;
-					if (gDevelopmentMode == lGotFocus){
+					if (gDevelopmentMode){
 						lPortNo = 2001;
 					}else{
 						// Random.value lies in 0..1, so the live port is picked from a small
@@ -314,7 +310,7 @@ public partial class StartupF : MonoBehaviour
 					getDataFromServer();
 				}
 			}
-			if (gDataArrived == lGotFocus){DataArrived();}
+			if (gDataArrived){DataArrived();}
 			GUI.DrawTexture(new Rect((Screen.width - PubF.AWidth(Texinfo_refresh_box.width)) / 2, PubF.ATop(340), PubF.AWidth(Texinfo_refresh_box.width), PubF.AHeight(Texinfo_refresh_box.height)), Texinfo_refresh_box, ScaleMode.StretchToFill, true, 0);
 			GUI.DrawTexture(new Rect((Screen.width - PubF.AWidth(Texinfo_refresh_box_light.width)) / 2, PubF.ATop(348), PubF.AWidth(Texinfo_refresh_box_light.width), PubF.AHeight(Texinfo_refresh_box_light.height)), Texinfo_refresh_box_light, ScaleMode.StretchToFill, true, 0);
 			// The sign turns at 120 degrees per second, independent of frame rate.
@@ -333,12 +329,11 @@ public partial class StartupF : MonoBehaviour
 	}
 	
 	public virtual void  DisplayRaceInfo (){
-		bool lGotFocus = true;
 		string st = null;
 		DateTime aDate;
-		if (gDevelopmentMode == lGotFocus){
+		if (gDevelopmentMode){
 			PubF.DrawText("Development Mode", 0, 20, 960, 100, 1.2f, 1.2f, Color.yellow, lDefaultColor, 1);
-		}else if (gTestingVersion == lGotFocus){
+		}else if (gTestingVersion){
 			PubF.DrawText("Testing Mode", 0, 20, 960, 100, 1.2f, 1.2f, Color.yellow, lDefaultColor, 1);
 		}
 		// An end-date message takes priority over the race line. The race line needs a non-zero

@@ -166,7 +166,6 @@ public class test : MonoBehaviour
     public virtual void CalHVActualHorPosition(int lHorse, bool lCamOnly, float lHorseHor, float lHorseVer,
         bool lCalPosOnly, float lPosHor, float lPosVer)
     {
-        bool lTrue = true;
         float lRatio;
         lRatio = default(float);
         Vector3 lPos;
@@ -216,7 +215,7 @@ public class test : MonoBehaviour
         // lLRStatus never changes from 0, so the lean branch below always resets lHorseLRRotZ to
         // 0.
         lLRStatus = 0;
-        if (lCamOnly == lTrue)
+        if (lCamOnly)
         {
             lActualHor = lHorseHor;
             // Horse 0 means: take the lane of whichever horse has stand number 7. If none has it,
@@ -234,7 +233,7 @@ public class test : MonoBehaviour
             else
                 lActualVer = (float)RunV.gRacRunVer[lHorse];
         }
-        else if (lCalPosOnly == lTrue)
+        else if (lCalPosOnly)
         {
             lActualHor = lPosHor;
             lActualVer = lPosVer;
@@ -410,31 +409,31 @@ public class test : MonoBehaviour
         }
         // On straights, the position is a linear blend between the two end points, and the heading
         // is the fixed straight angle.
-        if (lStraightA == lTrue)
+        if (lStraightA)
         {
             lRatio = (lActualHor - lStraightAStart) / RunV.gRunHVStraightA_Length;
             lPos = Vector3.Lerp(RunV.gRunHVRoundF_End, RunV.gRunHVDist, lRatio);
             lRot.y = RunV.gRunHVStraightA_Angle;
         }
-        else if (lStraightB == lTrue)
+        else if (lStraightB)
         {
             lRatio = (lActualHor - lStraightBStart) / RunV.gRunHVStraightB_Length;
             lPos = Vector3.Lerp(RunV.gRunHVDist, RunV.gRunHVRoundA_Start, lRatio);
             lRot.y = RunV.gRunHVStraightB_Angle;
         }
-        else if (lStraightC == lTrue)
+        else if (lStraightC)
         {
             lRatio = (lActualHor - lStraightCStart) / RunV.gRunHVStraightC_Length;
             lPos = Vector3.Lerp(RunV.gRunHVRoundC_End, RunV.gRunHVRoundD_Start, lRatio);
             lRot.y = RunV.gRunHVStraightC_Angle;
         }
-        else if (lStraightD == lTrue)
+        else if (lStraightD)
         {
             lRatio = (lActualHor - lStraightDStart) / RunV.gRunHVStraightD_Length;
             lPos = Vector3.Lerp(RunV.gRunHVRoundE_End, RunV.gRunHVRoundF_Start, lRatio);
             lRot.y = RunV.gRunHVStraightD_Angle;
         }
-        else if (lRoundA == lTrue)
+        else if (lRoundA)
         {
             lAddAngle = ((lActualHor - lRoundAStart) / RunV.gRunHVRoundA_Length) * 28;
             lCurAngle = 161 + lAddAngle;
@@ -444,7 +443,7 @@ public class test : MonoBehaviour
                   (RunV.gRunHVRoundA_Radius * Mathf.Cos(((lCurAngle + 90) / 180f) * RunV.gPI));
             lRot.y = 160.852f + lAddAngle;
         }
-        else if (lRoundB == lTrue)
+        else if (lRoundB)
         {
             lAddAngle = ((lActualHor - lRoundBStart) / RunV.gRunHVRoundB_Length) * 47;
             lCurAngle = 187 + lAddAngle;
@@ -454,7 +453,7 @@ public class test : MonoBehaviour
                   (RunV.gRunHVRoundB_Radius * Mathf.Cos(((lCurAngle + 90) / 180f) * RunV.gPI));
             lRot.y = 188.852f + lAddAngle;
         }
-        else if (lRoundC == lTrue)
+        else if (lRoundC)
         {
             lAddAngle = ((lActualHor - lRoundCStart) / RunV.gRunHVRoundC_Length) * 56;
             lCurAngle = 236 + lAddAngle;
@@ -464,7 +463,7 @@ public class test : MonoBehaviour
                   (RunV.gRunHVRoundC_Radius * Mathf.Cos(((lCurAngle + 90) / 180f) * RunV.gPI));
             lRot.y = 235.852f + lAddAngle;
         }
-        else if (lRoundD == lTrue)
+        else if (lRoundD)
         {
             lAddAngle = ((lActualHor - lRoundDStart) / RunV.gRunHVRoundD_Length) * 26;
             lCurAngle = 292 + lAddAngle;
@@ -474,7 +473,7 @@ public class test : MonoBehaviour
                   (RunV.gRunHVRoundD_Radius * Mathf.Cos(((lCurAngle + 90) / 180f) * RunV.gPI));
             lRot.y = 293.834f + lAddAngle;
         }
-        else if (lRoundE == lTrue)
+        else if (lRoundE)
         {
             lAddAngle = ((lActualHor - lRoundEStart) / RunV.gRunHVRoundE_Length) * 39;
             lCurAngle = 321 + lAddAngle;
@@ -484,7 +483,7 @@ public class test : MonoBehaviour
                   (RunV.gRunHVRoundE_Radius * Mathf.Cos(((lCurAngle + 90) / 180f) * RunV.gPI));
             lRot.y = 319.834f + lAddAngle;
         }
-        else if (lRoundF == lTrue)
+        else if (lRoundF)
         {
             lAddAngle = ((lActualHor - lRoundFStart) / RunV.gRunHVRoundF_Length) * 160;
             lCurAngle = 2 + lAddAngle;
@@ -502,7 +501,7 @@ public class test : MonoBehaviour
             lPos.x = lPos.x - (lActualVer * Mathf.Sin(((lRot.y + 90) / 180f) * RunV.gPI));
             lPos.z = lPos.z - (lActualVer * Mathf.Cos(((lRot.y + 90) / 180f) * RunV.gPI));
         }
-        if (lCalPosOnly == lTrue)
+        if (lCalPosOnly)
         {
             lCCNewLookAt.x = lPos.x;
             lCCNewLookAt.y = lPos.y;
