@@ -20,7 +20,7 @@ public partial class MainF :  MonoBehaviour
 						// The first two sectional times are summed and rounded to two decimals
 						// before comparing. The 14 numbers are lower and upper bounds in pairs for
 						// G/HKG, classes 1 to 5 and Griffin, in that order.
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 33.88f,34.70f,33.58f,34.39f,33.73f,34.55f,33.68f,34.50f,33.97f,34.80f,34.32f,35.16f,33.92f,34.75f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 33.88f,34.70f,33.58f,34.39f,33.73f,34.55f,33.68f,34.50f,33.97f,34.80f,34.32f,35.16f,33.92f,34.75f);
 						lSanTime = getPaceStr(600, 1);
 					}
 				} //lPace==0
@@ -29,7 +29,7 @@ public partial class MainF :  MonoBehaviour
 			} else if (RunV.gRacDistance == 1200) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[4])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 45.48f,46.59f,45.73f,46.84f,45.93f,47.04f,46.18f,47.30f,46.4f,47.4f,46.7f,47.6f,47.1f,47.65f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 45.48f,46.59f,45.73f,46.84f,45.93f,47.04f,46.18f,47.30f,46.4f,47.4f,46.7f,47.6f,47.1f,47.65f);
 						lSanTime = getPaceStr(800, 1);
 					}
 				} //lPace==0
@@ -38,7 +38,7 @@ public partial class MainF :  MonoBehaviour
 			} else if (RunV.gRacDistance == 1400) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[8])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 34.72f,35.56f,34.92f,35.77f,35.07f,35.92f,35.07f,35.92f,35.12f,35.97f,35.26f,36.12f,35.76f,36.55f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 34.72f,35.56f,34.92f,35.77f,35.07f,35.92f,35.07f,35.92f,35.12f,35.97f,35.26f,36.12f,35.76f,36.55f);
 						lSanTime = getPaceStr(600, 1);
 					}
 				} //lPace==0
@@ -47,7 +47,7 @@ public partial class MainF :  MonoBehaviour
 			} else if (RunV.gRacDistance == 1600) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[8])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 47.37f,48.35f,47.61f,48.55f,47.61f,48.65f,47.47f,48.62f,47.42f,48.57f,47.32f,48.47f,47.32f,48.47f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 47.37f,48.35f,47.61f,48.55f,47.61f,48.65f,47.47f,48.62f,47.42f,48.57f,47.32f,48.47f,47.32f,48.47f);
 						lSanTime = getPaceStr(800, 1);
 					}
 				} //lPace==0
@@ -58,7 +58,7 @@ public partial class MainF :  MonoBehaviour
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[8])) {			
 						// For this distance three sections are summed, matching the first 1000M
 						// named in the text.
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]), 2)), 60.00f, 61.22f,60.00f,61.22f,60.06f,61.05f,59.80f,61.20f,60.00f,61.25f,60.05f,61.37f,59.92f,61.37f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]), 2)), 60.00f, 61.22f,60.00f,61.22f,60.06f,61.05f,59.80f,61.20f,60.00f,61.25f,60.05f,61.37f,59.92f,61.37f);
 						lSanTime = getPaceStr(1000, 1);
 					}
 				} //lPace==0
@@ -67,7 +67,7 @@ public partial class MainF :  MonoBehaviour
 			} else if (RunV.gRacDistance == 2000) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[8])) {			
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]),2)), 74.95f, 76.05f,75.05f,76.25f,75.45f,76.65f,74.59f,75.70f,75.30f,76.50f,74.15f,75.35f,74.20f,76f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]),2)), 74.95f, 76.05f,75.05f,76.25f,75.45f,76.65f,74.59f,75.70f,75.30f,76.50f,74.15f,75.35f,74.20f,76f);
 						lSanTime = getPaceStr(1200, 1);
 					}
 				} //lPace==0
@@ -76,7 +76,7 @@ public partial class MainF :  MonoBehaviour
 			} else if (RunV.gRacDistance == 2200) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[8])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]+RunV.gRacTime[4]),2)), 
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]+RunV.gRacTime[4]),2)), 
 							86.80f, 88.20f,86.80f,88.20f,86.80f,88.20f,87.15f,88.55f,88.65f,89.85f,88.80f,90.20f,88.15f,89.55f);
 						lSanTime = getPaceStr(1400, 1);
 					}
@@ -88,7 +88,7 @@ public partial class MainF :  MonoBehaviour
 					// This checkpoint is offset by 20000 units, unlike the other distances, so the
 					// rating waits longer into the race.
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[10]+20000)) {			
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]+RunV.gRacTime[4]),2)), 
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]+RunV.gRacTime[4]),2)), 
 						99.45f, 100.65f,99.45f,100.85f,99.15f,100.85f,99.15f,100.85f,99.15f,100.85f,99.150f,100.850f,99.15f,100.85f);
 						lSanTime = getPaceStr(1600, 1);
 					}
@@ -101,7 +101,7 @@ public partial class MainF :  MonoBehaviour
 			if (RunV.gRacDistance == 1000) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[4])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 33.48f,34.29f,33.48f,34.29f,33.63f,34.45f,33.73f,34.55f,33.83f,34.65f,34.07f,34.90f,34.07f,34.90f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 33.48f,34.29f,33.48f,34.29f,33.63f,34.45f,33.73f,34.55f,33.83f,34.65f,34.07f,34.90f,34.07f,34.90f);
 						lSanTime = getPaceStr(600, 1);
 					}
 				} //lPace==0
@@ -110,7 +110,7 @@ public partial class MainF :  MonoBehaviour
 			} else if (RunV.gRacDistance == 1200) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[4])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 45.58f,46.69f,45.58f,46.69f,45.68f,46.79f,46.18f,47.20f,46.23f,47.35f,46.47f,47.40f,46.47f,47.60f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 45.58f,46.69f,45.58f,46.69f,45.68f,46.79f,46.18f,47.20f,46.23f,47.35f,46.47f,47.40f,46.47f,47.60f);
 						lSanTime = getPaceStr(800, 1);
 					}
 				} //lPace==0
@@ -119,7 +119,7 @@ public partial class MainF :  MonoBehaviour
 			} else if (RunV.gRacDistance == 1650) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[8])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]), 2)), 50.34f,51.57f,50.34f,51.57f,50.84f,52.40f,51.28f,52.50f,51.38f,52.63f,51.53f,52.78f,51.53f,52.78f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]), 2)), 50.34f,51.57f,50.34f,51.57f,50.84f,52.40f,51.28f,52.50f,51.38f,52.63f,51.53f,52.78f,51.53f,52.78f);
 						lSanTime = getPaceStr(850, 1);
 					}
 				} //lPace==0
@@ -128,7 +128,7 @@ public partial class MainF :  MonoBehaviour
 			} else if (RunV.gRacDistance == 1800) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[8])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]), 2)), 60.90f,62.03f,60.90f,62.03f,60.06f,61.32f,60.90f,61.98f,60.91f,62.00f,60.90f,62.00f,60.76f,62.23f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]), 2)), 60.90f,62.03f,60.90f,62.03f,60.06f,61.32f,60.90f,61.98f,60.91f,62.00f,60.90f,62.00f,60.76f,62.23f);
 						lSanTime = getPaceStr(1000, 1);
 						Debug.Log(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]),2));
 					}
@@ -138,7 +138,7 @@ public partial class MainF :  MonoBehaviour
 			} else if (RunV.gRacDistance == 2200) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[8])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]+RunV.gRacTime[4]),2)), 
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]+RunV.gRacTime[4]),2)), 
 							86.80f, 88.20f,86.80f,88.20f,86.80f,88.00f,87.15f,88.35f,88.15f,89.35f,88.80f,90.00f,88.15f,89.55f);
 						lSanTime = getPaceStr(1400, 1);
 					}
@@ -151,7 +151,7 @@ public partial class MainF :  MonoBehaviour
 			if (RunV.gRacDistance == 1200) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[4])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 44.79f,45.88f,44.79f,45.88f,44.80f,45.80f,45.35f,46.28f,45.58f,46.60f,45.63f,46.74f,45.63f,46.74f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]), 2)), 44.79f,45.88f,44.79f,45.88f,44.80f,45.80f,45.35f,46.28f,45.58f,46.60f,45.63f,46.74f,45.63f,46.74f);
 						lSanTime = getPaceStr(800, 1);
 					}
 				} //lPace==0
@@ -160,7 +160,7 @@ public partial class MainF :  MonoBehaviour
 			} else if (RunV.gRacDistance == 1650) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[8])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]), 2)), 50.64f,51.80f,50.64f,51.70f,50.95f,52.05f,50.85f,52.05f,50.65f,51.75f,51.19f,52.30f,51.19f,52.43f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]), 2)), 50.64f,51.80f,50.64f,51.70f,50.95f,52.05f,50.85f,52.05f,50.65f,51.75f,51.19f,52.30f,51.19f,52.43f);
 						lSanTime = getPaceStr(850, 1);
 					}
 				} //lPace==0
@@ -169,7 +169,7 @@ public partial class MainF :  MonoBehaviour
 			} else if (RunV.gRacDistance == 1800) {
 				if (lPace==0) {
 					if (!(RunV.gRacRunHor[RunV.gRacRunSortHor[1]]<RunV.gRacLastDistance[8])) {
-						lPace = getPaceShatinGreen(((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]), 2)), 59.67f,61.12f,59.67f,61.12f,59.67f,61.12f,59.75f,60.95f,59.82f,60.90f,60.15f,61.35f,60.41f,61.88f);
+						lPace = getPaceShatinGreen(StartupF.gSRacClass[RunV.gRacNo].ToUpper(), (float) PubF.Val(DispRacTime2((RunV.gRacTime[1]+RunV.gRacTime[2]+RunV.gRacTime[3]), 2)), 59.67f,61.12f,59.67f,61.12f,59.67f,61.12f,59.75f,60.95f,59.82f,60.90f,60.15f,61.35f,60.41f,61.88f);
 						lSanTime = getPaceStr(1000, 1);
 					}
 				} //lPace==0
@@ -187,7 +187,7 @@ public partial class MainF :  MonoBehaviour
 		int lReturnEnd = 0;
 		// The class is read again from the race data here, so the bounds picked depend on the
 		// current race and not on lClass.
-		string lRacClass = ((string) StartupF.gSRacClass[RunV.gRacNo]).ToUpper();
+		string lRacClass = StartupF.gSRacClass[RunV.gRacNo].ToUpper();
 		
 		//Globals
 		if (lRacClass=="G1" || lRacClass=="G2" || lRacClass=="G3" || lRacClass=="HKG1" || lRacClass=="HKG2" || lRacClass=="HKG3") {

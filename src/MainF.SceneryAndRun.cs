@@ -272,14 +272,14 @@ public partial class MainF : MonoBehaviour
 			if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], Convert.ToString(RunV.gRacHORRunningMethod[i])) < 0)
 			{
 				RunV.gRacHORMaxSpeed[i] = RunV.gRacHORMaxSpeed[i] - 2;
-				Debug.Log((object) "Less RM 1");
+				Debug.Log("Less RM 1");
 			}
 			if (RunV.gRacHORRunningMethod[i] == 1)
 			{
 				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "1") < 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "2") < 0)
 				{
 					RunV.gRacHORMaxSpeed[i] = RunV.gRacHORMaxSpeed[i] - 1;
-					Debug.Log((object) "Less RM 2");
+					Debug.Log("Less RM 2");
 				}
 			}
 			else if (RunV.gRacHORRunningMethod[i] == 2)
@@ -287,7 +287,7 @@ public partial class MainF : MonoBehaviour
 				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "2") < 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "1") < 0)
 				{
 					RunV.gRacHORMaxSpeed[i] = RunV.gRacHORMaxSpeed[i] - 1;
-					Debug.Log((object) "Less RM 3");
+					Debug.Log("Less RM 3");
 				}
 			}
 			else if (RunV.gRacHORRunningMethod[i] == 3)
@@ -295,7 +295,7 @@ public partial class MainF : MonoBehaviour
 				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "3") < 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "4") < 0)
 				{
 					RunV.gRacHORMaxSpeed[i] = RunV.gRacHORMaxSpeed[i] - 1;
-					Debug.Log((object) "Less RM 4");
+					Debug.Log("Less RM 4");
 				}
 			}
 			else if (RunV.gRacHORRunningMethod[i] == 4)
@@ -303,7 +303,7 @@ public partial class MainF : MonoBehaviour
 				if (PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "4") < 0 && PubF.inStr(StartupF.gSRunBRunningMethod[RunV.gRacNo, i], "3") < 0)
 				{
 					RunV.gRacHORMaxSpeed[i] = RunV.gRacHORMaxSpeed[i] - 1;
-					Debug.Log((object) "Less RM 5");
+					Debug.Log("Less RM 5");
 				}
 			}
 			RunV.gRacRunFirst400Pos[i] = StartupF.gSRunFirst400Pos[RunV.gRacNo, i];
@@ -414,7 +414,7 @@ public partial class MainF : MonoBehaviour
 		{
 			RunF.CalHorseRunningValue((int) (i));
 		}
-		Debug.Log((object) "Start Run Finished");
+		Debug.Log("Start Run Finished");
 	}
 	
 	public virtual void  StartCalRunning()
@@ -573,7 +573,7 @@ public partial class MainF : MonoBehaviour
 						RunV.gRacRunTime[lHorse] = RunV.gRacRunTempActTime[lHorse];
 						if (lHorse == 5)
 						{
-							Debug.Log((object) ("RunV.gRacRunTime[5]=" + Convert.ToString(RunV.gRacRunTime[lHorse])));
+							Debug.Log("RunV.gRacRunTime[5]=" + Convert.ToString(RunV.gRacRunTime[lHorse]));
 						}
 						RunV.gRacRunFinish[lHorse] = lTrue;
 						if (lTmpv0 != -110)

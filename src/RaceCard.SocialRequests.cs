@@ -238,7 +238,7 @@ public partial class RaceCard : MonoBehaviour
 					// Row i shows slot lFBActID[i], so the picture state is keyed by slot, not by
 					// row.
 					j = lFBActID[i];
-					if((float)StartupF.ButFBTip[i].y >= PubF.ATop((int)(170)) && (float)StartupF.ButFBTip[i].y <= PubF.ATop((int)(640))){
+					if((float)StartupF.ButFBTip[i].y >= PubF.ATop(170) && (float)StartupF.ButFBTip[i].y <= PubF.ATop(640)){
 						if( lFBGetPic[j] == 0)
 							if( StartupF.gFBID[j] != string.Empty) {
 								lFBGetPic[j] = 1;

@@ -14,8 +14,8 @@ public partial class StartupF : MonoBehaviour{
 		int lMaxSpeed = default(int);
 		int lTopPower = default(int);
 		int lRetDisplayAbility = default(int);
-		lMaxSpeed = (int)(1010);
-		lTopPower = (int)(353);
+		lMaxSpeed = 1010;
+		lTopPower = 353;
 		// The stored ability is rescaled against the race's min and max points before banding, so
 		// the same stored value can land in different bands in different races.
 		lRetDisplayAbility = StartupF.DisplayAbilityToAbility(StartupF.gSRunAbility[lRacNo, lHorseNo], StartupF.gSRacMinPoint[lRacNo], StartupF.gSRacMaxPoint[lRacNo]);
@@ -23,59 +23,59 @@ public partial class StartupF : MonoBehaviour{
 		// 1010.
 		if (lLand == 1 ){
 			if (lRacDistance == 1000 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(10), (int)(17), (int)(4), (int)(8), (int)(10), (int)(22), (int)(8)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 10, 17, 4, 8, 10, 22, 8));
 			}
 			else if (lRacDistance == 1200 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(10), (int)(20), (int)(11), (int)(11), (int)(16), (int)(24), (int)(22)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 10, 20, 11, 11, 16, 24, 22));
 			}
 			else if (lRacDistance == 1400 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(7), (int)(17), (int)(15), (int)(15), (int)(18), (int)(21), (int)(23)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 7, 17, 15, 15, 18, 21, 23));
 			}
 			else if (lRacDistance == 1600 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(12), (int)(25), (int)(15), (int)(12), (int)(13), (int)(24), (int)(13)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 12, 25, 15, 12, 13, 24, 13));
 			}
 			else if (lRacDistance == 1800 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(1), (int)(8), (int)(4), (int)(2), (int)(8), (int)(15), (int)(12)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 1, 8, 4, 2, 8, 15, 12));
 			}
 			else if (lRacDistance == 2000 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(19), (int)(25), (int)(20), (int)(21), (int)(25), (int)(34), (int)(17)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 19, 25, 20, 21, 25, 34, 17));
 			}
 			else if (lRacDistance == 2200 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(6), (int)(6), (int)(9), (int)(11), (int)(7), (int)(19), (int)(17)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 6, 6, 9, 11, 7, 19, 17));
 			}
 			else if (lRacDistance == 2400 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(9), (int)(9), (int)(9), (int)(11), (int)(17), (int)(19), (int)(17)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 9, 9, 9, 11, 17, 19, 17));
 			}
 		}
 		else if (lLand == 2 ){
 			if (lRacDistance == 1000 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(0), (int)(0), (int)(1), (int)(1), (int)(3), (int)(5), (int)(3)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 1, 1, 3, 5, 3));
 			}
 			else if (lRacDistance == 1200 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(4), (int)(4), (int)(4), (int)(5), (int)(7), (int)(9), (int)(7)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 4, 4, 4, 5, 7, 9, 7));
 			}
 			else if (lRacDistance == 1650 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(12), (int)(12), (int)(12), (int)(18), (int)(22), (int)(25), (int)(18)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 12, 12, 12, 18, 22, 25, 18));
 			}
 			else if (lRacDistance == 1800 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(5), (int)(5), (int)(4), (int)(9), (int)(11), (int)(15), (int)(11)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 5, 5, 4, 9, 11, 15, 11));
 			}
 			else if (lRacDistance == 2200 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(0), (int)(0), (int)(0), (int)(0), (int)(5), (int)(8), (int)(5)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 0, 0, 5, 8, 5));
 			}
 		}
 		else if (lLand == 3 ){
 			if (lRacDistance == 1200 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(17), (int)(17), (int)(11), (int)(14), (int)(21), (int)(31), (int)(15)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 17, 17, 11, 14, 21, 31, 15));
 			}
 			else if (lRacDistance == 1650 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(20), (int)(20), (int)(16), (int)(16), (int)(17), (int)(33), (int)(11)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 20, 20, 16, 16, 17, 33, 11));
 			}
 			else if (lRacDistance == 1800 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(0), (int)(0), (int)(3), (int)(8), (int)(11), (int)(18), (int)(11)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 3, 8, 11, 18, 11));
 			}
 			else if (lRacDistance == 2000 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, (int)(0), (int)(0), (int)(3), (int)(6), (int)(11), (int)(14), (int)(11)));
+				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 3, 6, 11, 14, 11));
 			}
 		}
 		// Above 100 the bonus keeps growing. (lRetDisplayAbility - 96) / 5 is integer division and
@@ -267,8 +267,8 @@ public partial class StartupF : MonoBehaviour{
 		bool lRetOK = default(bool);
 		int lReqCount = default(int);
 		lRetOK = (bool)(true);
-		lReqCount = (int)(0);
-		for (lPos = (int)(1); lPos < ((StartupF.gSRacNo) as Array).Length; lPos++){
+		lReqCount = 0;
+		for (lPos = 1; lPos < ((StartupF.gSRacNo) as Array).Length; lPos++){
 			if (StartupF.gSRacNo[lPos] > 0 ){
 				lReqCount++;
 				// The loop stops at the first incomplete race, because one gap is enough to fail
@@ -297,14 +297,14 @@ public partial class StartupF : MonoBehaviour{
 	public virtual void OnApplicationPause(){
 		NetF.NetClose();
 		StartupF.gFirstTimeAutoLoading = (bool)(true);
-		StartupF.gFBGetTipsStatus = (int)(1);
+		StartupF.gFBGetTipsStatus = 1;
 		StartupF.gPressInfoRefresh = false;
 		Init();
 	}
 	public virtual void OnApplicationQuit(){
 		NetF.NetClose();
 		StartupF.gFirstTimeAutoLoading = (bool)(true);
-		StartupF.gFBGetTipsStatus = (int)(1);
+		StartupF.gFBGetTipsStatus = 1;
 		StartupF.gPressInfoRefresh = false;
 		Init();
 	}
@@ -318,14 +318,14 @@ public partial class StartupF : MonoBehaviour{
 		GUI.color = Color.white;
 		switch (StartupF.gHowToPlayStep){
 			case 1:{
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(0)), PubF.ATop((int)(0)), PubF.AWidth((int)(StartupF.Textutorial_part1_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part1_light_bg.height))), StartupF.Textutorial_part1_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part1.width)), PubF.ATop((int)(0)), PubF.AWidth((int)(StartupF.Textutorial_part1.width)), PubF.ATop((int)(StartupF.Textutorial_part1.height))), StartupF.Textutorial_part1, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth((int)(StartupF.Textutorial_part1_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part1_light_bg.height))), StartupF.Textutorial_part1_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part1.width)), PubF.ATop(0), PubF.AWidth((int)(StartupF.Textutorial_part1.width)), PubF.ATop((int)(StartupF.Textutorial_part1.height))), StartupF.Textutorial_part1, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				// The don't-show option appears only while gDefaultHowToPlay is 0.
 				if (StartupF.gDefaultHowToPlay == 0 ){
-					GUI.DrawTexture(PubF.ARect((int)(567), (int)(209), (int)(StartupF.Texdont_show_click.width), (int)(StartupF.Texdont_show_click.height)), StartupF.Texdont_show_click, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+					GUI.DrawTexture(PubF.ARect(567, 209, (int)(StartupF.Texdont_show_click.width), (int)(StartupF.Texdont_show_click.height)), StartupF.Texdont_show_click, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				}
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(41)), PubF.ATop((int)(336)), PubF.AWidth((int)(StartupF.Texarrow_light_part1_5b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part1_5b2.height))), StartupF.Texarrow_light_part1_5b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(41), PubF.ATop(336), PubF.AWidth((int)(StartupF.Texarrow_light_part1_5b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part1_5b2.height))), StartupF.Texarrow_light_part1_5b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.color = Color.white;
 				break;
 			}
@@ -335,83 +335,83 @@ public partial class StartupF : MonoBehaviour{
 				// with that edge.
 				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part2a.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part2a.height)), PubF.AWidth((int)(StartupF.Textutorial_part2a.width)), PubF.ATop((int)(StartupF.Textutorial_part2a.height))), StartupF.Textutorial_part2a, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				StartupF.getHowToPlayLightShrinkColor();
-				StartupF.DrawSkipLight((int)(798), (int)(582));
+				StartupF.DrawSkipLight(798, 582);
 				GUI.color = Color.white;
 				break;
 			}
 			case 3:{
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(0)), PubF.ATop((int)(0)), PubF.AWidth((int)(StartupF.Textutorial_part5b_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part5b_light_bg.height))), StartupF.Textutorial_part5b_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth((int)(StartupF.Textutorial_part5b_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part5b_light_bg.height))), StartupF.Textutorial_part5b_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part2b.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part2b.height)), PubF.AWidth((int)(StartupF.Textutorial_part2b.width)), PubF.ATop((int)(StartupF.Textutorial_part2b.height))), StartupF.Textutorial_part2b, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(782)), PubF.ATop((int)(-13)), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(782), PubF.ATop(-13), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.color = Color.white;
 				break;
 			}
 			case 4:{
 				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part3a.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part3a.height)), PubF.AWidth((int)(StartupF.Textutorial_part3a.width)), PubF.ATop((int)(StartupF.Textutorial_part3a.height))), StartupF.Textutorial_part3a, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				StartupF.getHowToPlayLightShrinkColor();
-				StartupF.DrawSkipLight((int)(798), (int)(582));
+				StartupF.DrawSkipLight(798, 582);
 				GUI.color = Color.white;
 				break;
 			}
 			case 5:{
 				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part3b.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part3b.height)), PubF.AWidth((int)(StartupF.Textutorial_part3b.width)), PubF.ATop((int)(StartupF.Textutorial_part3b.height))), StartupF.Textutorial_part3b, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(860)), PubF.ATop((int)(-13)), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(860), PubF.ATop(-13), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.color = Color.white;
 				break;
 			}
 			case 6:{
 				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part4a.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part4a.height)), PubF.AWidth((int)(StartupF.Textutorial_part4a.width)), PubF.ATop((int)(StartupF.Textutorial_part4a.height))), StartupF.Textutorial_part4a, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				StartupF.getHowToPlayLightShrinkColor();
-				StartupF.DrawSkipLight((int)(798), (int)(582));
+				StartupF.DrawSkipLight(798, 582);
 				GUI.color = Color.white;
 				break;
 			}
 			case 7:{
 				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part4b1.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part4b1.height)), PubF.AWidth((int)(StartupF.Textutorial_part4b1.width)), PubF.ATop((int)(StartupF.Textutorial_part4b1.height))), StartupF.Textutorial_part4b1, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				StartupF.getHowToPlayLightShrinkColor();
-				StartupF.DrawSkipLight((int)(798), (int)(582));
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(538)), PubF.ATop((int)(97)), PubF.AWidth((int)(StartupF.Texarrow_light_part4b1_4b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part4b1_4b2.height))), StartupF.Texarrow_light_part4b1_4b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				StartupF.DrawSkipLight(798, 582);
+				GUI.DrawTexture(new Rect(PubF.ALeft(538), PubF.ATop(97), PubF.AWidth((int)(StartupF.Texarrow_light_part4b1_4b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part4b1_4b2.height))), StartupF.Texarrow_light_part4b1_4b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.color = Color.white;
 				break;
 			}
 			case 8:{
 				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part4b2.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part4b2.height)), PubF.AWidth((int)(StartupF.Textutorial_part4b2.width)), PubF.ATop((int)(StartupF.Textutorial_part4b2.height))), StartupF.Textutorial_part4b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				StartupF.getHowToPlayLightShrinkColor();
-				StartupF.DrawSkipLight((int)(798), (int)(582));
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(745)), PubF.ATop((int)(97)), PubF.AWidth((int)(StartupF.Texarrow_light_part4b1_4b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part4b1_4b2.height))), StartupF.Texarrow_light_part4b1_4b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				StartupF.DrawSkipLight(798, 582);
+				GUI.DrawTexture(new Rect(PubF.ALeft(745), PubF.ATop(97), PubF.AWidth((int)(StartupF.Texarrow_light_part4b1_4b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part4b1_4b2.height))), StartupF.Texarrow_light_part4b1_4b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.color = Color.white;
 				break;
 			}
 			case 9:{
 				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part4b3.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part4b3.height)), PubF.AWidth((int)(StartupF.Textutorial_part4b3.width)), PubF.ATop((int)(StartupF.Textutorial_part4b3.height))), StartupF.Textutorial_part4b3, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				StartupF.getHowToPlayLightShrinkColor();
-				StartupF.DrawSkipLight((int)(798), (int)(582));
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(812)), PubF.ATop((int)(97)), PubF.AWidth((int)(StartupF.Texarrow_light_part4b1_4b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part4b1_4b2.height))), StartupF.Texarrow_light_part4b1_4b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				StartupF.DrawSkipLight(798, 582);
+				GUI.DrawTexture(new Rect(PubF.ALeft(812), PubF.ATop(97), PubF.AWidth((int)(StartupF.Texarrow_light_part4b1_4b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part4b1_4b2.height))), StartupF.Texarrow_light_part4b1_4b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.color = Color.white;
 				break;
 			}
 			case 10:{
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(0)), PubF.ATop((int)(0)), PubF.AWidth((int)(StartupF.Textutorial_part5b_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part5b_light_bg.height))), StartupF.Textutorial_part5b_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth((int)(StartupF.Textutorial_part5b_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part5b_light_bg.height))), StartupF.Textutorial_part5b_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part4c.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part4c.height)), PubF.AWidth((int)(StartupF.Textutorial_part4c.width)), PubF.ATop((int)(StartupF.Textutorial_part4c.height))), StartupF.Textutorial_part4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(782)), PubF.ATop((int)(-13)), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(782), PubF.ATop(-13), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.color = Color.white;
 				break;
 			}
 			case 11:{
 				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part5a.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part5a.height)), PubF.AWidth((int)(StartupF.Textutorial_part5a.width)), PubF.ATop((int)(StartupF.Textutorial_part5a.height))), StartupF.Textutorial_part5a, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(860)), PubF.ATop((int)(-13)), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(860), PubF.ATop(-13), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.color = Color.white;
 				break;
 			}
 			case 12:{
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(0)), PubF.ATop((int)(0)), PubF.AWidth((int)(StartupF.Textutorial_part2b_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part2b_light_bg.height))), StartupF.Textutorial_part2b_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth((int)(StartupF.Textutorial_part2b_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part2b_light_bg.height))), StartupF.Textutorial_part2b_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part5b.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part5b.height)), PubF.AWidth((int)(StartupF.Textutorial_part5b.width)), PubF.ATop((int)(StartupF.Textutorial_part5b.height))), StartupF.Textutorial_part5b, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(860)), PubF.ATop((int)(-13)), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(860), PubF.ATop(-13), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
 				GUI.color = Color.white;
 				break;
 			}
@@ -429,14 +429,14 @@ public partial class StartupF : MonoBehaviour{
 			StartupF.gHowToPlayLightShrink +=  RunV.gTimeElapsed / 1500;
 			if (! (StartupF.gHowToPlayLightShrink < 1) ){
 				StartupF.gHowToPlayLightShrink = (float)(1);
-				StartupF.gHowToPlayLightShrinkUD = (int)(1);
+				StartupF.gHowToPlayLightShrinkUD = 1;
 			}
 		}
 		else {
 			StartupF.gHowToPlayLightShrink -=  RunV.gTimeElapsed / 1500;
 			if (! (StartupF.gHowToPlayLightShrink > 0.3f) ){
 				StartupF.gHowToPlayLightShrink = (float)(0.3f);
-				StartupF.gHowToPlayLightShrinkUD = (int)(0);
+				StartupF.gHowToPlayLightShrinkUD = 0;
 			}
 		}
 		// This sets GUI.color and leaves it set. Callers must reset the colour after drawing the

@@ -89,10 +89,10 @@ public partial class StartupF : MonoBehaviour
 		int y;
 		x = (int) (default(int));
 		y = (int) (default(int));
-		x = (int) (1);
+		x = 1;
 		for (; x <= lDownloadMaxRace; x++)
 		{
-			y = (int) (1);
+			y = 1;
 			// 14 is the fixed number of runner slots per race used here; slot 0 is never touched.
 			for (; y <= 14; y++)
 			{
@@ -162,7 +162,7 @@ public partial class StartupF : MonoBehaviour
 	public virtual void SaveRaceInfo(int x)
 	{
 		string strTemp;
-		strTemp = (string) (null);
+		strTemp = null;
 		strTemp = string.Empty;
 		strTemp = RuntimeServices.op_Addition(RuntimeServices.op_Addition(strTemp, PubF.CStr(gSRacNo[x])), RunV.gSep);
 		strTemp = RuntimeServices.op_Addition(RuntimeServices.op_Addition(strTemp, PubF.CStr(gSRacStrNo[x])), RunV.gSep);
@@ -198,7 +198,7 @@ public partial class StartupF : MonoBehaviour
 		// MinDistance, MaxDistance, RunningMethod, Ability and Condition fields are not written,
 		// so they are not restored from this record.
 		string strTemp;
-		strTemp = (string) (null);
+		strTemp = null;
 		strTemp = string.Empty;
 		strTemp = RuntimeServices.op_Addition(RuntimeServices.op_Addition(strTemp, PubF.CStr(gSRunStrNo[x, y])), RunV.gSep);
 		strTemp = RuntimeServices.op_Addition(RuntimeServices.op_Addition(strTemp, PubF.CStr(gSRunRacNo[x, y])), RunV.gSep);
@@ -266,7 +266,7 @@ public partial class StartupF : MonoBehaviour
 	public static void SaveSystemTips(int lTipNo)
 	{
 		string strSysterm;
-		strSysterm = (string) (null);
+		strSysterm = null;
 		strSysterm = string.Empty;
 		strSysterm = RuntimeServices.op_Addition(RuntimeServices.op_Addition(strSysterm, PubF.CStr(gSysTipStrNo[lTipNo])), RunV.gSep);
 		strSysterm = RuntimeServices.op_Addition(RuntimeServices.op_Addition(strSysterm, gSysTipEName[lTipNo]), RunV.gSep);
@@ -298,7 +298,7 @@ public partial class StartupF : MonoBehaviour
 		int x;
 		x = (int) (default(int));
 		string strTemp;
-		strTemp = (string) (null);
+		strTemp = null;
 		int z;
 		z = (int) (default(int));
 		gFBStatus = UnityEngine.PlayerPrefs.GetInt("FBLoginStatus", 0);
@@ -317,7 +317,7 @@ public partial class StartupF : MonoBehaviour
 			ButFBTip = new Rect[z];
 			// Reading starts at index 1, so entries 1 to z-1 are filled from "FBTip_1" onward and
 			// index 0 keeps its default value. For example, z = 4 reads FBTip_1 to FBTip_3.
-			x = (int) (1);
+			x = 1;
 			for (; x < ((System.Array)gFBID).Length; x++)
 			{
 				strTemp = UnityEngine.PlayerPrefs.GetString(RuntimeServices.op_Addition("FBTip_", x.ToString()), string.Empty);
@@ -379,7 +379,7 @@ public partial class StartupF : MonoBehaviour
 		}
 		else
 		{
-			gFBStatus = (int) (0);
+			gFBStatus = 0;
 		}
 	}
 }
