@@ -14,7 +14,7 @@ public partial class RaceCard : MonoBehaviour
     /// </summary>
     public virtual void  MouseUp ()
     {
-        int holderi = 0;
+        int i = 0;
         // Event.current is only set during OnGUI; the press position is read from it rather than
         // from Input so it matches GUI coordinates.
         Event l_ev= Event.current;
@@ -330,14 +330,14 @@ public partial class RaceCard : MonoBehaviour
                 // Pop-up lists are 1-based; slot 0 of each button array is never tested. Draw
                 // entries show only for runners with a positive gSRunStrNo in this race.
                 if ((!isPress && lSelDrawPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
-                    holderi = 1;
-                    for (; (holderi < ButPopDraw.Length); holderi++) {
-                        if ((StartupF.gSRunStrNo[RunV.gRacNo, holderi] > 0)) {
-                            if ((lButtonUp && PubF.isButtonUp(ButPopDraw[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopDraw", holderi.ToString()), RunV.gTimeElapsed))) {
+                    i = 1;
+                    for (; (i < ButPopDraw.Length); i++) {
+                        if ((StartupF.gSRunStrNo[RunV.gRacNo, i] > 0)) {
+                            if ((lButtonUp && PubF.isButtonUp(ButPopDraw[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopDraw", i.ToString()), RunV.gTimeElapsed))) {
                                 // Picking a draw swaps it with the runner that held it. The list
                                 // is closed and the matching grid highlight (column 1) is cleared
                                 // together, so no stale selection remains.
-                                SwapDrawNo(holderi);
+                                SwapDrawNo(i);
                                 lSelDrawPopMenu = false;
                                 ClearAllSelectGrid(1, 0);
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -346,8 +346,8 @@ public partial class RaceCard : MonoBehaviour
                                 break;
                             }
                             else {
-                                if (PubF.isMouseOver(ButPopDraw[holderi], lPressPos.x, lPressPos.y)) {
-                                    DrawPopMenuMouseOver(1, holderi);
+                                if (PubF.isMouseOver(ButPopDraw[i], lPressPos.x, lPressPos.y)) {
+                                    DrawPopMenuMouseOver(1, i);
                                     isPress = true;
                                     break;
                                 }
@@ -356,14 +356,14 @@ public partial class RaceCard : MonoBehaviour
                     }
                 }
                 if ((!isPress && lSelWeightPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
-                    holderi = 1;
-                    for (; (holderi < ButPopWeight.Length); holderi++) {
-                        if ((lButtonUp && PubF.isButtonUp(ButPopWeight[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopWeight", holderi.ToString()), RunV.gTimeElapsed))) {
+                    i = 1;
+                    for (; (i < ButPopWeight.Length); i++) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopWeight[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopWeight", i.ToString()), RunV.gTimeElapsed))) {
                             // The weight list may have more buttons than entries; only slots 1 to
                             // 21 act. A press on a slot past 21 is still consumed, so it cannot
                             // fall through to the grid behind the open list.
-                            if ((holderi <= 21)) {
-                                ChangeWeight(holderi);
+                            if ((i <= 21)) {
+                                ChangeWeight(i);
                                 lSelWeightPopMenu = false;
                                 ClearAllSelectGrid(2, 0);
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -373,9 +373,9 @@ public partial class RaceCard : MonoBehaviour
                             break;
                         }
                         else {
-                            if (PubF.isMouseOver(ButPopWeight[holderi], lPressPos.x, lPressPos.y)) {
-                                if ((holderi <= 21)) {
-                                    DrawPopMenuMouseOver(2, holderi);
+                            if (PubF.isMouseOver(ButPopWeight[i], lPressPos.x, lPressPos.y)) {
+                                if ((i <= 21)) {
+                                    DrawPopMenuMouseOver(2, i);
                                 }
                                 isPress = true;
                                 break;
@@ -384,13 +384,13 @@ public partial class RaceCard : MonoBehaviour
                     }
                 }
                 if ((!isPress && lSelJockeyPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
-                    holderi = 1;
-                    for (; (holderi < ButPopJockey.Length); holderi++) {
-                        if ((lButtonUp && PubF.isButtonUp(ButPopJockey[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopJockey", holderi.ToString()), RunV.gTimeElapsed))) {
+                    i = 1;
+                    for (; (i < ButPopJockey.Length); i++) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopJockey[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopJockey", i.ToString()), RunV.gTimeElapsed))) {
                             // Only slots up to gNoofSelectJockey act; later slots swallow the
                             // press, as with weight.
-                            if ((holderi <= StartupF.gNoofSelectJockey)) {
-                                ChangeJockey(holderi);
+                            if ((i <= StartupF.gNoofSelectJockey)) {
+                                ChangeJockey(i);
                                 lSelJockeyPopMenu = false;
                                 ClearAllSelectGrid(3, 0);
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -400,9 +400,9 @@ public partial class RaceCard : MonoBehaviour
                             break;
                         }
                         else {
-                            if (PubF.isMouseOver(ButPopJockey[holderi], lPressPos.x, lPressPos.y)) {
-                                if ((holderi <= StartupF.gNoofSelectJockey)) {
-                                    DrawPopMenuMouseOver(3, holderi);
+                            if (PubF.isMouseOver(ButPopJockey[i], lPressPos.x, lPressPos.y)) {
+                                if ((i <= StartupF.gNoofSelectJockey)) {
+                                    DrawPopMenuMouseOver(3, i);
                                 }
                                 isPress = true;
                                 break;
@@ -411,13 +411,13 @@ public partial class RaceCard : MonoBehaviour
                     }
                 }
                 if ((!isPress && lSelAbilityPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
-                    holderi = 1;
-                    for (; (holderi < ButPopAbility.Length); holderi++) {
-                        if ((lButtonUp && PubF.isButtonUp(ButPopAbility[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopAbility", holderi.ToString()), RunV.gTimeElapsed))) {
+                    i = 1;
+                    for (; (i < ButPopAbility.Length); i++) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopAbility[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopAbility", i.ToString()), RunV.gTimeElapsed))) {
                             // Every ability slot acts; the list shows a window of values starting
                             // at lSelectAbilityStart and is paged by the up and down buttons
                             // below.
-                            ChangeAbility(holderi);
+                            ChangeAbility(i);
                             lSelAbilityPopMenu = false;
                             ClearAllSelectGrid(4, 0);
                             SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -426,8 +426,8 @@ public partial class RaceCard : MonoBehaviour
                             break;
                         }
                         else {
-                            if (PubF.isMouseOver(ButPopAbility[holderi], lPressPos.x, lPressPos.y)) {
-                                DrawPopMenuMouseOver(4, holderi);
+                            if (PubF.isMouseOver(ButPopAbility[i], lPressPos.x, lPressPos.y)) {
+                                DrawPopMenuMouseOver(4, i);
                                 isPress = true;
                                 break;
                             }
@@ -450,9 +450,9 @@ public partial class RaceCard : MonoBehaviour
                     else {
                         if (PubF.isMouseOver(ButPopAbilityUp, lPressPos.x, lPressPos.y)) {
                             if ((lSelectAbilityStart >= 11)) {
-                                // holderi here is whatever the ability loop left behind; the codes
+                                // i here is whatever the ability loop left behind; the codes
                                 // 41 and 42 pick the up and down arrow highlights.
-                                DrawPopMenuMouseOver(41, holderi);
+                                DrawPopMenuMouseOver(41, i);
                             }
                             isPress = true;
                         }
@@ -473,20 +473,20 @@ public partial class RaceCard : MonoBehaviour
                     else {
                         if (PubF.isMouseOver(ButPopAbilityDown, lPressPos.x, lPressPos.y)) {
                             if ((lSelectAbilityStart <= 131)) {
-                                DrawPopMenuMouseOver(42, holderi);
+                                DrawPopMenuMouseOver(42, i);
                             }
                             isPress = true;
                         }
                     }
                 }
                 if ((!isPress && lSelMinDistancePopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
-                    holderi = 1;
-                    for (; (holderi < ButPopMinDistance.Length); holderi++) {
-                        if ((lButtonUp && PubF.isButtonUp(ButPopMinDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopMinDistance", holderi.ToString()), RunV.gTimeElapsed))) {
+                    i = 1;
+                    for (; (i < ButPopMinDistance.Length); i++) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopMinDistance[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopMinDistance", i.ToString()), RunV.gTimeElapsed))) {
                             // Distance slots act only within lSelDistanceList; slot 0 of that list
                             // is not offered, so a list of length n gives picks 1 to n-1.
-                            if ((holderi < lSelDistanceList.Length)) {
-                                ChangeMinDistance(holderi);
+                            if ((i < lSelDistanceList.Length)) {
+                                ChangeMinDistance(i);
                                 lSelMinDistancePopMenu = false;
                                 ClearAllSelectGrid(5, 0);
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -496,9 +496,9 @@ public partial class RaceCard : MonoBehaviour
                             break;
                         }
                         else {
-                            if (PubF.isMouseOver(ButPopMinDistance[holderi], lPressPos.x, lPressPos.y)) {
-                                if ((holderi < lSelDistanceList.Length)) {
-                                    DrawPopMenuMouseOver(5, holderi);
+                            if (PubF.isMouseOver(ButPopMinDistance[i], lPressPos.x, lPressPos.y)) {
+                                if ((i < lSelDistanceList.Length)) {
+                                    DrawPopMenuMouseOver(5, i);
                                 }
                                 isPress = true;
                                 break;
@@ -507,11 +507,11 @@ public partial class RaceCard : MonoBehaviour
                     }
                 }
                 if ((!isPress && lSelMaxDistancePopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
-                    holderi = 1;
-                    for (; (holderi < ButPopMaxDistance.Length); holderi++) {
-                        if ((lButtonUp && PubF.isButtonUp(ButPopMaxDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopMaxDistance", holderi.ToString()), RunV.gTimeElapsed))) {
-                            if ((holderi < lSelDistanceList.Length)) {
-                                ChangeMaxDistance(holderi);
+                    i = 1;
+                    for (; (i < ButPopMaxDistance.Length); i++) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopMaxDistance[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopMaxDistance", i.ToString()), RunV.gTimeElapsed))) {
+                            if ((i < lSelDistanceList.Length)) {
+                                ChangeMaxDistance(i);
                                 lSelMaxDistancePopMenu = false;
                                 ClearAllSelectGrid(6, 0);
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -521,9 +521,9 @@ public partial class RaceCard : MonoBehaviour
                             break;
                         }
                         else {
-                            if (PubF.isMouseOver(ButPopMaxDistance[holderi], lPressPos.x, lPressPos.y)) {
-                                if ((holderi < lSelDistanceList.Length)) {
-                                    DrawPopMenuMouseOver(6, holderi);
+                            if (PubF.isMouseOver(ButPopMaxDistance[i], lPressPos.x, lPressPos.y)) {
+                                if ((i < lSelDistanceList.Length)) {
+                                    DrawPopMenuMouseOver(6, i);
                                 }
                                 isPress = true;
                                 break;
@@ -532,10 +532,10 @@ public partial class RaceCard : MonoBehaviour
                     }
                 }
                 if ((!isPress && lSelConditionPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
-                    holderi = 1;
-                    for (; (holderi < ButPopCondition.Length); holderi++) {
-                        if ((lButtonUp && PubF.isButtonUp(ButPopCondition[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopCondition", holderi.ToString()), RunV.gTimeElapsed))) {
-                            ChangeCondition(holderi);
+                    i = 1;
+                    for (; (i < ButPopCondition.Length); i++) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopCondition[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopCondition", i.ToString()), RunV.gTimeElapsed))) {
+                            ChangeCondition(i);
                             lSelConditionPopMenu = false;
                             ClearAllSelectGrid(7, 0);
                             SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -544,8 +544,8 @@ public partial class RaceCard : MonoBehaviour
                             break;
                         }
                         else {
-                            if (PubF.isMouseOver(ButPopCondition[holderi], lPressPos.x, lPressPos.y)) {
-                                DrawPopMenuMouseOver(7, holderi);
+                            if (PubF.isMouseOver(ButPopCondition[i], lPressPos.x, lPressPos.y)) {
+                                DrawPopMenuMouseOver(7, i);
                                 isPress = true;
                                 break;
                             }
@@ -553,13 +553,13 @@ public partial class RaceCard : MonoBehaviour
                     }
                 }
                 if ((!isPress && lSelRunningMethodPopMenu && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
-                    holderi = 1;
-                    for (; (holderi < ButPopRunningMethod.Length); holderi++) {
-                        if ((lButtonUp && PubF.isButtonUp(ButPopRunningMethod[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopRunningMethod", holderi.ToString()), RunV.gTimeElapsed))) {
+                    i = 1;
+                    for (; (i < ButPopRunningMethod.Length); i++) {
+                        if ((lButtonUp && PubF.isButtonUp(ButPopRunningMethod[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_PopRunningMethod", i.ToString()), RunV.gTimeElapsed))) {
                             // Only running methods 1 to 4 act; any other slot just swallows the
                             // press.
-                            if ((holderi <= 4)) {
-                                ChangeRunningMethod(holderi);
+                            if ((i <= 4)) {
+                                ChangeRunningMethod(i);
                                 lSelRunningMethodPopMenu = false;
                                 ClearAllSelectGrid(8, 0);
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
@@ -569,9 +569,9 @@ public partial class RaceCard : MonoBehaviour
                             break;
                         }
                         else {
-                            if (PubF.isMouseOver(ButPopRunningMethod[holderi], lPressPos.x, lPressPos.y)) {
-                                if ((holderi <= 4)) {
-                                    DrawPopMenuMouseOver(8, holderi);
+                            if (PubF.isMouseOver(ButPopRunningMethod[i], lPressPos.x, lPressPos.y)) {
+                                if ((i <= 4)) {
+                                    DrawPopMenuMouseOver(8, i);
                                 }
                                 isPress = true;
                                 break;
@@ -582,17 +582,17 @@ public partial class RaceCard : MonoBehaviour
                 // The runner grid: rows are 1-based runners, skipping empty and scratched ones.
                 // Columns are tested left to right and the first hit ends the loop.
                 if ((!isPress && (StartupF.gShowHowToPlay == 0) && lHaveDefaultTip)) {
-                    holderi = 1;
-                    for (; (holderi < ButDraw.Length); holderi++) {
-                        if (((StartupF.gSRunStrNo[RunV.gRacNo, holderi] > 0) && (StartupF.gSRunScratch[RunV.gRacNo, holderi] == 0))) {
+                    i = 1;
+                    for (; (i < ButDraw.Length); i++) {
+                        if (((StartupF.gSRunStrNo[RunV.gRacNo, i] > 0) && (StartupF.gSRunScratch[RunV.gRacNo, i] == 0))) {
                             // Draw, weight and jockey cells are editable only on race 0, the
                             // practice race; on real races only the ability, distance, condition
                             // and running-method columns respond.
                             if ((RunV.gRacNo == 0)) {
-                                if ((lButtonUp && PubF.isButtonUp(ButDraw[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Draw", holderi.ToString()), RunV.gTimeElapsed))) {
+                                if ((lButtonUp && PubF.isButtonUp(ButDraw[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Draw", i.ToString()), RunV.gTimeElapsed))) {
                                     SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                     lSelGrid = 1;
-                                    SelecGrid(lSelGrid, holderi);
+                                    SelecGrid(lSelGrid, i);
                                     // Grid cells set lPressHold to 500, half the value used after
                                     // list picks and screen changes.
                                     lPressHold = 500;
@@ -600,42 +600,42 @@ public partial class RaceCard : MonoBehaviour
                                     break;
                                 }
                                 else {
-                                    if (PubF.isMouseOver(ButDraw[holderi], lPressPos.x, lPressPos.y)) {
+                                    if (PubF.isMouseOver(ButDraw[i], lPressPos.x, lPressPos.y)) {
                                         // A draw cell is hovered only when the runner has a draw;
                                         // the press is consumed either way.
-                                        if ((StartupF.gSRunDraw[RunV.gRacNo, holderi] > 0)) {
-                                            DrawSelectGridMouseOver(1, holderi);
+                                        if ((StartupF.gSRunDraw[RunV.gRacNo, i] > 0)) {
+                                            DrawSelectGridMouseOver(1, i);
                                         }
                                         isPress = true;
                                         break;
                                     }
                                     else {
-                                        if ((lButtonUp && PubF.isButtonUp(ButWeight[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Weight", holderi.ToString()), RunV.gTimeElapsed))) {
+                                        if ((lButtonUp && PubF.isButtonUp(ButWeight[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Weight", i.ToString()), RunV.gTimeElapsed))) {
                                             SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                             lSelGrid = 2;
-                                            SelecGrid(lSelGrid, holderi);
+                                            SelecGrid(lSelGrid, i);
                                             lPressHold = 500;
                                             isPress = true;
                                             break;
                                         }
                                         else {
-                                            if (PubF.isMouseOver(ButWeight[holderi], lPressPos.x, lPressPos.y)) {
-                                                DrawSelectGridMouseOver(2, holderi);
+                                            if (PubF.isMouseOver(ButWeight[i], lPressPos.x, lPressPos.y)) {
+                                                DrawSelectGridMouseOver(2, i);
                                                 isPress = true;
                                                 break;
                                             }
                                             else {
-                                                if ((lButtonUp && PubF.isButtonUp(ButJockey[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Jockey", holderi.ToString()), RunV.gTimeElapsed))) {
+                                                if ((lButtonUp && PubF.isButtonUp(ButJockey[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Jockey", i.ToString()), RunV.gTimeElapsed))) {
                                                     SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                     lSelGrid = 3;
-                                                    SelecGrid(lSelGrid, holderi);
+                                                    SelecGrid(lSelGrid, i);
                                                     lPressHold = 500;
                                                     isPress = true;
                                                     break;
                                                 }
                                                 else {
-                                                    if (PubF.isMouseOver(ButJockey[holderi], lPressPos.x, lPressPos.y)) {
-                                                        DrawSelectGridMouseOver(3, holderi);
+                                                    if (PubF.isMouseOver(ButJockey[i], lPressPos.x, lPressPos.y)) {
+                                                        DrawSelectGridMouseOver(3, i);
                                                         isPress = true;
                                                         break;
                                                     }
@@ -645,77 +645,77 @@ public partial class RaceCard : MonoBehaviour
                                     }
                                 }
                             }
-                            if ((lButtonUp && PubF.isButtonUp(ButAbility[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Ability", holderi.ToString()), RunV.gTimeElapsed))) {
+                            if ((lButtonUp && PubF.isButtonUp(ButAbility[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Ability", i.ToString()), RunV.gTimeElapsed))) {
                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                 lSelGrid = 4;
-                                SelecGrid(lSelGrid, holderi);
+                                SelecGrid(lSelGrid, i);
                                 lPressHold = 500;
                                 isPress = true;
                                 break;
                             }
                             else {
-                                if (PubF.isMouseOver(ButAbility[holderi], lPressPos.x, lPressPos.y)) {
-                                    DrawSelectGridMouseOver(4, holderi);
+                                if (PubF.isMouseOver(ButAbility[i], lPressPos.x, lPressPos.y)) {
+                                    DrawSelectGridMouseOver(4, i);
                                     isPress = true;
                                     break;
                                 }
                                 else {
-                                    if ((lButtonUp && PubF.isButtonUp(ButMinDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_MinDistance", holderi.ToString()), RunV.gTimeElapsed))) {
+                                    if ((lButtonUp && PubF.isButtonUp(ButMinDistance[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_MinDistance", i.ToString()), RunV.gTimeElapsed))) {
                                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                         lSelGrid = 5;
-                                        SelecGrid(lSelGrid, holderi);
+                                        SelecGrid(lSelGrid, i);
                                         lPressHold = 500;
                                         isPress = true;
                                         break;
                                     }
                                     else {
-                                        if (PubF.isMouseOver(ButMinDistance[holderi], lPressPos.x, lPressPos.y)) {
-                                            DrawSelectGridMouseOver(5, holderi);
+                                        if (PubF.isMouseOver(ButMinDistance[i], lPressPos.x, lPressPos.y)) {
+                                            DrawSelectGridMouseOver(5, i);
                                             isPress = true;
                                             break;
                                         }
                                         else {
-                                            if ((lButtonUp && PubF.isButtonUp(ButMaxDistance[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_MaxDistance", holderi.ToString()), RunV.gTimeElapsed))) {
+                                            if ((lButtonUp && PubF.isButtonUp(ButMaxDistance[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_MaxDistance", i.ToString()), RunV.gTimeElapsed))) {
                                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                 lSelGrid = 6;
-                                                SelecGrid(lSelGrid, holderi);
+                                                SelecGrid(lSelGrid, i);
                                                 lPressHold = 500;
                                                 isPress = true;
                                                 break;
                                             }
                                             else {
-                                                if (PubF.isMouseOver(ButMaxDistance[holderi], lPressPos.x, lPressPos.y)) {
-                                                    DrawSelectGridMouseOver(6, holderi);
+                                                if (PubF.isMouseOver(ButMaxDistance[i], lPressPos.x, lPressPos.y)) {
+                                                    DrawSelectGridMouseOver(6, i);
                                                     isPress = true;
                                                     break;
                                                 }
                                                 else {
-                                                    if ((lButtonUp && PubF.isButtonUp(ButCondition[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Condition", holderi.ToString()), RunV.gTimeElapsed))) {
+                                                    if ((lButtonUp && PubF.isButtonUp(ButCondition[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_Condition", i.ToString()), RunV.gTimeElapsed))) {
                                                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                         lSelGrid = 7;
-                                                        SelecGrid(lSelGrid, holderi);
+                                                        SelecGrid(lSelGrid, i);
                                                         lPressHold = 500;
                                                         isPress = true;
                                                         break;
                                                     }
                                                     else {
-                                                        if (PubF.isMouseOver(ButCondition[holderi], lPressPos.x, lPressPos.y)) {
-                                                            DrawSelectGridMouseOver(7, holderi);
+                                                        if (PubF.isMouseOver(ButCondition[i], lPressPos.x, lPressPos.y)) {
+                                                            DrawSelectGridMouseOver(7, i);
                                                             isPress = true;
                                                             break;
                                                         }
                                                         else {
-                                                            if ((lButtonUp && PubF.isButtonUp(ButRunningMethod[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_RunningMethod", holderi.ToString()), RunV.gTimeElapsed))) {
+                                                            if ((lButtonUp && PubF.isButtonUp(ButRunningMethod[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("SelectRace_RunningMethod", i.ToString()), RunV.gTimeElapsed))) {
                                                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                 lSelGrid = 8;
-                                                                SelecGrid(lSelGrid, holderi);
+                                                                SelecGrid(lSelGrid, i);
                                                                 lPressHold = 500;
                                                                 isPress = true;
                                                                 break;
                                                             }
                                                             else {
-                                                                if (PubF.isMouseOver(ButRunningMethod[holderi], lPressPos.x, lPressPos.y)) {
-                                                                    DrawSelectGridMouseOver(8, holderi);
+                                                                if (PubF.isMouseOver(ButRunningMethod[i], lPressPos.x, lPressPos.y)) {
+                                                                    DrawSelectGridMouseOver(8, i);
                                                                     isPress = true;
                                                                     break;
                                                                 }
@@ -788,17 +788,17 @@ public partial class RaceCard : MonoBehaviour
                 // lRealButRaceNo, and only races with a positive gSRacNo respond.
                 if ((gRaceCardScreen == 2)) {
                     if ((!isPress)) {
-                        holderi = 1;
-                        for (; (holderi < ButRaceNo.Length); holderi++) {
-                            if ((StartupF.gSRacNo[lRealButRaceNo[holderi]] > 0)) {
+                        i = 1;
+                        for (; (i < ButRaceNo.Length); i++) {
+                            if ((StartupF.gSRacNo[lRealButRaceNo[i]] > 0)) {
                                 // The picker and later screens use PubF.isButton, not isButtonUp
                                 // as the main card does; the two helpers are not interchangeable.
-                                if ((lButtonUp && PubF.isButton(ButRaceNo[holderi], lPressPos.x, lPressPos.y, "SelectRace_RaceNo", RunV.gTimeElapsed))) {
+                                if ((lButtonUp && PubF.isButton(ButRaceNo[i], lPressPos.x, lPressPos.y, "SelectRace_RaceNo", RunV.gTimeElapsed))) {
                                     // Changing race with unsaved edits defers the change: action 3
                                     // with the target race stored in lAfterConfirmSaveRacNo.
                                     if (((lUndoIndex > 0) && (RunV.gRacNo != 0))) {
                                         lAfterConfirmSaveAction = 3;
-                                        lAfterConfirmSaveRacNo = lRealButRaceNo[holderi];
+                                        lAfterConfirmSaveRacNo = lRealButRaceNo[i];
                                         gRaceCardScreen = 5;
                                     }
                                     else {
@@ -806,7 +806,7 @@ public partial class RaceCard : MonoBehaviour
                                         gRaceCardScreen = 1;
                                         // gRacNo must be set before ChangeRace, and the tip source
                                         // is reset to today's tips for the new race.
-                                        RunV.gRacNo = lRealButRaceNo[holderi];
+                                        RunV.gRacNo = lRealButRaceNo[i];
                                         gSelectTip = 1;
                                         ChangeRace();
                                     }
@@ -816,8 +816,8 @@ public partial class RaceCard : MonoBehaviour
                                     break;
                                 }
                                 else {
-                                    if (PubF.isMouseOver(ButRaceNo[holderi], lPressPos.x, lPressPos.y)) {
-                                        GUI.DrawTexture(new Rect((ButRaceNo[holderi].xMin - PubF.ALeft(2)), ButRaceNo[holderi].yMin, PubF.AWidth(TexSelectRace_no_light.width), PubF.AHeight(TexSelectRace_no_light.height)), TexSelectRace_no_light, ScaleMode.StretchToFill, true, 0f);
+                                    if (PubF.isMouseOver(ButRaceNo[i], lPressPos.x, lPressPos.y)) {
+                                        GUI.DrawTexture(new Rect((ButRaceNo[i].xMin - PubF.ALeft(2)), ButRaceNo[i].yMin, PubF.AWidth(TexSelectRace_no_light.width), PubF.AHeight(TexSelectRace_no_light.height)), TexSelectRace_no_light, ScaleMode.StretchToFill, true, 0f);
                                         isPress = true;
                                         break;
                                     }
@@ -1171,23 +1171,23 @@ public partial class RaceCard : MonoBehaviour
                                                     }
                                                 }
                                                 if (((!isPress) && (gSelectTip == 1))) {
-                                                    holderi = 1;
-                                                    for (; (holderi < ButSystemTip.Length); holderi++) {
+                                                    i = 1;
+                                                    for (; (i < ButSystemTip.Length); i++) {
                                                         // Empty system tip rows are skipped. Rows sit 38
                                                         // units apart from y 213, so row 3 is highlighted at
                                                         // 213 + 2*38 = 289.
-                                                        if ((lSysTipRace[holderi] != String.Empty)) {
+                                                        if ((lSysTipRace[i] != String.Empty)) {
                                                             if (((lButtonUp) 
-                                                                        && PubF.isButton(ButSystemTip[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("ButSystemTip", holderi.ToString()), RunV.gTimeElapsed))) {
-                                                                gCurTipLineNo = holderi;
+                                                                        && PubF.isButton(ButSystemTip[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("ButSystemTip", i.ToString()), RunV.gTimeElapsed))) {
+                                                                gCurTipLineNo = i;
                                                                 getHorseDataFromTipStr(lSysTipRace[gCurTipLineNo], RunV.gRacNo, false);
                                                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                 isPress = true;
                                                                 break;
                                                             }
                                                             else {
-                                                                if (PubF.isMouseOver(ButSystemTip[holderi], lPressPos.x, lPressPos.y)) {
-                                                                    PubF.DrawSimpleTexture(TexTP_focus_select_light2, 263, (213 + ((holderi - 1) * 38)));
+                                                                if (PubF.isMouseOver(ButSystemTip[i], lPressPos.x, lPressPos.y)) {
+                                                                    PubF.DrawSimpleTexture(TexTP_focus_select_light2, 263, (213 + ((i - 1) * 38)));
                                                                     isPress = true;
                                                                 }
                                                             }
@@ -1195,23 +1195,23 @@ public partial class RaceCard : MonoBehaviour
                                                     }
                                                 }
                                                 if (((!isPress) && (gSelectTip == 2))) {
-                                                    holderi = 1;
-                                                    for (; (holderi <= 10); holderi++) {
+                                                    i = 1;
+                                                    for (; (i <= 10); i++) {
                                                         // Up to 10 user tips are shown per race; a row
                                                         // counts only when it was saved for the current
                                                         // gStrNo and is not empty.
-                                                        if (((StartupF.gUserInputStrNo[holderi, RunV.gRacNo] == StartupF.gStrNo) && (StartupF.gUserInputRace[holderi, RunV.gRacNo] != String.Empty))) {
+                                                        if (((StartupF.gUserInputStrNo[i, RunV.gRacNo] == StartupF.gStrNo) && (StartupF.gUserInputRace[i, RunV.gRacNo] != String.Empty))) {
                                                             if (((lButtonUp) 
-                                                                        && PubF.isButton(ButUserInputTip[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("ButUserInputTip", holderi.ToString()), RunV.gTimeElapsed))) {
-                                                                gCurUserInputNo = holderi;
+                                                                        && PubF.isButton(ButUserInputTip[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("ButUserInputTip", i.ToString()), RunV.gTimeElapsed))) {
+                                                                gCurUserInputNo = i;
                                                                 getHorseDataFromTipStr(StartupF.gUserInputRace[gCurUserInputNo, RunV.gRacNo], RunV.gRacNo, true);
                                                                 SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                 isPress = true;
                                                                 break;
                                                             }
                                                             else {
-                                                                if (PubF.isMouseOver(ButUserInputTip[holderi], lPressPos.x, lPressPos.y)) {
-                                                                    PubF.DrawSimpleTexture(TexTP_focus_select_light2_S, 263, (213 + ((holderi - 1) * 38)));
+                                                                if (PubF.isMouseOver(ButUserInputTip[i], lPressPos.x, lPressPos.y)) {
+                                                                    PubF.DrawSimpleTexture(TexTP_focus_select_light2_S, 263, (213 + ((i - 1) * 38)));
                                                                     isPress = true;
                                                                 }
                                                             }
@@ -1219,16 +1219,16 @@ public partial class RaceCard : MonoBehaviour
                                                             // load button did not take the release.
                                                             if ((!isPress)) {
                                                                 if (((lButtonUp) 
-                                                                            && PubF.isButton(ButUserInputDelete[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("ButUserInputDelete", holderi.ToString()), RunV.gTimeElapsed))) {
-                                                                    DeleteUserInput(holderi);
+                                                                            && PubF.isButton(ButUserInputDelete[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("ButUserInputDelete", i.ToString()), RunV.gTimeElapsed))) {
+                                                                    DeleteUserInput(i);
                                                                     SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                     lPressHold = 1000;
                                                                     isPress = true;
                                                                     break;
                                                                 }
                                                                 else {
-                                                                    if (PubF.isMouseOver(ButUserInputDelete[holderi], lPressPos.x, lPressPos.y)) {
-                                                                        PubF.DrawSimpleTexture(TexTP_button_delete_light, 512, (217 + ((holderi - 1) * 38)));
+                                                                    if (PubF.isMouseOver(ButUserInputDelete[i], lPressPos.x, lPressPos.y)) {
+                                                                        PubF.DrawSimpleTexture(TexTP_button_delete_light, 512, (217 + ((i - 1) * 38)));
                                                                         isPress = true;
                                                                     }
                                                                 }
@@ -1246,14 +1246,14 @@ public partial class RaceCard : MonoBehaviour
                                                                     && (!((lPressPos.y < PubF.ATop(215)))) 
                                                                     && (!((lPressPos.y > PubF.ATop(594)))))
                                                          {
-                                                            holderi = 1;
-                                                            for (; (holderi < StartupF.ButFBTip.Length); holderi++) {
+                                                            i = 1;
+                                                            for (; (i < StartupF.ButFBTip.Length); i++) {
                                                                 // Rows go through lFBActID; a row whose mapped
                                                                 // gFBServerID is not positive is skipped.
-                                                                if (((StartupF.gFBServerID[lFBActID[holderi]] > 0) 
+                                                                if (((StartupF.gFBServerID[lFBActID[i]] > 0) 
                                                                             && lButtonUp 
-                                                                            && PubF.isButton(StartupF.ButFBTip[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("StartupF.ButFBTip", holderi.ToString()), RunV.gTimeElapsed))) {
-                                                                    gCurFBLineNo = holderi;
+                                                                            && PubF.isButton(StartupF.ButFBTip[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("StartupF.ButFBTip", i.ToString()), RunV.gTimeElapsed))) {
+                                                                    gCurFBLineNo = i;
                                                                     getHorseDataFromTipStr(StartupF.gFBTipRace[lFBActID[gCurFBLineNo], RunV.gRacNo], RunV.gRacNo, true);
                                                                     SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                     isPress = true;
@@ -1341,11 +1341,11 @@ public partial class RaceCard : MonoBehaviour
                                                                         && (!((lPressPos.y < PubF.ATop(215)))) 
                                                                         && (!((lPressPos.y > PubF.ATop(594))))
                                                              ) {
-                                                                holderi = 1;
-                                                                for (; (holderi < StartupF.ButFriendTip.Length); holderi++) {
+                                                                i = 1;
+                                                                for (; (i < StartupF.ButFriendTip.Length); i++) {
                                                                     if (((lButtonUp) 
-                                                                                && PubF.isButton(StartupF.ButFriendTip[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("StartupF.ButFriendTip", holderi.ToString()), RunV.gTimeElapsed))) {
-                                                                        gCurFriendLineNo = holderi;
+                                                                                && PubF.isButton(StartupF.ButFriendTip[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("StartupF.ButFriendTip", i.ToString()), RunV.gTimeElapsed))) {
+                                                                        gCurFriendLineNo = i;
                                                                         getHorseDataFromTipStr(StartupF.gFriendTipRace[lFriendActID[gCurFriendLineNo], RunV.gRacNo], RunV.gRacNo, true);
                                                                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                         isPress = true;
@@ -1359,13 +1359,13 @@ public partial class RaceCard : MonoBehaviour
                                                                         && (!((lPressPos.y < PubF.ATop(215)))) 
                                                                         && (!((lPressPos.y > PubF.ATop(594))))
                                                              )) {
-                                                                holderi = 1;
-                                                                for (; (holderi < StartupF.ButFriendDelete.Length); holderi++) {
+                                                                i = 1;
+                                                                for (; (i < StartupF.ButFriendDelete.Length); i++) {
                                                                     if (((lButtonUp) 
-                                                                                && PubF.isButton(StartupF.ButFriendDelete[holderi], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("StartupF.ButFriendDelete", holderi.ToString()), RunV.gTimeElapsed))) {
+                                                                                && PubF.isButton(StartupF.ButFriendDelete[i], lPressPos.x, lPressPos.y, RuntimeServices.op_Addition("StartupF.ButFriendDelete", i.ToString()), RunV.gTimeElapsed))) {
                                                                         // Delete only records the row as gCurFriendLineNo
                                                                         // here.
-                                                                        gCurFriendLineNo = holderi;
+                                                                        gCurFriendLineNo = i;
                                                                         SoundF.SoundPlay(0, SoundF.AudBETSelect, 1, false);
                                                                         isPress = true;
                                                                         break;

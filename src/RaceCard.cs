@@ -335,7 +335,6 @@ public partial class RaceCard : MonoBehaviour {
 	public string lAddEmail = "";
 	[NonSerialized] public static int[] lFriendActID = new int[0];
 	public virtual void Start () {
-		var g = true;
 		int a, b;
 		// The version-check flags are static, so they are reset on every Start. Without this, a
 		// result from an earlier visit would carry over before StartCheckVersion runs.
@@ -346,7 +345,7 @@ public partial class RaceCard : MonoBehaviour {
 		// The port is static, so outside development mode it is drawn only once per process, while
 		// it is still 0, and re-entering this screen keeps it. The draw adds PubF.Int(Random.value
 		// * 5) to 11001. Development mode always forces 2001.
-		if (StartupF.gDevelopmentMode == g) lPortNo = 2001; else if (lPortNo == 0) lPortNo = 11001 + PubF.Int(UnityEngine.Random.value * 5);
+		if (StartupF.gDevelopmentMode) lPortNo = 2001; else if (lPortNo == 0) lPortNo = 11001 + PubF.Int(UnityEngine.Random.value * 5);
 		lHaveDefaultTip = true;
 		// The default tip is offered only if no race is chosen yet, or if the system tips belong
 		// to the current string number (gSysTipStrNo[1] == gStrNo). This must run before
@@ -488,7 +487,6 @@ public partial class RaceCard : MonoBehaviour {
 	/// no system tips.
 	/// </summary>
 	public virtual void ChangeRace () {
-		var a = true;
 		ClearAllSelectGrid(0,0);
 		lSelHorseName = 0;
 		if (StartupF.gMode == 1) {
@@ -507,7 +505,7 @@ public partial class RaceCard : MonoBehaviour {
 		// Screen 9 opens only when a race is chosen, input hints are off (gInputHints == 0), and
 		// the default tip is available. Outside mode 1, gRacNo was just set to 0, so that path
 		// always lands on screen 1.
-		if (RunV.gRacNo != 0 && StartupF.gInputHints == 0 && lHaveDefaultTip == a) gRaceCardScreen = 9;
+		if (RunV.gRacNo != 0 && StartupF.gInputHints == 0 && lHaveDefaultTip) gRaceCardScreen = 9;
 		else gRaceCardScreen = 1;
 	}
 }
