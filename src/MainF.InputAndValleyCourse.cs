@@ -74,7 +74,7 @@ public partial class MainF : UnityEngine.MonoBehaviour {
         lPressHold = 1000;
         isPress = true;
         } else if (PubF.isMouseOver(ButCloseResult, lPressPos.x, lPressPos.y)) {
-        UnityEngine.GUI.DrawTexture(PubF.ARect(879, 2, (float)TexResult_back_light.width, (float)TexResult_back_light.height), TexResult_back_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
+        UnityEngine.GUI.DrawTexture(PubF.ARect(879, 2, TexResult_back_light.width, TexResult_back_light.height), TexResult_back_light, UnityEngine.ScaleMode.StretchToFill, true, 0);
 
         StartupF.DrawTagMouseOver((int)ButCloseResult.xMin, (int)ButCloseResult.yMin, "Back", "返回");
 

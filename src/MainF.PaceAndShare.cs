@@ -426,7 +426,7 @@ public partial class MainF :  MonoBehaviour
 		// The port is chosen once, in the range above 11001, and kept. Retries in DataArrived then
 		// reuse the same port.
 		if (RaceCard.lPortNo==0) {
-			RaceCard.lPortNo = (int) (11001+PubF.Int(Random.value*5));
+			RaceCard.lPortNo = 11001 + PubF.Int(Random.value * 5);
 		}
 				
 		lShareTipStr = getTipsStr();
@@ -577,7 +577,7 @@ public partial class MainF :  MonoBehaviour
 	
 	public virtual void ShareToFacebook() {
 		// Parse throws if the stored race date is not in a format it recognises.
-		System.DateTime lRaceDate = System.DateTime.Parse((string) StartupF.gSRacDate[RunV.gRacNo]);		
+		System.DateTime lRaceDate = System.DateTime.Parse(StartupF.gSRacDate[RunV.gRacNo]);		
 		FBF.gFBPostMsg = string.Empty;
 		if (RunV.gLang == 1) {
 			// The English text gives the date as day/month, while the Chinese text gives month

@@ -205,7 +205,7 @@ public partial class MainF : MonoBehaviour
 		// INITIAL ALL DATA
 		for (i = 1; i <= RunV.gNoofRacingHorse; i++)
 		{
-			RunF.getComputerHorse((int) (i), RunV.gRacClass, (int) (RunV.gRacDistance));
+			RunF.getComputerHorse(i, RunV.gRacClass, (int) (RunV.gRacDistance));
 			RunV.gRacRunStandNo[i] = StartupF.gSRunDraw[RunV.gRacNo, i];
 			if (RunV.gLang == 1)
 			{
@@ -221,7 +221,7 @@ public partial class MainF : MonoBehaviour
 			RunV.gRacHORDistance[i] = RunV.gRacDistance;
 			//----------------------------
 			RunV.gRacHORMaxPower[i] = RunF.getDefaultMaxPower(RunV.gRacDistance);
-			StartupF.AbilitytoSpeedTopPower((int) (RunV.gRacNo), i, (int) (RunV.gRacLand), (int) (RunV.gRacDistance));
+			StartupF.AbilitytoSpeedTopPower(RunV.gRacNo, i, RunV.gRacLand, (int) (RunV.gRacDistance));
 			RunV.gRacHORMaxSpeed[i] = StartupF.gSRunMaxSpeed[RunV.gRacNo, i];
 			RunV.gRacHORTopPower[i] = StartupF.gSRunTopPower[RunV.gRacNo, i];
 			//equal to old system
@@ -408,11 +408,11 @@ public partial class MainF : MonoBehaviour
 		RunV.gPacingRatio = 65f;
 		if (RunV.gNoofRacingHorse > 0)
 		{
-			RunV.gPacingRatio = (float) lTotalRM / (RunV.gNoofRacingHorse * 4.0f) * 100.0f;
+			RunV.gPacingRatio = lTotalRM / (RunV.gNoofRacingHorse * 4.0f) * 100.0f;
 		}
 		for (i = 1; i <= RunV.gNoofRacingHorse; i++)
 		{
-			RunF.CalHorseRunningValue((int) (i));
+			RunF.CalHorseRunningValue(i);
 		}
 		Debug.Log("Start Run Finished");
 	}
@@ -466,7 +466,7 @@ public partial class MainF : MonoBehaviour
 						RunV.gRacRunGateDelate[lCount] = RunV.gRacRunGateDelate[lCount] - 7;
 						if (!RunV.gRacRunFinish[lCount])
 						{
-							RunF.CalRacTime((int) (lCount));
+							RunF.CalRacTime(lCount);
 							RunV.gRacRunTime[lCount] = RunV.gRacRunTime[lCount] + RunV.gRacTimeFlag;
 						}
 					}
@@ -475,11 +475,11 @@ public partial class MainF : MonoBehaviour
 						// Saves the position before the move so a goal crossing can be placed
 						// inside this step.
 						RunV.gRacRunTempHor[lCount] = (float) RunV.gRacRunHor[lCount];
-						getHorsePosition((int) (lCount));
+						getHorsePosition(lCount);
 						// PUT HORSE IN POSITION
 						if (!RunV.gRacRunFinish[lCount])
 						{
-							RunF.CalRacTime((int) (lCount));
+							RunF.CalRacTime(lCount);
 							RunV.gRacRunTime[lCount] = RunV.gRacRunTime[lCount] + RunV.gRacTimeFlag;
 							if (!(RunV.gRacRunHor[lCount] < RunV.gRacDistance * 100))
 							{
@@ -494,7 +494,7 @@ public partial class MainF : MonoBehaviour
 									// time. Example: step moved 500, horse is 200 past the line,
 									// step time 10 gives 200/500*10 = 4, so the crossing time is
 									// the current time minus 4.
-									lTmpActTime = (long) PubF.Int(((RunV.gRacRunHor[lCount] - (RunV.gRacDistance) * 100) / (RunV.gRacRunHor[lCount] - RunV.gRacRunTempHor[lCount]) * RunV.gRacTimeFlag)) ;
+									lTmpActTime = PubF.Int(((RunV.gRacRunHor[lCount] - (RunV.gRacDistance) * 100) / (RunV.gRacRunHor[lCount] - RunV.gRacRunTempHor[lCount]) * RunV.gRacTimeFlag));
 								}
 								else
 								{

@@ -150,14 +150,14 @@ public partial class MainF : MonoBehaviour
         string _ret = null;
         // Zero and negative times return an empty string, so a caller can draw this result whether
         // or not a finish time has been recorded yet.
-        if ((int)lTime == 0 | (long)lTime <= -1)
+        if ((int)lTime == 0 | lTime <= -1)
         {
             _ret = string.Empty;
         }
         else
         {
             lTime = (long)PubF.Round(lTime, 0);
-            _min = PubF.Int(lTime / 1000 / (long)60);
+            _min = PubF.Int(lTime / 1000 / 60);
             _minStr = _min.ToString();
             _sec = PubF.Int(lTime / 1000) % 60;
             _secStr = _sec.ToString();
@@ -192,7 +192,7 @@ public partial class MainF : MonoBehaviour
         string _secStr = null;
         string _iTimeStr = null;
         string _ret = null;
-        if ((int)lTime == 0 | (long)lTime <= -1)
+        if ((int)lTime == 0 | lTime <= -1)
         {
             _ret = string.Empty;
         }
@@ -338,9 +338,9 @@ public partial class MainF : MonoBehaviour
         }
 
         // Both gate counters start at a random value from 1 to 300.
-        lGateStartingFlag = (long)(PubF.Int(UnityEngine.Random.value * 300) + 1);
+        lGateStartingFlag = PubF.Int(UnityEngine.Random.value * 300) + 1;
         lGateStartingUp = true;
-        lGateControlFlag = (long)(PubF.Int(UnityEngine.Random.value * 300) + 1);
+        lGateControlFlag = PubF.Int(UnityEngine.Random.value * 300) + 1;
         lGateControlUp = false;
         lGateDelateOK = false;
         RunV.gGateOpen = false;

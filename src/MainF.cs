@@ -236,29 +236,29 @@ public partial class MainF : MonoBehaviour
 			}
 			else
 			{
-				((GameObject)GameObject.Find("Temp_HappyValleyNewLugger/Lugger_Corner_A")).renderer.material.shader = (Shader)Shader.Find("Unlit/Texture");
-				((GameObject)GameObject.Find("Temp_HappyValleyLamp/lightpole_01")).renderer.material.shader = (Shader)Shader.Find("Unlit/Texture");
-				((GameObject)GameObject.Find("PlayGround_Model_HK_HappyV_Track/GrassTrack01")).renderer.materials[1].shader = (Shader)Shader.Find("Unlit/Texture");
-				((GameObject)GameObject.Find("PlayGround_Model_HK_HappyV_Track/GrassTrack01")).renderer.materials[2].shader = (Shader)Shader.Find("Unlit/Texture");
+				GameObject.Find("Temp_HappyValleyNewLugger/Lugger_Corner_A").renderer.material.shader = Shader.Find("Unlit/Texture");
+				GameObject.Find("Temp_HappyValleyLamp/lightpole_01").renderer.material.shader = Shader.Find("Unlit/Texture");
+				GameObject.Find("PlayGround_Model_HK_HappyV_Track/GrassTrack01").renderer.materials[1].shader = Shader.Find("Unlit/Texture");
+				GameObject.Find("PlayGround_Model_HK_HappyV_Track/GrassTrack01").renderer.materials[2].shader = Shader.Find("Unlit/Texture");
 			}
 		}
 		else
 		{
 			if (PubF.gDevice == 1)
 			{
-				UnityEngine.Object.Destroy((UnityEngine.Object)(GameObject.Find("PlayGround_HK_SaiTin_Tree")));
+				UnityEngine.Object.Destroy(GameObject.Find("PlayGround_HK_SaiTin_Tree"));
 			}
 			else
 			{
 				if (((PubF.gDevice == 2) && (StartupF.gHDSD == 1)))
 				{
-					UnityEngine.Object.Destroy((UnityEngine.Object)(GameObject.Find("PlayGround_HK_SaiTin_Tree")));
+					UnityEngine.Object.Destroy(GameObject.Find("PlayGround_HK_SaiTin_Tree"));
 				}
 				else
 				{
 					if (((PubF.gDevice == 3) && (PubF.gDisplayHML == 3)))
 					{
-						UnityEngine.Object.Destroy((UnityEngine.Object)(GameObject.Find("PlayGround_HK_SaiTin_Tree")));
+						UnityEngine.Object.Destroy(GameObject.Find("PlayGround_HK_SaiTin_Tree"));
 					}
 				}
 			}
@@ -267,33 +267,33 @@ public partial class MainF : MonoBehaviour
 			}
 			else
 			{
-				((GameObject)GameObject.Find("PlayGround_HK_SaiTin_Building/Box3583")).renderer.materials[0].shader = (Shader)Shader.Find("Unlit/Texture");
-				((GameObject)GameObject.Find("PlayGround_HK_SaiTin_Building/Box3583")).renderer.materials[1].shader = (Shader)Shader.Find("Unlit/Transparent");
-				((GameObject)GameObject.Find("PlayGround_HK_SaiTin_Building/GreenViewCounter01")).renderer.materials[0].shader = (Shader)Shader.Find("Unlit/Texture");
-				((GameObject)GameObject.Find("PlayGround_HK_SaiTin_Building/GreenViewCounter01")).renderer.materials[1].shader = (Shader)Shader.Find("Unlit/Transparent");
-				((GameObject)GameObject.Find("PlayGround_HK_SaiTin_Building/GSLowLugger_01")).renderer.material.shader = (Shader)Shader.Find("Unlit/Transparent");
-				((GameObject)GameObject.Find("LightTower00")).renderer.material.shader = (Shader)Shader.Find("Unlit/Transparent");
-				((GameObject)GameObject.Find("RotateHighLugger01")).renderer.material.shader = (Shader)Shader.Find("Unlit/Transparent");
-				((GameObject)GameObject.Find("SHighLugger01")).renderer.material.shader = (Shader)Shader.Find("Unlit/Transparent");
-				((GameObject)GameObject.Find("Lugger_W_RA01")).renderer.material.shader = (Shader)Shader.Find("Unlit/Texture");
+				GameObject.Find("PlayGround_HK_SaiTin_Building/Box3583").renderer.materials[0].shader = Shader.Find("Unlit/Texture");
+				GameObject.Find("PlayGround_HK_SaiTin_Building/Box3583").renderer.materials[1].shader = Shader.Find("Unlit/Transparent");
+				GameObject.Find("PlayGround_HK_SaiTin_Building/GreenViewCounter01").renderer.materials[0].shader = Shader.Find("Unlit/Texture");
+				GameObject.Find("PlayGround_HK_SaiTin_Building/GreenViewCounter01").renderer.materials[1].shader = Shader.Find("Unlit/Transparent");
+				GameObject.Find("PlayGround_HK_SaiTin_Building/GSLowLugger_01").renderer.material.shader = Shader.Find("Unlit/Transparent");
+				GameObject.Find("LightTower00").renderer.material.shader = Shader.Find("Unlit/Transparent");
+				GameObject.Find("RotateHighLugger01").renderer.material.shader = Shader.Find("Unlit/Transparent");
+				GameObject.Find("SHighLugger01").renderer.material.shader = Shader.Find("Unlit/Transparent");
+				GameObject.Find("Lugger_W_RA01").renderer.material.shader = Shader.Find("Unlit/Texture");
 			}
 		}
 		if (PubF.gDevice == 1)
 		{
 			// Only the first object named FootHole is found, so only that one is destroyed.
-			UnityEngine.Object.Destroy((UnityEngine.Object)(GameObject.Find("FootHole")));
+			UnityEngine.Object.Destroy(GameObject.Find("FootHole"));
 		}
 		else
 		{
 			if (((PubF.gDevice == 2) && (StartupF.gHDSD == 1)))
 			{
-				UnityEngine.Object.Destroy((UnityEngine.Object)(GameObject.Find("FootHole")));
+				UnityEngine.Object.Destroy(GameObject.Find("FootHole"));
 			}
 			else
 			{
 				if (((PubF.gDevice == 3) && (PubF.gDisplayHML == 3)))
 				{
-					UnityEngine.Object.Destroy((UnityEngine.Object)(GameObject.Find("FootHole")));
+					UnityEngine.Object.Destroy(GameObject.Find("FootHole"));
 				}
 			}
 		}
@@ -444,9 +444,9 @@ public partial class MainF : MonoBehaviour
 		// Every slot from 1 up is first parked 100 pixels beyond the bottom-right screen corner at
 		// size 1x1. Slots past boxCount then stay off-screen and cannot be hit. Slot 0 is never
 		// set, because runners are numbered from 1.
-		for (; i < ((Array)this.ButRace_box_no).Length; i++)
+		for (; i < ButRace_box_no.Length; i++)
 		{
-			this.ButRace_box_no[i] = (new Rect((float)(Screen.width + 100), (float)(Screen.height + 100), 1, 1));
+			this.ButRace_box_no[i] = (new Rect(Screen.width + 100, Screen.height + 100, 1, 1));
 		}
 		i = 1;
 		for (; i <= boxCount; i++)
@@ -538,16 +538,16 @@ public partial class MainF : MonoBehaviour
 						{
 							if (c <= 4)
 							{
-								GUI.DrawTexture(new Rect(((Rect)this.ButRace_box_no[c]).xMin, ((Rect)this.ButRace_box_no[c]).yMin, PubF.AWidth(this.TexRace_box[c].width), PubF.AHeight(this.TexRace_box[c].height)), this.TexRace_box[c], ScaleMode.StretchToFill, true, 0);
+								GUI.DrawTexture(new Rect(this.ButRace_box_no[c].xMin, this.ButRace_box_no[c].yMin, PubF.AWidth(this.TexRace_box[c].width), PubF.AHeight(this.TexRace_box[c].height)), this.TexRace_box[c], ScaleMode.StretchToFill, true, 0);
 							}
 							else
 							{
-								GUI.DrawTexture(new Rect(((Rect)this.ButRace_box_no[c]).xMin, ((Rect)this.ButRace_box_no[c]).yMin, PubF.AWidth(this.TexRace_box5_14.width), PubF.AHeight(this.TexRace_box5_14.height)), this.TexRace_box5_14, ScaleMode.StretchToFill, true, 0);
+								GUI.DrawTexture(new Rect(this.ButRace_box_no[c].xMin, this.ButRace_box_no[c].yMin, PubF.AWidth(this.TexRace_box5_14.width), PubF.AHeight(this.TexRace_box5_14.height)), this.TexRace_box5_14, ScaleMode.StretchToFill, true, 0);
 							}
 							// The number texture is picked by the runner that now holds sort
 							// position c, not by c itself. The number in each box therefore
 							// changes as the running order changes.
-							GUI.DrawTexture(new Rect(((Rect)this.ButRace_box_no[c]).xMin, ((Rect)this.ButRace_box_no[c]).yMin, PubF.AWidth(this.TexRace_box_no[RunV.gRacRunSortHor[c]].width), PubF.AHeight(this.TexRace_box_no[RunV.gRacRunSortHor[c]].height)), this.TexRace_box_no[RunV.gRacRunSortHor[c]], ScaleMode.StretchToFill, true, 0);
+							GUI.DrawTexture(new Rect(this.ButRace_box_no[c].xMin, this.ButRace_box_no[c].yMin, PubF.AWidth(this.TexRace_box_no[RunV.gRacRunSortHor[c]].width), PubF.AHeight(this.TexRace_box_no[RunV.gRacRunSortHor[c]].height)), this.TexRace_box_no[RunV.gRacRunSortHor[c]], ScaleMode.StretchToFill, true, 0);
 							// Names under the boxes are drawn only on device class 3, or on device
 							// class 2 when running on iPhone.
 							if (((Application.platform == RuntimePlatform.IPhonePlayer) && (PubF.gDevice == 2)) || (PubF.gDevice == 3))
@@ -567,20 +567,20 @@ public partial class MainF : MonoBehaviour
 										// pixel down and right, and acts as a shadow. The second
 										// pass is white on top of it, so the order of the two
 										// calls matters.
-										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(((Rect)this.ButRace_box_no[c]).xMin - PubF.ALeft(120) + 1), (int)(((Rect)this.ButRace_box_no[c]).yMin + PubF.ATop(62) + 1), (int)(((Rect)this.ButRace_box_no[c]).width + PubF.AWidth(240)), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(0.65f), PubF.AHeight(0.8f), Color.black, Color.white, 1);
-										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(((Rect)this.ButRace_box_no[c]).xMin - PubF.ALeft(120)), (int)(((Rect)this.ButRace_box_no[c]).yMin + PubF.ATop(62)), (int)(((Rect)this.ButRace_box_no[c]).width + PubF.AWidth(240)), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(0.65f), PubF.AHeight(0.8f), Color.white, Color.white, 1);
+										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(this.ButRace_box_no[c].xMin - PubF.ALeft(120) + 1), (int)(this.ButRace_box_no[c].yMin + PubF.ATop(62) + 1), (int)(this.ButRace_box_no[c].width + PubF.AWidth(240)), (int)this.ButRace_box_no[c].height, PubF.AWidth(0.65f), PubF.AHeight(0.8f), Color.black, Color.white, 1);
+										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(this.ButRace_box_no[c].xMin - PubF.ALeft(120)), (int)(this.ButRace_box_no[c].yMin + PubF.ATop(62)), (int)(this.ButRace_box_no[c].width + PubF.AWidth(240)), (int)this.ButRace_box_no[c].height, PubF.AWidth(0.65f), PubF.AHeight(0.8f), Color.white, Color.white, 1);
 										break;
 
 									default:
-										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(((Rect)this.ButRace_box_no[c]).xMin - PubF.ALeft(120) + 1), (int)(((Rect)this.ButRace_box_no[c]).yMin + PubF.ATop(77) + 1), (int)(((Rect)this.ButRace_box_no[c]).width + PubF.AWidth(240)), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(0.65f), PubF.AHeight(0.8f), Color.black, Color.white, 1);
-										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(((Rect)this.ButRace_box_no[c]).xMin - PubF.ALeft(120)), (int)(((Rect)this.ButRace_box_no[c]).yMin + PubF.ATop(77)), (int)(((Rect)this.ButRace_box_no[c]).width + PubF.AWidth(240)), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(0.65f), PubF.AHeight(0.8f), Color.white, Color.white, 1);
+										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(this.ButRace_box_no[c].xMin - PubF.ALeft(120) + 1), (int)(this.ButRace_box_no[c].yMin + PubF.ATop(77) + 1), (int)(this.ButRace_box_no[c].width + PubF.AWidth(240)), (int)this.ButRace_box_no[c].height, PubF.AWidth(0.65f), PubF.AHeight(0.8f), Color.black, Color.white, 1);
+										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(this.ButRace_box_no[c].xMin - PubF.ALeft(120)), (int)(this.ButRace_box_no[c].yMin + PubF.ATop(77)), (int)(this.ButRace_box_no[c].width + PubF.AWidth(240)), (int)this.ButRace_box_no[c].height, PubF.AWidth(0.65f), PubF.AHeight(0.8f), Color.white, Color.white, 1);
 										break;
 									}
 								}
 								else
 								{
-									PubF.DrawText2(StartupF.gSRunHorCName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(((Rect)this.ButRace_box_no[c]).xMin - PubF.ALeft(120) + 1), (int)(((Rect)this.ButRace_box_no[c]).yMin + PubF.ATop(62) + 1), (int)(((Rect)this.ButRace_box_no[c]).width + PubF.AWidth(240)), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(0.85f), PubF.AHeight(0.95f), Color.black, Color.white, 1);
-									PubF.DrawText2(StartupF.gSRunHorCName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(((Rect)this.ButRace_box_no[c]).xMin - PubF.ALeft(120)), (int)(((Rect)this.ButRace_box_no[c]).yMin + PubF.ATop(62)), (int)(((Rect)this.ButRace_box_no[c]).width + PubF.AWidth(240)), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(0.85f), PubF.AHeight(0.95f), Color.white, Color.white, 1);
+									PubF.DrawText2(StartupF.gSRunHorCName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(this.ButRace_box_no[c].xMin - PubF.ALeft(120) + 1), (int)(this.ButRace_box_no[c].yMin + PubF.ATop(62) + 1), (int)(this.ButRace_box_no[c].width + PubF.AWidth(240)), (int)this.ButRace_box_no[c].height, PubF.AWidth(0.85f), PubF.AHeight(0.95f), Color.black, Color.white, 1);
+									PubF.DrawText2(StartupF.gSRunHorCName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(this.ButRace_box_no[c].xMin - PubF.ALeft(120)), (int)(this.ButRace_box_no[c].yMin + PubF.ATop(62)), (int)(this.ButRace_box_no[c].width + PubF.AWidth(240)), (int)this.ButRace_box_no[c].height, PubF.AWidth(0.85f), PubF.AHeight(0.95f), Color.white, Color.white, 1);
 								}
 							}
 						}
@@ -595,7 +595,7 @@ public partial class MainF : MonoBehaviour
 						{
 							if (RunV.gRacRunSortHor[c] == this.lRunViewerFocusHorse)
 							{
-								GUI.DrawTexture(new Rect(((Rect)this.ButRace_box_no[c]).xMin, ((Rect)this.ButRace_box_no[c]).yMin, PubF.AWidth(this.TexRace_box_selected_light.width), PubF.AHeight(this.TexRace_box_selected_light.height)), this.TexRace_box_selected_light, ScaleMode.StretchToFill, true, 0);
+								GUI.DrawTexture(new Rect(this.ButRace_box_no[c].xMin, this.ButRace_box_no[c].yMin, PubF.AWidth(this.TexRace_box_selected_light.width), PubF.AHeight(this.TexRace_box_selected_light.height)), this.TexRace_box_selected_light, ScaleMode.StretchToFill, true, 0);
 								if (RunV.gLang == 1)
 								{
 									// For focused English names, the alignment (8, 6 or 7) and the
@@ -606,27 +606,27 @@ public partial class MainF : MonoBehaviour
 									// screen at the ends of the row.
 									if (c >= 8)
 									{
-										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)((((Rect)this.ButRace_box_no[c]).xMin + ((Rect)this.ButRace_box_no[c]).width) - PubF.AWidth(250) + 1), (int)(((Rect)this.ButRace_box_no[c]).yMin - PubF.ATop(72) + 1), (int)PubF.AWidth(250), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.black, Color.white, 8);
-										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)((((Rect)this.ButRace_box_no[c]).xMin + ((Rect)this.ButRace_box_no[c]).width) - PubF.AWidth(250)), (int)(((Rect)this.ButRace_box_no[c]).yMin - PubF.ATop(72)), (int)PubF.AWidth(250), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.yellow, Color.white, 8);
+										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)((this.ButRace_box_no[c].xMin + this.ButRace_box_no[c].width) - PubF.AWidth(250) + 1), (int)(this.ButRace_box_no[c].yMin - PubF.ATop(72) + 1), (int)PubF.AWidth(250), (int)this.ButRace_box_no[c].height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.black, Color.white, 8);
+										PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)((this.ButRace_box_no[c].xMin + this.ButRace_box_no[c].width) - PubF.AWidth(250)), (int)(this.ButRace_box_no[c].yMin - PubF.ATop(72)), (int)PubF.AWidth(250), (int)this.ButRace_box_no[c].height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.yellow, Color.white, 8);
 									}
 									else
 									{
 										if (c <= 1)
 										{
-											PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(((Rect)this.ButRace_box_no[c]).xMin + 1), (int)(((Rect)this.ButRace_box_no[c]).yMin - PubF.ATop(72) + 1), (int)PubF.AWidth(250), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.black, Color.white, 6);
-											PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)((Rect)this.ButRace_box_no[c]).xMin, (int)(((Rect)this.ButRace_box_no[c]).yMin - PubF.ATop(72)), (int)PubF.AWidth(250), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.yellow, Color.white, 6);
+											PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(this.ButRace_box_no[c].xMin + 1), (int)(this.ButRace_box_no[c].yMin - PubF.ATop(72) + 1), (int)PubF.AWidth(250), (int)this.ButRace_box_no[c].height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.black, Color.white, 6);
+											PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)this.ButRace_box_no[c].xMin, (int)(this.ButRace_box_no[c].yMin - PubF.ATop(72)), (int)PubF.AWidth(250), (int)this.ButRace_box_no[c].height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.yellow, Color.white, 6);
 										}
 										else
 										{
-											PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(((Rect)this.ButRace_box_no[c]).xMin - PubF.AWidth(100) + 1), (int)(((Rect)this.ButRace_box_no[c]).yMin - PubF.ATop(72) + 1), (int)(((Rect)this.ButRace_box_no[c]).width + PubF.AWidth(200)), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.black, Color.white, 7);
-											PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(((Rect)this.ButRace_box_no[c]).xMin - PubF.AWidth(100)), (int)(((Rect)this.ButRace_box_no[c]).yMin - PubF.ATop(72)), (int)(((Rect)this.ButRace_box_no[c]).width + PubF.AWidth(200)), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.yellow, Color.white, 7);
+											PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(this.ButRace_box_no[c].xMin - PubF.AWidth(100) + 1), (int)(this.ButRace_box_no[c].yMin - PubF.ATop(72) + 1), (int)(this.ButRace_box_no[c].width + PubF.AWidth(200)), (int)this.ButRace_box_no[c].height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.black, Color.white, 7);
+											PubF.DrawText2(StartupF.gSRunHorEName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(this.ButRace_box_no[c].xMin - PubF.AWidth(100)), (int)(this.ButRace_box_no[c].yMin - PubF.ATop(72)), (int)(this.ButRace_box_no[c].width + PubF.AWidth(200)), (int)this.ButRace_box_no[c].height, PubF.AWidth(1), PubF.AHeight(1.2f), Color.yellow, Color.white, 7);
 										}
 									}
 								}
 								else
 								{
-									PubF.DrawText2(StartupF.gSRunHorCName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(((Rect)this.ButRace_box_no[c]).xMin - PubF.AWidth(100) + 1), (int)(((Rect)this.ButRace_box_no[c]).yMin - PubF.ATop(72) + 1), (int)(((Rect)this.ButRace_box_no[c]).width + PubF.AWidth(200)), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(1.3f), PubF.AHeight(1.3f), Color.black, Color.white, 7);
-									PubF.DrawText2(StartupF.gSRunHorCName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(((Rect)this.ButRace_box_no[c]).xMin - PubF.AWidth(100)), (int)(((Rect)this.ButRace_box_no[c]).yMin - PubF.ATop(72)), (int)(((Rect)this.ButRace_box_no[c]).width + PubF.AWidth(200)), (int)((Rect)this.ButRace_box_no[c]).height, PubF.AWidth(1.3f), PubF.AHeight(1.3f), Color.yellow, Color.white, 7);
+									PubF.DrawText2(StartupF.gSRunHorCName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(this.ButRace_box_no[c].xMin - PubF.AWidth(100) + 1), (int)(this.ButRace_box_no[c].yMin - PubF.ATop(72) + 1), (int)(this.ButRace_box_no[c].width + PubF.AWidth(200)), (int)this.ButRace_box_no[c].height, PubF.AWidth(1.3f), PubF.AHeight(1.3f), Color.black, Color.white, 7);
+									PubF.DrawText2(StartupF.gSRunHorCName[RunV.gRacNo, RunV.gRacRunSortHor[c]], (int)(this.ButRace_box_no[c].xMin - PubF.AWidth(100)), (int)(this.ButRace_box_no[c].yMin - PubF.ATop(72)), (int)(this.ButRace_box_no[c].width + PubF.AWidth(200)), (int)this.ButRace_box_no[c].height, PubF.AWidth(1.3f), PubF.AHeight(1.3f), Color.yellow, Color.white, 7);
 								}
 								break;
 							}

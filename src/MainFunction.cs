@@ -70,7 +70,7 @@ public partial class MainF : MonoBehaviour
 		{
 			// Example: winner time 71234, sections 23456 and 24567 give 7123 - (2345 + 2456) =
 			// 2322, stored as 23220.
-			RunV.gRacTime[3] = (long)(PubF.Int(RunV.gRacRunTime[RunV.gRacRunResult[1]] / 10) - PubF.Int(RunV.gRacTime[1] / 10 + RunV.gRacTime[2] / 10));
+			RunV.gRacTime[3] = PubF.Int(RunV.gRacRunTime[RunV.gRacRunResult[1]] / 10) - PubF.Int(RunV.gRacTime[1] / 10 + RunV.gRacTime[2] / 10);
 			RunV.gRacTime[3] = RunV.gRacTime[3] * 10;
 		}
 		else if (RunV.gRacTime[4] > 0L && (int)RunV.gRacTime[5] == 0)
@@ -80,7 +80,7 @@ public partial class MainF : MonoBehaviour
 		}
 		else if (RunV.gRacTime[5] > 0L && (int)RunV.gRacTime[6] == 0)
 		{
-			RunV.gRacTime[5] = (long)(PubF.Int(RunV.gRacRunTime[RunV.gRacRunResult[1]] / 10) - PubF.Int(RunV.gRacTime[1] / 10 + PubF.Int(RunV.gRacTime[2] / 10) + PubF.Int(RunV.gRacTime[3] / 10) + PubF.Int(RunV.gRacTime[4] / 10)));
+			RunV.gRacTime[5] = PubF.Int(RunV.gRacRunTime[RunV.gRacRunResult[1]] / 10) - PubF.Int(RunV.gRacTime[1] / 10 + PubF.Int(RunV.gRacTime[2] / 10) + PubF.Int(RunV.gRacTime[3] / 10) + PubF.Int(RunV.gRacTime[4] / 10));
 			RunV.gRacTime[5] = RunV.gRacTime[5] * 10;
 		}
 		else if (RunV.gRacTime[6] > 0L)
@@ -203,7 +203,7 @@ public partial class MainF : MonoBehaviour
 				// Positions are measured leftward from the right edge at 958, 20 run units per
 				// pixel after doubling; anything right of the edge is clamped and then skipped by
 				// the range check.
-				posX = 958f - (float)PubF.Int(offset / 20f);
+				posX = 958f - PubF.Int(offset / 20f);
 				if (!(posX <= 958f))
 				{
 					posX = 958f;
@@ -263,7 +263,7 @@ public partial class MainF : MonoBehaviour
 			if (!(markDistance < 0f))
 			{
 				offset = (nearFinish ? ((markDistance * 100f - (viewStart - 9600f)) * 2f) : ((markDistance * 100f - (viewStart - 6600f)) * 2f));
-				posX = 944f - (float)PubF.Int(offset / 20f);
+				posX = 944f - PubF.Int(offset / 20f);
 				if (!(posX <= 944f))
 				{
 					posX = 944f;
@@ -288,8 +288,8 @@ public partial class MainF : MonoBehaviour
 			{
 				offset = ((float)RunV.gRacRunHor[horse] - (viewStart - 6600f)) * 2f;
 			}
-			posX = (float)(960 - TexMM_Mine.width - 4) - (float)PubF.Int(offset / 20f);
-			if (!(posX <= (float)(960 - TexMM_Mine.width - 4)))
+			posX = 960 - TexMM_Mine.width - 4 - (float)PubF.Int(offset / 20f);
+			if (!(posX <= 960 - TexMM_Mine.width - 4))
 			{
 				posX = 960 - TexMM_Mine.width - 4;
 			}
@@ -429,7 +429,7 @@ public partial class MainF : MonoBehaviour
 						raceLine = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(raceLine, "Race "), RunV.gRacNo.ToString()), ", ");
 					}
 					raceLine = RuntimeServices.op_Addition(RuntimeServices.op_Addition(raceLine, StartupF.gSRacEClass[RunV.gRacNo]), ", ");
-					raceLine = RuntimeServices.op_Addition(RuntimeServices.op_Addition(raceLine, (object)StartupF.gSRacDistance[RunV.gRacNo]), "M");
+					raceLine = RuntimeServices.op_Addition(RuntimeServices.op_Addition(raceLine, StartupF.gSRacDistance[RunV.gRacNo]), "M");
 				}
 				else
 				{
@@ -438,7 +438,7 @@ public partial class MainF : MonoBehaviour
 						raceLine = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(raceLine, "場次 "), RunV.gRacNo.ToString()), ", ");
 					}
 					raceLine = RuntimeServices.op_Addition(RuntimeServices.op_Addition(raceLine, StartupF.gSRacCClass[RunV.gRacNo]), ", ");
-					raceLine = RuntimeServices.op_Addition(RuntimeServices.op_Addition(raceLine, (object)StartupF.gSRacDistance[RunV.gRacNo]), "米");
+					raceLine = RuntimeServices.op_Addition(RuntimeServices.op_Addition(raceLine, StartupF.gSRacDistance[RunV.gRacNo]), "米");
 				}
 				if (RunV.gLang == 1)
 				{

@@ -154,7 +154,7 @@ public partial class RaceCard : MonoBehaviour
 				lSelDraw[lGridNo] = 0;
 			}
 			lSelDrawPopMenu = false;
-			for (num2 = 1; num2 < ((Array)lSelDraw).Length; num2++)
+			for (num2 = 1; num2 < lSelDraw.Length; num2++)
 			{
 				if (lSelDraw[num2] == 1)
 				{
@@ -174,7 +174,7 @@ public partial class RaceCard : MonoBehaviour
 				lSelWeight[lGridNo] = 0;
 			}
 			lSelWeightPopMenu = false;
-			for (num2 = 1; num2 < ((Array)lSelWeight).Length; num2++)
+			for (num2 = 1; num2 < lSelWeight.Length; num2++)
 			{
 				if (lSelWeight[num2] == 1)
 				{
@@ -194,7 +194,7 @@ public partial class RaceCard : MonoBehaviour
 				lSelJockey[lGridNo] = 0;
 			}
 			lSelJockeyPopMenu = false;
-			for (num2 = 1; num2 < ((Array)lSelJockey).Length; num2++)
+			for (num2 = 1; num2 < lSelJockey.Length; num2++)
 			{
 				if (lSelJockey[num2] == 1)
 				{
@@ -214,7 +214,7 @@ public partial class RaceCard : MonoBehaviour
 				lSelAbility[lGridNo] = 0;
 			}
 			lSelAbilityPopMenu = false;
-			for (num2 = 1; num2 < ((Array)lSelAbility).Length; num2++)
+			for (num2 = 1; num2 < lSelAbility.Length; num2++)
 			{
 				if (lSelAbility[num2] == 1)
 				{
@@ -237,7 +237,7 @@ public partial class RaceCard : MonoBehaviour
 				lSelMinDistance[lGridNo] = 0;
 			}
 			lSelMinDistancePopMenu = false;
-			for (num2 = 1; num2 < ((Array)lSelMinDistance).Length; num2++)
+			for (num2 = 1; num2 < lSelMinDistance.Length; num2++)
 			{
 				if (lSelMinDistance[num2] == 1)
 				{
@@ -257,7 +257,7 @@ public partial class RaceCard : MonoBehaviour
 				lSelMaxDistance[lGridNo] = 0;
 			}
 			lSelMaxDistancePopMenu = false;
-			for (num2 = 1; num2 < ((Array)lSelMaxDistance).Length; num2++)
+			for (num2 = 1; num2 < lSelMaxDistance.Length; num2++)
 			{
 				if (lSelMaxDistance[num2] == 1)
 				{
@@ -277,7 +277,7 @@ public partial class RaceCard : MonoBehaviour
 				lSelCondition[lGridNo] = 0;
 			}
 			lSelConditionPopMenu = false;
-			for (num2 = 1; num2 < ((Array)lSelCondition).Length; num2++)
+			for (num2 = 1; num2 < lSelCondition.Length; num2++)
 			{
 				if (lSelCondition[num2] == 1)
 				{
@@ -297,7 +297,7 @@ public partial class RaceCard : MonoBehaviour
 				lSelRunningMethod[lGridNo] = 0;
 			}
 			lSelRunningMethodPopMenu = false;
-			for (num2 = 1; num2 < ((Array)lSelRunningMethod).Length; num2++)
+			for (num2 = 1; num2 < lSelRunningMethod.Length; num2++)
 			{
 				if (lSelRunningMethod[num2] == 1)
 				{
@@ -318,7 +318,7 @@ public partial class RaceCard : MonoBehaviour
 		int num;
 		if (lBesideGridNo != 1 && (lSelGrid == 1 || lSelGrid == 0))
 		{
-			for (num = 1; num < ((Array)lSelDraw).Length; num++)
+			for (num = 1; num < lSelDraw.Length; num++)
 			{
 				lSelDraw[num] = 0;
 			}
@@ -326,7 +326,7 @@ public partial class RaceCard : MonoBehaviour
 		}
 		if (lBesideGridNo != 2 && (lSelGrid == 2 || lSelGrid == 0))
 		{
-			for (num = 1; num < ((Array)lSelDraw).Length; num++)
+			for (num = 1; num < lSelDraw.Length; num++)
 			{
 				lSelWeight[num] = 0;
 			}
@@ -334,7 +334,7 @@ public partial class RaceCard : MonoBehaviour
 		}
 		if (lBesideGridNo != 3 && (lSelGrid == 3 || lSelGrid == 0))
 		{
-			for (num = 1; num < ((Array)lSelDraw).Length; num++)
+			for (num = 1; num < lSelDraw.Length; num++)
 			{
 				lSelJockey[num] = 0;
 			}
@@ -342,7 +342,7 @@ public partial class RaceCard : MonoBehaviour
 		}
 		if (lBesideGridNo != 4 && (lSelGrid == 4 || lSelGrid == 0))
 		{
-			for (num = 1; num < ((Array)lSelDraw).Length; num++)
+			for (num = 1; num < lSelDraw.Length; num++)
 			{
 				lSelAbility[num] = 0;
 			}
@@ -350,7 +350,7 @@ public partial class RaceCard : MonoBehaviour
 		}
 		if (lBesideGridNo != 5 && (lSelGrid == 5 || lSelGrid == 0))
 		{
-			for (num = 1; num < ((Array)lSelDraw).Length; num++)
+			for (num = 1; num < lSelDraw.Length; num++)
 			{
 				lSelMinDistance[num] = 0;
 			}
@@ -358,7 +358,7 @@ public partial class RaceCard : MonoBehaviour
 		}
 		if (lBesideGridNo != 6 && (lSelGrid == 6 || lSelGrid == 0))
 		{
-			for (num = 1; num < ((Array)lSelDraw).Length; num++)
+			for (num = 1; num < lSelDraw.Length; num++)
 			{
 				lSelMaxDistance[num] = 0;
 			}
@@ -366,7 +366,7 @@ public partial class RaceCard : MonoBehaviour
 		}
 		if (lBesideGridNo != 7 && (lSelGrid == 7 || lSelGrid == 0))
 		{
-			for (num = 1; num < ((Array)lSelDraw).Length; num++)
+			for (num = 1; num < lSelDraw.Length; num++)
 			{
 				lSelCondition[num] = 0;
 			}
@@ -374,7 +374,7 @@ public partial class RaceCard : MonoBehaviour
 		}
 		if (lBesideGridNo != 8 && (lSelGrid == 8 || lSelGrid == 0))
 		{
-			for (num = 1; num < ((Array)lSelDraw).Length; num++)
+			for (num = 1; num < lSelDraw.Length; num++)
 			{
 				lSelRunningMethod[num] = 0;
 			}
@@ -393,7 +393,7 @@ public partial class RaceCard : MonoBehaviour
 		int lSAHorse = 0;
 		int index2 = 0;
 		int index3 = 0;
-		for (index = 1; index < ((Array)lSelDraw).Length; index++)
+		for (index = 1; index < lSelDraw.Length; index++)
 		{
 			if (lSelDraw[index] == 1)
 			{
@@ -405,7 +405,7 @@ public partial class RaceCard : MonoBehaviour
 		}
 		if (lSAHorse != lNewDraw)
 		{
-			for (index = 1; index < ((Array)lSelDraw).Length; index++)
+			for (index = 1; index < lSelDraw.Length; index++)
 			{
 				if (StartupF.gSRunDraw[RunV.gRacNo, index] == lSAHorse)
 				{
@@ -437,7 +437,7 @@ public partial class RaceCard : MonoBehaviour
 		string text = null;
 		bool flag2 = false;
 		text = "2" + RunV.gSep;
-		for (index = 1; index < ((Array)lSelWeight).Length; index++)
+		for (index = 1; index < lSelWeight.Length; index++)
 		{
 			// Appends the value before the change so the record holds the state prior to this
 			// edit.
@@ -465,7 +465,7 @@ public partial class RaceCard : MonoBehaviour
 		string text = null;
 		bool flag2 = false;
 		text = "3" + RunV.gSep;
-		for (index = 1; index < ((Array)lSelJockey).Length; index++)
+		for (index = 1; index < lSelJockey.Length; index++)
 		{
 			text = text + StartupF.gSRunJockeyCode[RunV.gRacNo, index];
 			text = text + RunV.gSep;
@@ -515,7 +515,7 @@ public partial class RaceCard : MonoBehaviour
 		string text = null;
 		bool flag2 = false;
 		text = "4" + RunV.gSep;
-		for (index = 1; index < ((Array)lSelAbility).Length; index++)
+		for (index = 1; index < lSelAbility.Length; index++)
 		{
 			text = text + StartupF.gSRunAbility[RunV.gRacNo, index] + RunV.gSep;
 			if (lSelAbility[index] == 1 && StartupF.gSRunAbility[RunV.gRacNo, index] != lSelAbilityList[lNewAbility])
@@ -541,7 +541,7 @@ public partial class RaceCard : MonoBehaviour
 		string text = null;
 		bool flag2 = false;
 		text = "5" + RunV.gSep;
-		for (index = 1; index < ((Array)lSelMinDistance).Length; index++)
+		for (index = 1; index < lSelMinDistance.Length; index++)
 		{
 			text = text + StartupF.gSRunMinDistance[RunV.gRacNo, index] + RunV.gSep;
 			text = text + StartupF.gSRunMaxDistance[RunV.gRacNo, index] + RunV.gSep;
@@ -571,7 +571,7 @@ public partial class RaceCard : MonoBehaviour
 		string text = null;
 		bool flag2 = false;
 		text = "6" + RunV.gSep;
-		for (index = 1; index < ((Array)lSelMaxDistance).Length; index++)
+		for (index = 1; index < lSelMaxDistance.Length; index++)
 		{
 			text = text + StartupF.gSRunMinDistance[RunV.gRacNo, index] + RunV.gSep;
 			text = text + StartupF.gSRunMaxDistance[RunV.gRacNo, index] + RunV.gSep;
@@ -597,7 +597,7 @@ public partial class RaceCard : MonoBehaviour
 		string text = null;
 		bool flag2 = false;
 		text = "7" + RunV.gSep;
-		for (index = 1; index < ((Array)lSelCondition).Length; index++)
+		for (index = 1; index < lSelCondition.Length; index++)
 		{
 			text = text + StartupF.gSRunCondition[RunV.gRacNo, index] + RunV.gSep;
 			if (lSelCondition[index] == 1 && StartupF.gSRunCondition[RunV.gRacNo, index] != lSelConditionList[lNewCondition])
@@ -621,7 +621,7 @@ public partial class RaceCard : MonoBehaviour
 		string text = null;
 		bool flag2 = false;
 		text = "8" + RunV.gSep;
-		for (index = 1; index < ((Array)lSelRunningMethod).Length; index++)
+		for (index = 1; index < lSelRunningMethod.Length; index++)
 		{
 			text = text + StartupF.gSRunRunningMethod[RunV.gRacNo, index] + RunV.gSep;
 			if (lSelRunningMethod[index] == 1 && StartupF.gSRunRunningMethod[RunV.gRacNo, index] != lNewRunningMethod)
@@ -647,7 +647,7 @@ public partial class RaceCard : MonoBehaviour
 		{
 			if (lSelGrid == 1)
 			{
-				for (index = 1; index < ((Array)lSelDraw).Length; index++)
+				for (index = 1; index < lSelDraw.Length; index++)
 				{
 					if (StartupF.gSRunStrNo[RunV.gRacNo, index] > 0L && StartupF.gSRunScratch[RunV.gRacNo, index] == 0)
 					{
@@ -657,7 +657,7 @@ public partial class RaceCard : MonoBehaviour
 			}
 			if (lSelGrid == 2)
 			{
-				for (index = 1; index < ((Array)lSelDraw).Length; index++)
+				for (index = 1; index < lSelDraw.Length; index++)
 				{
 					if (StartupF.gSRunStrNo[RunV.gRacNo, index] > 0L && StartupF.gSRunScratch[RunV.gRacNo, index] == 0)
 					{
@@ -667,7 +667,7 @@ public partial class RaceCard : MonoBehaviour
 			}
 			if (lSelGrid == 3)
 			{
-				for (index = 1; index < ((Array)lSelDraw).Length; index++)
+				for (index = 1; index < lSelDraw.Length; index++)
 				{
 					if (StartupF.gSRunStrNo[RunV.gRacNo, index] > 0L && StartupF.gSRunScratch[RunV.gRacNo, index] == 0)
 					{
@@ -677,7 +677,7 @@ public partial class RaceCard : MonoBehaviour
 			}
 			if (lSelGrid == 4)
 			{
-				for (index = 1; index < ((Array)lSelDraw).Length; index++)
+				for (index = 1; index < lSelDraw.Length; index++)
 				{
 					if (StartupF.gSRunStrNo[RunV.gRacNo, index] > 0L && StartupF.gSRunScratch[RunV.gRacNo, index] == 0)
 					{
@@ -687,7 +687,7 @@ public partial class RaceCard : MonoBehaviour
 			}
 			if (lSelGrid == 5)
 			{
-				for (index = 1; index < ((Array)lSelDraw).Length; index++)
+				for (index = 1; index < lSelDraw.Length; index++)
 				{
 					if (StartupF.gSRunStrNo[RunV.gRacNo, index] > 0L && StartupF.gSRunScratch[RunV.gRacNo, index] == 0)
 					{
@@ -697,7 +697,7 @@ public partial class RaceCard : MonoBehaviour
 			}
 			if (lSelGrid == 6)
 			{
-				for (index = 1; index < ((Array)lSelDraw).Length; index++)
+				for (index = 1; index < lSelDraw.Length; index++)
 				{
 					if (StartupF.gSRunStrNo[RunV.gRacNo, index] > 0L && StartupF.gSRunScratch[RunV.gRacNo, index] == 0)
 					{
@@ -707,7 +707,7 @@ public partial class RaceCard : MonoBehaviour
 			}
 			if (lSelGrid == 7)
 			{
-				for (index = 1; index < ((Array)lSelDraw).Length; index++)
+				for (index = 1; index < lSelDraw.Length; index++)
 				{
 					if (StartupF.gSRunStrNo[RunV.gRacNo, index] > 0L && StartupF.gSRunScratch[RunV.gRacNo, index] == 0)
 					{
@@ -717,7 +717,7 @@ public partial class RaceCard : MonoBehaviour
 			}
 			if (lSelGrid == 8)
 			{
-				for (index = 1; index < ((Array)lSelDraw).Length; index++)
+				for (index = 1; index < lSelDraw.Length; index++)
 				{
 					if (StartupF.gSRunStrNo[RunV.gRacNo, index] > 0L && StartupF.gSRunScratch[RunV.gRacNo, index] == 0)
 					{
@@ -740,13 +740,13 @@ public partial class RaceCard : MonoBehaviour
 	public virtual void SaveUndoList(string lList)
 	{
 		int num = 0;
-		if (lUndoIndex == ((Array)lUndoList).Length - 1)
+		if (lUndoIndex == lUndoList.Length - 1)
 		{
-			for (num = 2; num < ((Array)lUndoList).Length; num++)
+			for (num = 2; num < lUndoList.Length; num++)
 			{
 				lUndoList[num - 1] = lUndoList[num];
 			}
-			lUndoIndex = ((Array)lUndoList).Length - 2;
+			lUndoIndex = lUndoList.Length - 2;
 		}
 		lUndoIndex++;
 		lUndoList[lUndoIndex] = lList;
@@ -793,7 +793,7 @@ public partial class RaceCard : MonoBehaviour
 		else if (num == 2)
 		{
 			int num5 = 0;
-			for (index = 1; index < ((Array)lSelWeight).Length; index++)
+			for (index = 1; index < lSelWeight.Length; index++)
 			{
 				RunV.gGDArr = PubF.getData(text, RunV.gSep);
 				text = RunV.gGDArr[1];
@@ -814,7 +814,7 @@ public partial class RaceCard : MonoBehaviour
 			int gSRunJockeyRM2 = 0;
 			int gSRunJockeyRM3 = 0;
 			int gSRunJockeyRM4 = 0;
-			for (index = 1; index < ((Array)lSelJockey).Length; index++)
+			for (index = 1; index < lSelJockey.Length; index++)
 			{
 				RunV.gGDArr = PubF.getData(text, RunV.gSep);
 				text = RunV.gGDArr[1];
@@ -859,7 +859,7 @@ public partial class RaceCard : MonoBehaviour
 		else if (num == 4)
 		{
 			int gSRunAbility = 0;
-			for (index = 1; index < ((Array)lSelAbility).Length; index++)
+			for (index = 1; index < lSelAbility.Length; index++)
 			{
 				RunV.gGDArr = PubF.getData(text, RunV.gSep);
 				text = RunV.gGDArr[1];
@@ -873,7 +873,7 @@ public partial class RaceCard : MonoBehaviour
 		{
 			int gSRunMinDistance = 0;
 			int gSRunMaxDistance = 0;
-			for (index = 1; index < ((Array)lSelMinDistance).Length; index++)
+			for (index = 1; index < lSelMinDistance.Length; index++)
 			{
 				RunV.gGDArr = PubF.getData(text, RunV.gSep);
 				text = RunV.gGDArr[1];
@@ -890,7 +890,7 @@ public partial class RaceCard : MonoBehaviour
 		else if (num == 7)
 		{
 			int gSRunCondition = 0;
-			for (index = 1; index < ((Array)lSelCondition).Length; index++)
+			for (index = 1; index < lSelCondition.Length; index++)
 			{
 				RunV.gGDArr = PubF.getData(text, RunV.gSep);
 				text = RunV.gGDArr[1];
@@ -903,7 +903,7 @@ public partial class RaceCard : MonoBehaviour
 		else if (num == 8)
 		{
 			int gSRunRunningMethod = 0;
-			for (index = 1; index < ((Array)lSelRunningMethod).Length; index++)
+			for (index = 1; index < lSelRunningMethod.Length; index++)
 			{
 				RunV.gGDArr = PubF.getData(text, RunV.gSep);
 				text = RunV.gGDArr[1];

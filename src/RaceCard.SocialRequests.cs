@@ -238,7 +238,7 @@ public partial class RaceCard : MonoBehaviour
 					// Row i shows slot lFBActID[i], so the picture state is keyed by slot, not by
 					// row.
 					j = lFBActID[i];
-					if((float)StartupF.ButFBTip[i].y >= PubF.ATop(170) && (float)StartupF.ButFBTip[i].y <= PubF.ATop(640)){
+					if(StartupF.ButFBTip[i].y >= PubF.ATop(170) && StartupF.ButFBTip[i].y <= PubF.ATop(640)){
 						if( lFBGetPic[j] == 0)
 							if( StartupF.gFBID[j] != string.Empty) {
 								lFBGetPic[j] = 1;
@@ -265,7 +265,7 @@ public partial class RaceCard : MonoBehaviour
 		if( lFBLoginBar >0) {
 			// The source rect width lFBLoginBar/100 crops the bar texture instead of stretching
 			// it. At 40, the left 40% of the texture fills 40% of the width.
-			Graphics.DrawTexture(new Rect(PubF.ALeft((int)(lLeft + 24)), PubF.ATop((int)(lTop + 41)), PubF.AWidth((int)(TexTP_new_select03_connect_FB_bar.width)) * lFBLoginBar / 100, PubF.AHeight((int)(TexTP_new_select03_connect_FB_bar.height))), TexTP_new_select03_connect_FB_bar, new Rect(0, 0, lFBLoginBar / 100, 1f), 0, 0, 0, 0);
+			Graphics.DrawTexture(new Rect(PubF.ALeft(lLeft + 24), PubF.ATop(lTop + 41), PubF.AWidth(TexTP_new_select03_connect_FB_bar.width) * lFBLoginBar / 100, PubF.AHeight(TexTP_new_select03_connect_FB_bar.height)), TexTP_new_select03_connect_FB_bar, new Rect(0, 0, lFBLoginBar / 100, 1f), 0, 0, 0, 0);
 		
 			// The spinner turns 120 degrees per second counter-clockwise, independent of frame
 			// rate.
@@ -466,7 +466,7 @@ public partial class RaceCard : MonoBehaviour
 		i = 0;
 		lFriendAddFriend = 3;
 		// A port of 0 is replaced with a random one from 11001 to 11005.
-		if(lPortNo == 0) lPortNo = (int)(11001+PubF.Int(Random.value*5));
+		if(lPortNo == 0) lPortNo = 11001 + PubF.Int(Random.value * 5);
 		lSendData = "L04" + RunV.gSep;
 		// The request is sent under the player's server ID, held in friend slot 1.
 		lSendData = lSendData + PubF.CStr(StartupF.gFriendServerID[1]) + RunV.gSep;
@@ -490,7 +490,7 @@ public partial class RaceCard : MonoBehaviour
 		int i;
 		i = 0;
 		StartupF.gFriendStatus =2;
-		if(lPortNo == 0) lPortNo = (int)(11001+PubF.Int(Random.value*5));
+		if(lPortNo == 0) lPortNo = 11001 + PubF.Int(Random.value * 5);
 		lSendData = "L02" + RunV.gSep;
 		lSendData = lSendData + StartupF.gFriendLoginEmail + RunV.gSep;
 		lSendData = lSendData + SystemInfo.deviceModel + "/" + SystemInfo.deviceUniqueIdentifier + RunV.gSep;

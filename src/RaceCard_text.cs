@@ -19,134 +19,134 @@ public partial class RaceCard : MonoBehaviour
         // falls through to the Chinese set.
         if (RunV.gLang == 1)
         {
-            Texheading = ((Texture)(UnityEngine.Object)Resources.Load("heading_ENG"));
-            Texheading_2 = ((Texture)(UnityEngine.Object)Resources.Load("heading_ENG_2"));
-            Texhelp_select_button = ((Texture)(UnityEngine.Object)Resources.Load("help_select_button_ENG"));
-            Texcase = ((Texture)(UnityEngine.Object)Resources.Load("case_ENG"));
-            TexSave_confirm_box = ((Texture)(UnityEngine.Object)Resources.Load("Save_confirm_box_ENG"));
+            Texheading = ((Texture)Resources.Load("heading_ENG"));
+            Texheading_2 = ((Texture)Resources.Load("heading_ENG_2"));
+            Texhelp_select_button = ((Texture)Resources.Load("help_select_button_ENG"));
+            Texcase = ((Texture)Resources.Load("case_ENG"));
+            TexSave_confirm_box = ((Texture)Resources.Load("Save_confirm_box_ENG"));
         }
         else
         {
-            Texheading = ((Texture)(UnityEngine.Object)Resources.Load("heading_CHI"));
-            Texheading_2 = ((Texture)(UnityEngine.Object)Resources.Load("heading_CHI_2"));
-            Texhelp_select_button = ((Texture)(UnityEngine.Object)Resources.Load("help_select_button_CHI"));
-            Texcase = ((Texture)(UnityEngine.Object)Resources.Load("case_CHI"));
-            TexSave_confirm_box = ((Texture)(UnityEngine.Object)Resources.Load("Save_confirm_box_CHI"));
+            Texheading = ((Texture)Resources.Load("heading_CHI"));
+            Texheading_2 = ((Texture)Resources.Load("heading_CHI_2"));
+            Texhelp_select_button = ((Texture)Resources.Load("help_select_button_CHI"));
+            Texcase = ((Texture)Resources.Load("case_CHI"));
+            TexSave_confirm_box = ((Texture)Resources.Load("Save_confirm_box_CHI"));
         }
         // The assets from here to the first conditional load in every language and mode, and they
         // have no language suffix.
-        TexRaceCard_bar1 = ((Texture)(UnityEngine.Object)Resources.Load("RaceCard_bar1"));
-        TexRaceCard_bar2 = ((Texture)(UnityEngine.Object)Resources.Load("RaceCard_bar2"));
-        TexRaceCard_bar1_2 = ((Texture)(UnityEngine.Object)Resources.Load("RaceCard_bar1_2"));
-        TexRaceCard_bar2_2 = ((Texture)(UnityEngine.Object)Resources.Load("RaceCard_bar2_2"));
-        TexRaceCard_bar1_3 = ((Texture)(UnityEngine.Object)Resources.Load("RaceCard_bar1_3"));
-        TexRaceCard_bar2_3 = ((Texture)(UnityEngine.Object)Resources.Load("RaceCard_bar2_3"));
-        TexRaceCard_barBG = ((Texture)(UnityEngine.Object)Resources.Load("RaceCard_barBG"));
-        Texhelp_light = ((Texture)(UnityEngine.Object)Resources.Load("help_light"));
-        TexRaceCard_back_light = ((Texture)(UnityEngine.Object)Resources.Load("RaceCard_back_light"));
-        Texplay_light = ((Texture)(UnityEngine.Object)Resources.Load("play_light"));
-        Texrace_light = ((Texture)(UnityEngine.Object)Resources.Load("race_light"));
-        Texrace_light_Dirt = ((Texture)(UnityEngine.Object)Resources.Load("race_light_Dirt"));
-        Textips_light = ((Texture)(UnityEngine.Object)Resources.Load("tips_light"));
-        Texsave_light = ((Texture)(UnityEngine.Object)Resources.Load("save_light"));
-        Texundo_light = ((Texture)(UnityEngine.Object)Resources.Load("undo_light"));
-        Texundo_dark = ((Texture)(UnityEngine.Object)Resources.Load("undo_dark"));
-        Texselect_all_light = ((Texture)(UnityEngine.Object)Resources.Load("select_all_light"));
-        Texselect_all_dark = ((Texture)(UnityEngine.Object)Resources.Load("select_all_dark"));
-        Texselect_all_non = ((Texture)(UnityEngine.Object)Resources.Load("select_all_non"));
-        Texfocus_light = ((Texture)(UnityEngine.Object)Resources.Load("focus_light"));
-        TexSelectRace_back_light = ((Texture)(UnityEngine.Object)Resources.Load("SelectRace_back_light"));
-        TexSelectRace_box = ((Texture)(UnityEngine.Object)Resources.Load("SelectRace_box"));
+        TexRaceCard_bar1 = ((Texture)Resources.Load("RaceCard_bar1"));
+        TexRaceCard_bar2 = ((Texture)Resources.Load("RaceCard_bar2"));
+        TexRaceCard_bar1_2 = ((Texture)Resources.Load("RaceCard_bar1_2"));
+        TexRaceCard_bar2_2 = ((Texture)Resources.Load("RaceCard_bar2_2"));
+        TexRaceCard_bar1_3 = ((Texture)Resources.Load("RaceCard_bar1_3"));
+        TexRaceCard_bar2_3 = ((Texture)Resources.Load("RaceCard_bar2_3"));
+        TexRaceCard_barBG = ((Texture)Resources.Load("RaceCard_barBG"));
+        Texhelp_light = ((Texture)Resources.Load("help_light"));
+        TexRaceCard_back_light = ((Texture)Resources.Load("RaceCard_back_light"));
+        Texplay_light = ((Texture)Resources.Load("play_light"));
+        Texrace_light = ((Texture)Resources.Load("race_light"));
+        Texrace_light_Dirt = ((Texture)Resources.Load("race_light_Dirt"));
+        Textips_light = ((Texture)Resources.Load("tips_light"));
+        Texsave_light = ((Texture)Resources.Load("save_light"));
+        Texundo_light = ((Texture)Resources.Load("undo_light"));
+        Texundo_dark = ((Texture)Resources.Load("undo_dark"));
+        Texselect_all_light = ((Texture)Resources.Load("select_all_light"));
+        Texselect_all_dark = ((Texture)Resources.Load("select_all_dark"));
+        Texselect_all_non = ((Texture)Resources.Load("select_all_non"));
+        Texfocus_light = ((Texture)Resources.Load("focus_light"));
+        TexSelectRace_back_light = ((Texture)Resources.Load("SelectRace_back_light"));
+        TexSelectRace_box = ((Texture)Resources.Load("SelectRace_box"));
         // The loop starts at 1, so slot 0 of TexSelectRace_no is never loaded. The array length
         // sets the count: a length of 5 loads "SelectRace_no1" through "SelectRace_no4". If the
         // array has fewer than 2 elements, nothing is loaded here.
-        for (icount = 1; icount < RuntimeServices.UnboxInt32(((System.Array)TexSelectRace_no).Length); icount++)
-            TexSelectRace_no[icount] = ((Texture)(UnityEngine.Object)Resources.Load(RuntimeServices.op_Addition("SelectRace_no", icount.ToString())));
-        TexSelectRace_no_light = ((Texture)(UnityEngine.Object)Resources.Load("SelectRace_no_light"));
-        TexSelectRace_Green = ((Texture)(UnityEngine.Object)Resources.Load("SelectRace_Green"));
-        TexSelectRace_Dirt = ((Texture)(UnityEngine.Object)Resources.Load("SelectRace_Dirt"));
-        Texrace_button_Dirt = ((Texture)(UnityEngine.Object)Resources.Load("race_button_Dirt"));
+        for (icount = 1; icount < RuntimeServices.UnboxInt32(TexSelectRace_no.Length); icount++)
+            TexSelectRace_no[icount] = ((Texture)Resources.Load(RuntimeServices.op_Addition("SelectRace_no", icount.ToString())));
+        TexSelectRace_no_light = ((Texture)Resources.Load("SelectRace_no_light"));
+        TexSelectRace_Green = ((Texture)Resources.Load("SelectRace_Green"));
+        TexSelectRace_Dirt = ((Texture)Resources.Load("SelectRace_Dirt"));
+        Texrace_button_Dirt = ((Texture)Resources.Load("race_button_Dirt"));
         // Texstyle's length also bounds the writes into Texbig_bar_style, so Texbig_bar_style must
         // be at least as long as Texstyle. Otherwise the second assignment throws
         // IndexOutOfRangeException partway through. Slot 0 of both arrays is left untouched.
-        for (icount = 1; icount < RuntimeServices.UnboxInt32(((System.Array)Texstyle).Length); icount++)
+        for (icount = 1; icount < RuntimeServices.UnboxInt32(Texstyle.Length); icount++)
         {
             // The resource name is the prefix with the index appended, so icount 3 gives "style3".
-            Texstyle[icount] = ((Texture)(UnityEngine.Object)Resources.Load(RuntimeServices.op_Addition("style", icount.ToString())));
+            Texstyle[icount] = ((Texture)Resources.Load(RuntimeServices.op_Addition("style", icount.ToString())));
             // With icount 3 this loads "big_bar_style3". The number in the name must match the
             // number in the Texstyle slot, because both arrays are filled from the same index.
-            Texbig_bar_style[icount] = ((Texture)(UnityEngine.Object)Resources.Load(RuntimeServices.op_Addition("big_bar_style", icount.ToString())));
+            Texbig_bar_style[icount] = ((Texture)Resources.Load(RuntimeServices.op_Addition("big_bar_style", icount.ToString())));
         }
         // gMode 1 selects the "_S" variants of the two horse-name highlights. Any other mode uses
         // the plain ones. Both fields are always assigned, one way or the other.
         if (StartupF.gMode == 1)
         {
-            Texgrid_light_HorseName = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_HorseName_S"));
-            Texgrid_light_HorseName_2 = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_HorseName_2_S"));
+            Texgrid_light_HorseName = ((Texture)Resources.Load("grid_light_HorseName_S"));
+            Texgrid_light_HorseName_2 = ((Texture)Resources.Load("grid_light_HorseName_2_S"));
         }
         else
         {
-            Texgrid_light_HorseName = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_HorseName"));
-            Texgrid_light_HorseName_2 = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_HorseName_2"));
+            Texgrid_light_HorseName = ((Texture)Resources.Load("grid_light_HorseName"));
+            Texgrid_light_HorseName_2 = ((Texture)Resources.Load("grid_light_HorseName_2"));
         }
-        Texgrid_light_Ability = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Ability"));
-        Texgrid_light_Condition = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Condition"));
-        Texgrid_light_Distance = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Distance"));
-        Texgrid_light_Draw = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Draw"));
-        Texgrid_light_Jockey = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Jockey"));
-        Texgrid_light_Wt = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Wt"));
-        Texgrid_light_Style = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Style"));
-        Texgrid_light_Ability_2 = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Ability_2"));
-        Texgrid_light_Condition_2 = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Condition_2"));
-        Texgrid_light_Distance_2 = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Distance_2"));
-        Texgrid_light_Draw_2 = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Draw_2"));
-        Texgrid_light_Jockey_2 = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Jockey_2"));
-        Texgrid_light_Wt_2 = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Wt_2"));
-        Texgrid_light_Style_2 = ((Texture)(UnityEngine.Object)Resources.Load("grid_light_Style_2"));
-        Texbutton_bar_L_bg01 = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_L_bg01"));
-        Texbutton_bar_L_bg02 = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_L_bg02"));
-        Texbutton_bar_L_light = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_L_light"));
-        Texbutton_bar_S_bg01 = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_S_bg01"));
-        Texbutton_bar_S_bg02 = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_S_bg02"));
-        Texbutton_bar_S_light = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_S_light"));
-        Texbutton_bar_H_bg01 = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_H_bg01"));
-        Texbutton_bar_H_bg02 = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_H_bg02"));
-        Texbutton_bar_H_light = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_H_light"));
-        Texbutton_bar_H_half_01 = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_H_half_01"));
-        Texbutton_bar_H_half_02 = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_H_half_02"));
-        Texbutton_bar_H_half_light = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_H_half_light"));
-        Texbutton_bar_S_ZOOM = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_S_ZOOM"));
-        Texbutton_bar_L_ZOOM = ((Texture)(UnityEngine.Object)Resources.Load("button_bar_L_ZOOM"));
+        Texgrid_light_Ability = ((Texture)Resources.Load("grid_light_Ability"));
+        Texgrid_light_Condition = ((Texture)Resources.Load("grid_light_Condition"));
+        Texgrid_light_Distance = ((Texture)Resources.Load("grid_light_Distance"));
+        Texgrid_light_Draw = ((Texture)Resources.Load("grid_light_Draw"));
+        Texgrid_light_Jockey = ((Texture)Resources.Load("grid_light_Jockey"));
+        Texgrid_light_Wt = ((Texture)Resources.Load("grid_light_Wt"));
+        Texgrid_light_Style = ((Texture)Resources.Load("grid_light_Style"));
+        Texgrid_light_Ability_2 = ((Texture)Resources.Load("grid_light_Ability_2"));
+        Texgrid_light_Condition_2 = ((Texture)Resources.Load("grid_light_Condition_2"));
+        Texgrid_light_Distance_2 = ((Texture)Resources.Load("grid_light_Distance_2"));
+        Texgrid_light_Draw_2 = ((Texture)Resources.Load("grid_light_Draw_2"));
+        Texgrid_light_Jockey_2 = ((Texture)Resources.Load("grid_light_Jockey_2"));
+        Texgrid_light_Wt_2 = ((Texture)Resources.Load("grid_light_Wt_2"));
+        Texgrid_light_Style_2 = ((Texture)Resources.Load("grid_light_Style_2"));
+        Texbutton_bar_L_bg01 = ((Texture)Resources.Load("button_bar_L_bg01"));
+        Texbutton_bar_L_bg02 = ((Texture)Resources.Load("button_bar_L_bg02"));
+        Texbutton_bar_L_light = ((Texture)Resources.Load("button_bar_L_light"));
+        Texbutton_bar_S_bg01 = ((Texture)Resources.Load("button_bar_S_bg01"));
+        Texbutton_bar_S_bg02 = ((Texture)Resources.Load("button_bar_S_bg02"));
+        Texbutton_bar_S_light = ((Texture)Resources.Load("button_bar_S_light"));
+        Texbutton_bar_H_bg01 = ((Texture)Resources.Load("button_bar_H_bg01"));
+        Texbutton_bar_H_bg02 = ((Texture)Resources.Load("button_bar_H_bg02"));
+        Texbutton_bar_H_light = ((Texture)Resources.Load("button_bar_H_light"));
+        Texbutton_bar_H_half_01 = ((Texture)Resources.Load("button_bar_H_half_01"));
+        Texbutton_bar_H_half_02 = ((Texture)Resources.Load("button_bar_H_half_02"));
+        Texbutton_bar_H_half_light = ((Texture)Resources.Load("button_bar_H_half_light"));
+        Texbutton_bar_S_ZOOM = ((Texture)Resources.Load("button_bar_S_ZOOM"));
+        Texbutton_bar_L_ZOOM = ((Texture)Resources.Load("button_bar_L_ZOOM"));
         // This follows the same 1-based rule as the other arrays. A TexRacNo_tag length of 4 loads
         // "RacNo_tag1" to "RacNo_tag3", and slot 0 stays as it was.
-        for (icount = 1; icount < RuntimeServices.UnboxInt32(((System.Array)TexRacNo_tag).Length); icount++)
-            TexRacNo_tag[icount] = ((Texture)(UnityEngine.Object)Resources.Load(RuntimeServices.op_Addition("RacNo_tag", icount.ToString())));
-        TexS_ZOOM = ((Texture)(UnityEngine.Object)Resources.Load("S_ZOOM"));
-        TexL_ZOOM = ((Texture)(UnityEngine.Object)Resources.Load("L_ZOOM"));
-        Texcase1_light = ((Texture)(UnityEngine.Object)Resources.Load("case1_light"));
-        Texcase2_light = ((Texture)(UnityEngine.Object)Resources.Load("case2_light"));
-        Texcase3_light = ((Texture)(UnityEngine.Object)Resources.Load("case3_light"));
-        Texcase1_light2 = ((Texture)(UnityEngine.Object)Resources.Load("case1_light2"));
-        Texcase2_light2 = ((Texture)(UnityEngine.Object)Resources.Load("case2_light2"));
-        Texcase3_light2 = ((Texture)(UnityEngine.Object)Resources.Load("case3_light2"));
-        Texhelp_close_light = ((Texture)(UnityEngine.Object)Resources.Load("help_close_light"));
-        Texhelp_select_button_light1 = ((Texture)(UnityEngine.Object)Resources.Load("help_select_button_light1"));
-        Texhelp_select_button_light2 = ((Texture)(UnityEngine.Object)Resources.Load("help_select_button_light2"));
-        Texhelp_select_close_light = ((Texture)(UnityEngine.Object)Resources.Load("help_select_close_light"));
-        TexRG_L_button_light = ((Texture)(UnityEngine.Object)Resources.Load("RG_L_button_light"));
-        TexRG_R_button_light = ((Texture)(UnityEngine.Object)Resources.Load("RG_R_button_light"));
-        TexSave_box_light = ((Texture)(UnityEngine.Object)Resources.Load("Save_box_light"));
-        TexSave_close_light = ((Texture)(UnityEngine.Object)Resources.Load("Save_close_light"));
-        TexSave_save_dark = ((Texture)(UnityEngine.Object)Resources.Load("Save_save_dark"));
+        for (icount = 1; icount < RuntimeServices.UnboxInt32(TexRacNo_tag.Length); icount++)
+            TexRacNo_tag[icount] = ((Texture)Resources.Load(RuntimeServices.op_Addition("RacNo_tag", icount.ToString())));
+        TexS_ZOOM = ((Texture)Resources.Load("S_ZOOM"));
+        TexL_ZOOM = ((Texture)Resources.Load("L_ZOOM"));
+        Texcase1_light = ((Texture)Resources.Load("case1_light"));
+        Texcase2_light = ((Texture)Resources.Load("case2_light"));
+        Texcase3_light = ((Texture)Resources.Load("case3_light"));
+        Texcase1_light2 = ((Texture)Resources.Load("case1_light2"));
+        Texcase2_light2 = ((Texture)Resources.Load("case2_light2"));
+        Texcase3_light2 = ((Texture)Resources.Load("case3_light2"));
+        Texhelp_close_light = ((Texture)Resources.Load("help_close_light"));
+        Texhelp_select_button_light1 = ((Texture)Resources.Load("help_select_button_light1"));
+        Texhelp_select_button_light2 = ((Texture)Resources.Load("help_select_button_light2"));
+        Texhelp_select_close_light = ((Texture)Resources.Load("help_select_close_light"));
+        TexRG_L_button_light = ((Texture)Resources.Load("RG_L_button_light"));
+        TexRG_R_button_light = ((Texture)Resources.Load("RG_R_button_light"));
+        TexSave_box_light = ((Texture)Resources.Load("Save_box_light"));
+        TexSave_close_light = ((Texture)Resources.Load("Save_close_light"));
+        TexSave_save_dark = ((Texture)Resources.Load("Save_save_dark"));
         // These four slots are written at fixed indices 1 to 4, not bounded by Length. Textips_tag
         // must therefore hold at least 5 elements, or the fourth write throws.
-        Textips_tag[1] = ((Texture)(UnityEngine.Object)Resources.Load("tips_tag1"));
-        Textips_tag[2] = ((Texture)(UnityEngine.Object)Resources.Load("tips_tag2"));
-        Textips_tag[3] = ((Texture)(UnityEngine.Object)Resources.Load("tips_tag3"));
-        Textips_tag[4] = ((Texture)(UnityEngine.Object)Resources.Load("tips_tag4"));
-        Texpulsing_effect01 = ((Texture)(UnityEngine.Object)Resources.Load("pulsing_effect01"));
-        Texpulsing_effect02 = ((Texture)(UnityEngine.Object)Resources.Load("pulsing_effect02"));
-        Texpulsing_effect03 = ((Texture)(UnityEngine.Object)Resources.Load("pulsing_effect03"));
+        Textips_tag[1] = ((Texture)Resources.Load("tips_tag1"));
+        Textips_tag[2] = ((Texture)Resources.Load("tips_tag2"));
+        Textips_tag[3] = ((Texture)Resources.Load("tips_tag3"));
+        Textips_tag[4] = ((Texture)Resources.Load("tips_tag4"));
+        Texpulsing_effect01 = ((Texture)Resources.Load("pulsing_effect01"));
+        Texpulsing_effect02 = ((Texture)Resources.Load("pulsing_effect02"));
+        Texpulsing_effect03 = ((Texture)Resources.Load("pulsing_effect03"));
         // The hint-box art is needed only when a race number is set and gInputHints is 0. In every
         // other case these three fields keep whatever they already held; they are not reset to
         // null.
@@ -154,9 +154,9 @@ public partial class RaceCard : MonoBehaviour
         {
             // The hint box follows the same language rule as the headings: gLang 1 gives "_ENG",
             // anything else gives "_CHI".
-            if (RunV.gLang == 1) Texpulsing_effect_box = ((Texture)(UnityEngine.Object)Resources.Load("pulsing_effect_box_ENG")); else Texpulsing_effect_box = ((Texture)(UnityEngine.Object)Resources.Load("pulsing_effect_box_CHI"));
-            Texpulsing_effect_click = ((Texture)(UnityEngine.Object)Resources.Load("pulsing_effect_click"));
-            Texpulsing_effect_close_light = ((Texture)(UnityEngine.Object)Resources.Load("pulsing_effect_close_light"));
+            if (RunV.gLang == 1) Texpulsing_effect_box = ((Texture)Resources.Load("pulsing_effect_box_ENG")); else Texpulsing_effect_box = ((Texture)Resources.Load("pulsing_effect_box_CHI"));
+            Texpulsing_effect_click = ((Texture)Resources.Load("pulsing_effect_click"));
+            Texpulsing_effect_close_light = ((Texture)Resources.Load("pulsing_effect_close_light"));
         }
         // The system box and the dark play and tips images load only when a race is chosen and
         // lHaveDefaultTip is false. lHaveDefaultTip must be settled before this call, or the wrong
@@ -165,95 +165,95 @@ public partial class RaceCard : MonoBehaviour
         {
             // The system box follows the same language rule: gLang 1 gives "_ENG", anything else
             // gives "_CHI".
-            if (RunV.gLang == 1) Texsystem_box = ((Texture)(UnityEngine.Object)Resources.Load("system_box_ENG")); else Texsystem_box = ((Texture)(UnityEngine.Object)Resources.Load("system_box_CHI"));
-            Texplay_dark = ((Texture)(UnityEngine.Object)Resources.Load("play_dark"));
-            Textips_dark = ((Texture)(UnityEngine.Object)Resources.Load("tips_dark"));
+            if (RunV.gLang == 1) Texsystem_box = ((Texture)Resources.Load("system_box_ENG")); else Texsystem_box = ((Texture)Resources.Load("system_box_CHI"));
+            Texplay_dark = ((Texture)Resources.Load("play_dark"));
+            Textips_dark = ((Texture)Resources.Load("tips_dark"));
         }
         // A zero race number skips every TP_ asset, including the login and registration panels.
         // Any drawing code that reads these fields with no race chosen will find them null, unless
         // an earlier call loaded them.
         if (RuntimeServices.UnboxInt32(RunV.gRacNo) != 0)
         {
-            TexTP_back_light = ((Texture)(UnityEngine.Object)Resources.Load("TP_back_light"));
-            TexTP_data = ((Texture)(UnityEngine.Object)Resources.Load("TP_data"));
-            TexTP_data_light = ((Texture)(UnityEngine.Object)Resources.Load("TP_data_light"));
-            TexTP_facebook = ((Texture)(UnityEngine.Object)Resources.Load("TP_facebook"));
-            TexTP_facebook_light = ((Texture)(UnityEngine.Object)Resources.Load("TP_facebook_light"));
-            TexTP_focus_select_light1 = ((Texture)(UnityEngine.Object)Resources.Load("TP_focus_select_light1"));
-            TexTP_focus_select_light2 = ((Texture)(UnityEngine.Object)Resources.Load("TP_focus_select_light2"));
-            TexTP_focus_select_light1_S = ((Texture)(UnityEngine.Object)Resources.Load("TP_focus_select_light1_S"));
-            TexTP_focus_select_light2_S = ((Texture)(UnityEngine.Object)Resources.Load("TP_focus_select_light2_S"));
-            TexTP_refresh = ((Texture)(UnityEngine.Object)Resources.Load("TP_refresh"));
-            TexTP_refresh_light = ((Texture)(UnityEngine.Object)Resources.Load("TP_refresh_light"));
-            TexTP_file = ((Texture)(UnityEngine.Object)Resources.Load("TP_file"));
-            TexTP_file_light = ((Texture)(UnityEngine.Object)Resources.Load("TP_file_light"));
-            TexTP_select_dark = ((Texture)(UnityEngine.Object)Resources.Load("TP_select_dark"));
-            TexTP_tips_light = ((Texture)(UnityEngine.Object)Resources.Load("TP_tips_light"));
-            TexTP_button_delete = ((Texture)(UnityEngine.Object)Resources.Load("TP_button_delete"));
-            TexTP_button_delete_light = ((Texture)(UnityEngine.Object)Resources.Load("TP_button_delete_light"));
-            TexTP_button_delete_Small = ((Texture)(UnityEngine.Object)Resources.Load("TP_button_delete_Small"));
-            TexTP_button_delete_Small_light = ((Texture)(UnityEngine.Object)Resources.Load("TP_button_delete_Small_light"));
-            TexTP_new_select03_bar = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_bar"));
-            TexTP_connect_FB_sign = ((Texture)(UnityEngine.Object)Resources.Load("TP_connect_FB_sign"));
-            TexTP_new_select03_connect_FB_bar = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_connect_FB_bar"));
-            TexTP_new_select03_FB_login_light = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_FB_login_light"));
-            TexTP_new_select03_FB_photo_box = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_FB_photo_box"));
-            TexTP_new_select03_logout = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_logout"));
-            TexTP_new_select03_logout_light = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_logout_light"));
-            TexTP_new_select03_ScrollBar_bar1_OWN = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_ScrollBar_bar1_OWN"));
-            TexTP_new_select03_ScrollBar_bar2_RS = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_ScrollBar_bar2_RS"));
-            TexTP_new_select03_ScrollBar_bar3_RS_Result = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_ScrollBar_bar3_RS_Result"));
-            TexTP_new_select04_ScrollBar_bar1_OWN = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_ScrollBar_bar1_OWN"));
-            TexTP_new_select04_ScrollBar_bar2_RS = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_ScrollBar_bar2_RS"));
+            TexTP_back_light = ((Texture)Resources.Load("TP_back_light"));
+            TexTP_data = ((Texture)Resources.Load("TP_data"));
+            TexTP_data_light = ((Texture)Resources.Load("TP_data_light"));
+            TexTP_facebook = ((Texture)Resources.Load("TP_facebook"));
+            TexTP_facebook_light = ((Texture)Resources.Load("TP_facebook_light"));
+            TexTP_focus_select_light1 = ((Texture)Resources.Load("TP_focus_select_light1"));
+            TexTP_focus_select_light2 = ((Texture)Resources.Load("TP_focus_select_light2"));
+            TexTP_focus_select_light1_S = ((Texture)Resources.Load("TP_focus_select_light1_S"));
+            TexTP_focus_select_light2_S = ((Texture)Resources.Load("TP_focus_select_light2_S"));
+            TexTP_refresh = ((Texture)Resources.Load("TP_refresh"));
+            TexTP_refresh_light = ((Texture)Resources.Load("TP_refresh_light"));
+            TexTP_file = ((Texture)Resources.Load("TP_file"));
+            TexTP_file_light = ((Texture)Resources.Load("TP_file_light"));
+            TexTP_select_dark = ((Texture)Resources.Load("TP_select_dark"));
+            TexTP_tips_light = ((Texture)Resources.Load("TP_tips_light"));
+            TexTP_button_delete = ((Texture)Resources.Load("TP_button_delete"));
+            TexTP_button_delete_light = ((Texture)Resources.Load("TP_button_delete_light"));
+            TexTP_button_delete_Small = ((Texture)Resources.Load("TP_button_delete_Small"));
+            TexTP_button_delete_Small_light = ((Texture)Resources.Load("TP_button_delete_Small_light"));
+            TexTP_new_select03_bar = ((Texture)Resources.Load("TP_new_select03_bar"));
+            TexTP_connect_FB_sign = ((Texture)Resources.Load("TP_connect_FB_sign"));
+            TexTP_new_select03_connect_FB_bar = ((Texture)Resources.Load("TP_new_select03_connect_FB_bar"));
+            TexTP_new_select03_FB_login_light = ((Texture)Resources.Load("TP_new_select03_FB_login_light"));
+            TexTP_new_select03_FB_photo_box = ((Texture)Resources.Load("TP_new_select03_FB_photo_box"));
+            TexTP_new_select03_logout = ((Texture)Resources.Load("TP_new_select03_logout"));
+            TexTP_new_select03_logout_light = ((Texture)Resources.Load("TP_new_select03_logout_light"));
+            TexTP_new_select03_ScrollBar_bar1_OWN = ((Texture)Resources.Load("TP_new_select03_ScrollBar_bar1_OWN"));
+            TexTP_new_select03_ScrollBar_bar2_RS = ((Texture)Resources.Load("TP_new_select03_ScrollBar_bar2_RS"));
+            TexTP_new_select03_ScrollBar_bar3_RS_Result = ((Texture)Resources.Load("TP_new_select03_ScrollBar_bar3_RS_Result"));
+            TexTP_new_select04_ScrollBar_bar1_OWN = ((Texture)Resources.Load("TP_new_select04_ScrollBar_bar1_OWN"));
+            TexTP_new_select04_ScrollBar_bar2_RS = ((Texture)Resources.Load("TP_new_select04_ScrollBar_bar2_RS"));
             // The field name ends in "RSResult", but the resource name ends in "RS_Result".
             // Renaming either one must keep the resource string matching the asset.
-            TexTP_new_select04_ScrollBar_bar3_RSResult = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_ScrollBar_bar3_RS_Result"));
-            TexTP_new_select04_Registation_P1_light1 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_Registation_P1_light1"));
-            TexTP_new_select04_Registation_P1_light2 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_Registation_P1_light2"));
-            TexTP_new_select04_Registation_P2_light1 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_Registation_P2_light1"));
-            TexTP_new_select04_Registation_P2_light2 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_Registation_P2_light2"));
-            TexTP_PIC = ((Texture)(UnityEngine.Object)Resources.Load("TP_PIC"));
-            TexTP_new_select0304_ScrollBar_BottomBar = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select0304_ScrollBar_BottomBar"));
-            TexTP_new_select04_AddFriends = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_AddFriends"));
-            TexTP_new_select04_AddFriends_light = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_AddFriends_light"));
-            TexTP_TempDark = ((Texture)(UnityEngine.Object)Resources.Load("TP_TempDark"));
+            TexTP_new_select04_ScrollBar_bar3_RSResult = ((Texture)Resources.Load("TP_new_select04_ScrollBar_bar3_RS_Result"));
+            TexTP_new_select04_Registation_P1_light1 = ((Texture)Resources.Load("TP_new_select04_Registation_P1_light1"));
+            TexTP_new_select04_Registation_P1_light2 = ((Texture)Resources.Load("TP_new_select04_Registation_P1_light2"));
+            TexTP_new_select04_Registation_P2_light1 = ((Texture)Resources.Load("TP_new_select04_Registation_P2_light1"));
+            TexTP_new_select04_Registation_P2_light2 = ((Texture)Resources.Load("TP_new_select04_Registation_P2_light2"));
+            TexTP_PIC = ((Texture)Resources.Load("TP_PIC"));
+            TexTP_new_select0304_ScrollBar_BottomBar = ((Texture)Resources.Load("TP_new_select0304_ScrollBar_BottomBar"));
+            TexTP_new_select04_AddFriends = ((Texture)Resources.Load("TP_new_select04_AddFriends"));
+            TexTP_new_select04_AddFriends_light = ((Texture)Resources.Load("TP_new_select04_AddFriends_light"));
+            TexTP_TempDark = ((Texture)Resources.Load("TP_TempDark"));
             // Inside the race-only block, the language picks one of two sets of panel art with the
             // same names, ending in _ENG or _CHI. Only gLang 1 selects English.
             if (RunV.gLang == 1)
             {
-                TexTP_new_select03_connect_FB = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_connect_FB_ENG"));
-                TexTP_new_select03_FB_login = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_FB_login_ENG"));
-                TexTP_new_select01 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select01_ENG"));
-                TexTP_new_select02 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select02_ENG"));
-                TexTP_new_select03 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_ENG"));
-                TexTP_new_select03_loading = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_loading_ENG"));
-                TexTP_new_select03_ScrollBar_TopBar = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_ScrollBar_TopBar_ENG"));
-                TexTP_new_select04_ScrollBar = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_ScrollBar_ENG"));
-                TexTP_new_select04_Registation_P1 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_Registation_P1_ENG"));
-                TexTP_new_select04_Registation_P2 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_Registation_P2_ENG"));
-                TexTP_new_select04_LoginProgram = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_LoginProgram_ENG"));
-                TexTP_new_select04_Registration = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_Registration_ENG"));
-                TexTP_new_select04_ScrollBar_TopBar = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_ScrollBar_TopBar_ENG"));
-                TexTP_new_select04_AddFriends_Input = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_AddFriends_Input_ENG"));
-                TexTP_new_select04_AddFriend_loading = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_AddFriend_loading_ENG"));
+                TexTP_new_select03_connect_FB = ((Texture)Resources.Load("TP_new_select03_connect_FB_ENG"));
+                TexTP_new_select03_FB_login = ((Texture)Resources.Load("TP_new_select03_FB_login_ENG"));
+                TexTP_new_select01 = ((Texture)Resources.Load("TP_new_select01_ENG"));
+                TexTP_new_select02 = ((Texture)Resources.Load("TP_new_select02_ENG"));
+                TexTP_new_select03 = ((Texture)Resources.Load("TP_new_select03_ENG"));
+                TexTP_new_select03_loading = ((Texture)Resources.Load("TP_new_select03_loading_ENG"));
+                TexTP_new_select03_ScrollBar_TopBar = ((Texture)Resources.Load("TP_new_select03_ScrollBar_TopBar_ENG"));
+                TexTP_new_select04_ScrollBar = ((Texture)Resources.Load("TP_new_select04_ScrollBar_ENG"));
+                TexTP_new_select04_Registation_P1 = ((Texture)Resources.Load("TP_new_select04_Registation_P1_ENG"));
+                TexTP_new_select04_Registation_P2 = ((Texture)Resources.Load("TP_new_select04_Registation_P2_ENG"));
+                TexTP_new_select04_LoginProgram = ((Texture)Resources.Load("TP_new_select04_LoginProgram_ENG"));
+                TexTP_new_select04_Registration = ((Texture)Resources.Load("TP_new_select04_Registration_ENG"));
+                TexTP_new_select04_ScrollBar_TopBar = ((Texture)Resources.Load("TP_new_select04_ScrollBar_TopBar_ENG"));
+                TexTP_new_select04_AddFriends_Input = ((Texture)Resources.Load("TP_new_select04_AddFriends_Input_ENG"));
+                TexTP_new_select04_AddFriend_loading = ((Texture)Resources.Load("TP_new_select04_AddFriend_loading_ENG"));
             }
             else
             {
-                TexTP_new_select03_connect_FB = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_connect_FB_CHI"));
-                TexTP_new_select03_FB_login = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_FB_login_CHI"));
-                TexTP_new_select01 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select01_CHI"));
-                TexTP_new_select02 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select02_CHI"));
-                TexTP_new_select03 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_CHI"));
-                TexTP_new_select03_loading = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_loading_CHI"));
-                TexTP_new_select03_ScrollBar_TopBar = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select03_ScrollBar_TopBar_CHI"));
-                TexTP_new_select04_ScrollBar = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_ScrollBar_CHI"));
-                TexTP_new_select04_Registation_P1 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_Registation_P1_CHI"));
-                TexTP_new_select04_Registation_P2 = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_Registation_P2_CHI"));
-                TexTP_new_select04_LoginProgram = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_LoginProgram_CHI"));
-                TexTP_new_select04_Registration = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_Registration_CHI"));
-                TexTP_new_select04_ScrollBar_TopBar = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_ScrollBar_TopBar_CHI"));
-                TexTP_new_select04_AddFriends_Input = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_AddFriends_Input_CHI"));
-                TexTP_new_select04_AddFriend_loading = ((Texture)(UnityEngine.Object)Resources.Load("TP_new_select04_AddFriend_loading_CHI"));
+                TexTP_new_select03_connect_FB = ((Texture)Resources.Load("TP_new_select03_connect_FB_CHI"));
+                TexTP_new_select03_FB_login = ((Texture)Resources.Load("TP_new_select03_FB_login_CHI"));
+                TexTP_new_select01 = ((Texture)Resources.Load("TP_new_select01_CHI"));
+                TexTP_new_select02 = ((Texture)Resources.Load("TP_new_select02_CHI"));
+                TexTP_new_select03 = ((Texture)Resources.Load("TP_new_select03_CHI"));
+                TexTP_new_select03_loading = ((Texture)Resources.Load("TP_new_select03_loading_CHI"));
+                TexTP_new_select03_ScrollBar_TopBar = ((Texture)Resources.Load("TP_new_select03_ScrollBar_TopBar_CHI"));
+                TexTP_new_select04_ScrollBar = ((Texture)Resources.Load("TP_new_select04_ScrollBar_CHI"));
+                TexTP_new_select04_Registation_P1 = ((Texture)Resources.Load("TP_new_select04_Registation_P1_CHI"));
+                TexTP_new_select04_Registation_P2 = ((Texture)Resources.Load("TP_new_select04_Registation_P2_CHI"));
+                TexTP_new_select04_LoginProgram = ((Texture)Resources.Load("TP_new_select04_LoginProgram_CHI"));
+                TexTP_new_select04_Registration = ((Texture)Resources.Load("TP_new_select04_Registration_CHI"));
+                TexTP_new_select04_ScrollBar_TopBar = ((Texture)Resources.Load("TP_new_select04_ScrollBar_TopBar_CHI"));
+                TexTP_new_select04_AddFriends_Input = ((Texture)Resources.Load("TP_new_select04_AddFriends_Input_CHI"));
+                TexTP_new_select04_AddFriend_loading = ((Texture)Resources.Load("TP_new_select04_AddFriend_loading_CHI"));
             }
         }
 
@@ -293,7 +293,7 @@ public partial class RaceCard : MonoBehaviour
         TexSelectRace_box = null;
         // This mirrors the loader's 1-based loop over the same array length, so slot 0 is never
         // cleared.
-        for (icount = 1; icount < RuntimeServices.UnboxInt32(((System.Array)TexSelectRace_no).Length); icount++)
+        for (icount = 1; icount < RuntimeServices.UnboxInt32(TexSelectRace_no.Length); icount++)
             (TexSelectRace_no[icount]) = null;
         TexSelectRace_no_light = null;
         TexSelectRace_Green = null;
@@ -301,7 +301,7 @@ public partial class RaceCard : MonoBehaviour
         Texrace_button_Dirt = null;
         // Texbig_bar_style is cleared using Texstyle's length, so it has the same length
         // precondition as in the loader.
-        for (icount = 1; icount < RuntimeServices.UnboxInt32(((System.Array)Texstyle).Length); icount++)
+        for (icount = 1; icount < RuntimeServices.UnboxInt32(Texstyle.Length); icount++)
         {
             (Texstyle[icount]) = null;
             (Texbig_bar_style[icount]) = null;
@@ -337,7 +337,7 @@ public partial class RaceCard : MonoBehaviour
         Texbutton_bar_S_ZOOM = null;
         Texbutton_bar_L_ZOOM = null;
         // As in the loader, only slots 1 up to Length minus 1 are cleared.
-        for (icount = 1; icount < RuntimeServices.UnboxInt32(((System.Array)TexRacNo_tag).Length); icount++)
+        for (icount = 1; icount < RuntimeServices.UnboxInt32(TexRacNo_tag.Length); icount++)
             (TexRacNo_tag[icount]) = null;
         TexS_ZOOM = null;
         TexL_ZOOM = null;

@@ -30,25 +30,25 @@ public class RunF : MonoBehaviour
 			switch (lRacDistance)
 			{
 			case 1000:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 1.005f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 1.005f;
 				break;
 			case 1400:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.968f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.968f;
 				break;
 			case 1600:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.959f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.959f;
 				break;
 			case 1800:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.937f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.937f;
 				break;
 			case 2000:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.915f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.915f;
 				break;
 			case 2200:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.9025f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.9025f;
 				break;
 			case 2400:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.89f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.89f;
 				break;
 			}
 		}
@@ -57,19 +57,19 @@ public class RunF : MonoBehaviour
 			switch (lRacDistance)
 			{
 			case 1000:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 1f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 1f;
 				break;
 			case 1200:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 1f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 1f;
 				break;
 			case 1650:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.97f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.97f;
 				break;
 			case 1800:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.95f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.95f;
 				break;
 			case 2200:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.9025f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.9025f;
 				break;
 			}
 		}
@@ -78,16 +78,16 @@ public class RunF : MonoBehaviour
 			switch (lRacDistance)
 			{
 			case 1200:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 1.012f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 1.012f;
 				break;
 			case 1650:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.96f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.96f;
 				break;
 			case 1800:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.95f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.95f;
 				break;
 			case 2000:
-				CalMaxSpeedDependDistance = (float)lMaxSpeed * 0.94f;
+				CalMaxSpeedDependDistance = lMaxSpeed * 0.94f;
 				break;
 			}
 		}
@@ -172,7 +172,7 @@ public class RunF : MonoBehaviour
 		}
 		if (getRNDRMPos == 0)
 		{
-			getRNDRMPos = (int)(PubF.Int(UnityEngine.Random.value * 2f) + 2);
+			getRNDRMPos = PubF.Int(UnityEngine.Random.value * 2f) + 2;
 		}
 		switch (lRunningMethod)
 		{
@@ -241,10 +241,10 @@ public class RunF : MonoBehaviour
 				// running-method slack Adj1, the addition slack, and the curve penalty from
 				// RoundReduceSpeedAdj. Urging is tried first; restraint is tried only if no urge
 				// was chosen.
-				RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj1[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
+				RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj1[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
 				if (RunV.gRacUserAction[lHorseNo] == string.Empty)
 				{
-					RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj1[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
+					RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj1[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
 				}
 			}
 			else if (!(RunV.gRacRunHor[lHorseNo] < RunV.gRacFirstDistance[1]) && !(RunV.gRacRunHor[lHorseNo] > RunV.gRacRunDistance[3]))
@@ -275,18 +275,18 @@ public class RunF : MonoBehaviour
 					// the first 100 m allows the strong urge.
 					if (!(RunV.gRacRunHor[lHorseNo] > RunV.gRacFirstDistance[2]))
 					{
-						RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj1[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
+						RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj1[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
 						if (RunV.gRacUserAction[lHorseNo] == string.Empty)
 						{
-							RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj1[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
+							RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj1[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
 						}
 					}
 					else
 					{
-						RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj2[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
+						RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj2[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
 						if (RunV.gRacUserAction[lHorseNo] == string.Empty)
 						{
-							RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj2[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
+							RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj2[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
 						}
 					}
 				}
@@ -370,10 +370,10 @@ public class RunF : MonoBehaviour
 				}
 				if (RunV.gRacUserAction[lHorseNo] == string.Empty)
 				{
-					RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj3[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
+					RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj3[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
 					if (RunV.gRacUserAction[lHorseNo] == string.Empty)
 					{
-						RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj3[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
+						RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj3[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
 					}
 				}
 			}
@@ -400,7 +400,7 @@ public class RunF : MonoBehaviour
 				// hitMode 2 whips every frame past gRacLastDistance[3] + AdjHit. hitMode 1 whips
 				// every other frame from gRacLastDistance[4]. Before that the horse is only urged,
 				// toward top speed - 30.
-				if (!(RunV.gRacRunHor[lHorseNo] <= RunV.gRacLastDistance[3] + (float)RunV.gRacHorRunningMethodAdjHit[lHorseNo]))
+				if (!(RunV.gRacRunHor[lHorseNo] <= RunV.gRacLastDistance[3] + RunV.gRacHorRunningMethodAdjHit[lHorseNo]))
 				{
 					hitMode = 2;
 				}
@@ -410,7 +410,7 @@ public class RunF : MonoBehaviour
 				}
 				if (hitMode == 0)
 				{
-					RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - 30f, lAllowBigPower: true);
+					RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - 30f, lAllowBigPower: true);
 				}
 				else if (hitMode == 1)
 				{
@@ -481,10 +481,10 @@ public class RunF : MonoBehaviour
 			RunV.gRacUserAction[lHorseNo] = string.Empty;
 			if (!(RunV.gRacRunHor[lHorseNo] < 0) && !(RunV.gRacRunHor[lHorseNo] > RunV.gRacFirstDistance[1]))
 			{
-				RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj1[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
+				RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj1[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
 				if (RunV.gRacUserAction[lHorseNo] == string.Empty)
 				{
-					RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj1[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
+					RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj1[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
 				}
 			}
 			else if (!(RunV.gRacRunHor[lHorseNo] < RunV.gRacFirstDistance[1]) && !(RunV.gRacRunHor[lHorseNo] > RunV.gRacRunDistance[3]))
@@ -511,18 +511,18 @@ public class RunF : MonoBehaviour
 				{
 					if (!(RunV.gRacRunHor[lHorseNo] > RunV.gRacFirstDistance[2]))
 					{
-						RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj1[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
+						RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj1[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
 						if (RunV.gRacUserAction[lHorseNo] == string.Empty)
 						{
-							RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj1[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
+							RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj1[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
 						}
 					}
 					else
 					{
-						RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj2[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
+						RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj2[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
 						if (RunV.gRacUserAction[lHorseNo] == string.Empty)
 						{
-							RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj2[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
+							RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj2[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
 						}
 					}
 				}
@@ -604,10 +604,10 @@ public class RunF : MonoBehaviour
 				}
 				if (RunV.gRacUserAction[lHorseNo] == string.Empty)
 				{
-					RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj3[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
+					RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj3[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: true);
 					if (RunV.gRacUserAction[lHorseNo] == string.Empty)
 					{
-						RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - ((float)RunV.gRacHorRunningMethodAdj3[lHorseNo] + (float)RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
+						RunV.gRacUserAction[lHorseNo] = ComputerStopHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - (RunV.gRacHorRunningMethodAdj3[lHorseNo] + RunV.gRacHorRunningAdditionAdj[lHorseNo] + RoundReduceSpeedAdj(lHorseNo)), lAllowBigPower: false);
 					}
 				}
 			}
@@ -620,7 +620,7 @@ public class RunF : MonoBehaviour
 				}
 				int hitMode = default(int);
 				hitMode = 0;
-				if (!(RunV.gRacRunHor[lHorseNo] <= RunV.gRacLastDistance[2] + (float)RunV.gRacHorRunningMethodAdjHit[lHorseNo]))
+				if (!(RunV.gRacRunHor[lHorseNo] <= RunV.gRacLastDistance[2] + RunV.gRacHorRunningMethodAdjHit[lHorseNo]))
 				{
 					hitMode = 2;
 				}
@@ -630,7 +630,7 @@ public class RunF : MonoBehaviour
 				}
 				if (hitMode == 0)
 				{
-					RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, (float)RunV.gRacRunCurMaxSpeed[lHorseNo] - 30f, lAllowBigPower: true);
+					RunV.gRacUserAction[lHorseNo] = ComputerPushHorse(lHorseNo, RunV.gRacRunCurMaxSpeed[lHorseNo] - 30f, lAllowBigPower: true);
 				}
 				else if (hitMode == 1)
 				{
@@ -1228,44 +1228,44 @@ public class RunF : MonoBehaviour
 			case 1:
 				if (!(RunV.gRacDistance < 2000f))
 				{
-					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunGrassHalfRoundLenght - (float)RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI) / (double)RunV.gRunGrassHalfRoundLenght);
+					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunGrassHalfRoundLenght - (float)RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI) / RunV.gRunGrassHalfRoundLenght);
 				}
 				else
 				{
-					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunGrassHalfRoundLenght - (float)RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI) / (double)RunV.gRunGrassHalfRoundLenght);
+					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunGrassHalfRoundLenght - (float)RunV.gRacRunVer[lHorseNo] * 0.4f * RunV.gPI) / RunV.gRunGrassHalfRoundLenght);
 				}
 				break;
 			case 2:
 				switch (roundNo)
 				{
 				case 1:
-					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundA_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI) / (double)RunV.gRunHVRoundA_Radius);
+					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundA_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI) / RunV.gRunHVRoundA_Radius);
 					break;
 				case 2:
-					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundB_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI) / (double)RunV.gRunHVRoundB_Radius);
+					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundB_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI) / RunV.gRunHVRoundB_Radius);
 					break;
 				case 3:
-					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundC_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI) / (double)RunV.gRunHVRoundC_Radius);
+					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundC_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.3f * RunV.gPI) / RunV.gRunHVRoundC_Radius);
 					break;
 				case 4:
-					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundD_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.2f * RunV.gPI) / (double)RunV.gRunHVRoundD_Radius);
+					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundD_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.2f * RunV.gPI) / RunV.gRunHVRoundD_Radius);
 					break;
 				case 5:
-					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundE_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.2f * RunV.gPI) / (double)RunV.gRunHVRoundE_Radius);
+					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundE_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.2f * RunV.gPI) / RunV.gRunHVRoundE_Radius);
 					break;
 				case 6:
-					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundF_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI) / (double)RunV.gRunHVRoundF_Radius);
+					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunHVRoundF_Radius - (float)RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI) / RunV.gRunHVRoundF_Radius);
 					break;
 				}
 				break;
 			case 3:
 				if (!(RunV.gRacDistance < 1650f))
 				{
-					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunDirtHalfRoundLenght - (float)RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI) / (double)RunV.gRunDirtHalfRoundLenght);
+					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunDirtHalfRoundLenght - (float)RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI) / RunV.gRunDirtHalfRoundLenght);
 				}
 				else
 				{
-					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunDirtHalfRoundLenght - (float)RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI) / (double)RunV.gRunDirtHalfRoundLenght);
+					lAddSpeed = (float)((double)lAddSpeed * (double)(RunV.gRunDirtHalfRoundLenght - (float)RunV.gRacRunVer[lHorseNo] * 0.5f * RunV.gPI) / RunV.gRunDirtHalfRoundLenght);
 				}
 				break;
 			}
@@ -1295,7 +1295,7 @@ public class RunF : MonoBehaviour
 			if (RunV.gRacLand == 2)
 			{
 				// On the hill course, horses from eighth place back drift less (1.5 against 1.7).
-				turnFactor = (((float)SortHorseHOR(lHorseNo) >= 8f) ? (turnFactor + (1.5f - RunV.gRacHORTurnRound[lHorseNo] / 100)) : (turnFactor + (1.7f - RunV.gRacHORTurnRound[lHorseNo] / 100)));
+				turnFactor = ((SortHorseHOR(lHorseNo) >= 8f) ? (turnFactor + (1.5f - RunV.gRacHORTurnRound[lHorseNo] / 100)) : (turnFactor + (1.7f - RunV.gRacHORTurnRound[lHorseNo] / 100)));
 			}
 			else
 			{
@@ -1364,69 +1364,69 @@ public class RunF : MonoBehaviour
 		{
 			if (RunV.gRacDistance == 1000f || RunV.gRacDistance == 1200f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 6f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 6f;
 			}
 			else if (RunV.gRacDistance == 1400f || RunV.gRacDistance == 1600f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 5f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 5f;
 			}
 			else if (RunV.gRacDistance == 1800f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 4.5f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 4.5f;
 			}
 			else if (RunV.gRacDistance == 2000f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 3f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 3f;
 			}
 			else if (RunV.gRacDistance == 2200f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 3f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 3f;
 			}
 			else if (RunV.gRacDistance == 2400f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 2.5f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 2.5f;
 			}
 		}
 		else if (RunV.gRacLand == 2)
 		{
 			if (RunV.gRacDistance == 1000f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 6f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 6f;
 			}
 			else if (RunV.gRacDistance == 1200f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 6f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 6f;
 			}
 			else if (RunV.gRacDistance == 1650f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 5f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 5f;
 			}
 			else if (RunV.gRacDistance == 1800f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 4.5f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 4.5f;
 			}
 			else if (RunV.gRacDistance == 2200f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 3f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 3f;
 			}
 		}
 		else if (RunV.gRacLand == 3)
 		{
 			if (RunV.gRacDistance == 1200f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 6f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 6f;
 			}
 			else if (RunV.gRacDistance == 1650f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 5f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 5f;
 			}
 			else if (RunV.gRacDistance == 1800f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 4.5f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 4.5f;
 			}
 			else if (RunV.gRacDistance == 2000f)
 			{
-				RunV.gRacRunCurMaxSpeed[lHorseNo] = (float)RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 3f;
+				RunV.gRacRunCurMaxSpeed[lHorseNo] = RunV.gRacHORMaxSpeed[lHorseNo] - (80f - powerPercent) * 3f;
 			}
 		}
 	}
@@ -1465,14 +1465,14 @@ public class RunF : MonoBehaviour
 		int i = default(int);
 		i = 0;
 		top = (float)RunV.gRacRunVer[lHorseNo];
-		bottom = top + (float)RunV.gRunHorseActualHeight;
+		bottom = top + RunV.gRunHorseActualHeight;
 		distance = -1f;
 		for (i = 1; i <= RunV.gNoofRacingHorse; i++)
 		{
 			if (lHorseNo != i)
 			{
 				otherTop = (float)RunV.gRacRunVer[i];
-				otherBottom = otherTop + (float)RunV.gRunHorseActualHeight;
+				otherBottom = otherTop + RunV.gRunHorseActualHeight;
 				if ((!(otherTop > bottom) && !(otherBottom < top)) || (!(top > otherBottom) && !(bottom < otherTop)))
 				{
 					if (!(RunV.gRacRunHor[i] <= RunV.gRacRunHor[lHorseNo]) && (distance == -1f || !(RunV.gRacRunHor[i] - RunV.gRacRunHor[lHorseNo] >= distance)))
@@ -1539,16 +1539,16 @@ public class RunF : MonoBehaviour
 		allowedMove = lMove;
 		hor = (float)RunV.gRacRunHor[lHorseNo];
 		top = (float)(RunV.gRacRunVer[lHorseNo] + lAdjVer);
-		bottom = top + (float)RunV.gRunHorseActualHeight;
+		bottom = top + RunV.gRunHorseActualHeight;
 		frontHorseNo = 0;
 		for (int i = 1; i <= RunV.gNoofRacingHorse; i++)
 		{
 			if (lHorseNo != i)
 			{
 				otherHor = (float)RunV.gRacRunHor[i];
-				otherBack = otherHor - (float)RunV.gRunHorseActualWidth;
+				otherBack = otherHor - RunV.gRunHorseActualWidth;
 				otherTop = (float)RunV.gRacRunVer[i];
-				float otherBottom = otherTop + (float)RunV.gRunHorseActualHeight;
+				float otherBottom = otherTop + RunV.gRunHorseActualHeight;
 				if ((!(otherTop > bottom) && !(otherBottom < top)) || (!(top > otherBottom) && !(bottom < otherTop)))
 				{
 					// Only horses whose back lies inside the stretch about to be covered count. A
@@ -1632,11 +1632,11 @@ public class RunF : MonoBehaviour
 				{
 					rightGap = (float)(RunV.gRunHorseActualHeight + (RunV.gRacRunVer[lHorseNo] - RunV.gRacRunVer[frontHorseNo]) + 5f);
 				}
-				if (!(leftGap <= (float)RunV.gRunHorseActualHeight + 5f))
+				if (!(leftGap <= RunV.gRunHorseActualHeight + 5f))
 				{
 					leftGap = RunV.gRunHorseActualHeight + 5f;
 				}
-				if (!(rightGap <= (float)RunV.gRunHorseActualHeight + 5f))
+				if (!(rightGap <= RunV.gRunHorseActualHeight + 5f))
 				{
 					rightGap = RunV.gRunHorseActualHeight + 5f;
 				}
@@ -1816,7 +1816,7 @@ public class RunF : MonoBehaviour
 					}
 					// Both tests state the same thing: the runner is at least speedMargin faster
 					// than the horse in front.
-					if (!(RunV.gRacRunCurSpeed[lHorseNo] - RunV.gRacRunCurSpeed[frontHorseNo] < (float)speedMargin) && !(RunV.gRacRunCurSpeed[lHorseNo] - (float)speedMargin < RunV.gRacRunCurSpeed[frontHorseNo]))
+					if (!(RunV.gRacRunCurSpeed[lHorseNo] - RunV.gRacRunCurSpeed[frontHorseNo] < speedMargin) && !(RunV.gRacRunCurSpeed[lHorseNo] - speedMargin < RunV.gRacRunCurSpeed[frontHorseNo]))
 					{
 						float sideGap = default(float);
 						if (!(RunV.gRacRunVer[lHorseNo] > RunV.gRacRunVer[frontHorseNo]))
@@ -1951,18 +1951,18 @@ public class RunF : MonoBehaviour
 		RunV.gCRHRetHorseNo = 0;
 		RunV.gCRHNoofRightHorse = 0;
 		hor = (float)RunV.gRacRunHor[lHorseNo];
-		back = hor - (float)RunV.gRunHorseActualWidth;
+		back = hor - RunV.gRunHorseActualWidth;
 		top = (float)RunV.gRacRunVer[lHorseNo];
-		bottom = top + (float)RunV.gRunHorseActualHeight;
+		bottom = top + RunV.gRunHorseActualHeight;
 		allowedMove = lMove;
 		for (i = 1; i <= RunV.gNoofRacingHorse; i++)
 		{
 			if (lHorseNo != i)
 			{
 				otherHor = (float)RunV.gRacRunHor[i];
-				otherBack = otherHor - (float)RunV.gRunHorseActualWidth;
+				otherBack = otherHor - RunV.gRunHorseActualWidth;
 				otherTop = (float)RunV.gRacRunVer[i];
-				float otherBottom = otherTop + (float)RunV.gRunHorseActualHeight;
+				float otherBottom = otherTop + RunV.gRunHorseActualHeight;
 				if ((!(otherBack > hor) && !(otherHor < back)) || (!(back > otherHor) && !(hor < otherBack)))
 				{
 					overlap = false;
@@ -1972,7 +1972,7 @@ public class RunF : MonoBehaviour
 					}
 					// A step larger than one horse height could jump right over a neighbour. The
 					// band one height away is therefore tested as well.
-					if (!overlap && !(lMove <= (float)RunV.gRunHorseActualHeight) && !(top - (float)RunV.gRunHorseActualHeight > otherBottom) && !(bottom - (float)RunV.gRunHorseActualHeight < otherTop))
+					if (!overlap && !(lMove <= RunV.gRunHorseActualHeight) && !(top - RunV.gRunHorseActualHeight > otherBottom) && !(bottom - RunV.gRunHorseActualHeight < otherTop))
 					{
 						overlap = true;
 					}
@@ -2187,18 +2187,18 @@ public class RunF : MonoBehaviour
 		RunV.gCLHRetHorseNo = 0;
 		RunV.gCLHNoofLeftHorse = 0;
 		hor = (float)RunV.gRacRunHor[lHorseNo];
-		back = hor - (float)RunV.gRunHorseActualWidth;
+		back = hor - RunV.gRunHorseActualWidth;
 		top = (float)RunV.gRacRunVer[lHorseNo];
-		bottom = top + (float)RunV.gRunHorseActualHeight;
+		bottom = top + RunV.gRunHorseActualHeight;
 		allowedMove = lMove;
 		for (i = 1; i <= RunV.gNoofRacingHorse; i++)
 		{
 			if (lHorseNo != i)
 			{
 				otherHor = (float)RunV.gRacRunHor[i];
-				otherBack = otherHor - (float)RunV.gRunHorseActualWidth;
+				otherBack = otherHor - RunV.gRunHorseActualWidth;
 				otherTop = (float)RunV.gRacRunVer[i];
-				float otherBottom = otherTop + (float)RunV.gRunHorseActualHeight;
+				float otherBottom = otherTop + RunV.gRunHorseActualHeight;
 				if ((!(otherBack > hor) && !(otherHor < back)) || (!(back > otherHor) && !(hor < otherBack)))
 				{
 					overlap = false;
@@ -2206,7 +2206,7 @@ public class RunF : MonoBehaviour
 					{
 						overlap = true;
 					}
-					if (!overlap && !(lMove <= (float)RunV.gRunHorseActualHeight) && !(bottom + (float)RunV.gRunHorseActualHeight < otherTop) && !(top + (float)RunV.gRunHorseActualHeight > otherBottom))
+					if (!overlap && !(lMove <= RunV.gRunHorseActualHeight) && !(bottom + RunV.gRunHorseActualHeight < otherTop) && !(top + RunV.gRunHorseActualHeight > otherBottom))
 					{
 						overlap = true;
 					}
@@ -2571,7 +2571,7 @@ public class RunF : MonoBehaviour
 		RunV.gRacUserLeftImageCount[lHorseNo] = 0;
 		RunV.gRacUserImagePrev[lHorseNo] = 0;
 		RunV.gRacRunScratch[lHorseNo] = 0;
-		RunV.gRacHORRunningMethod[lHorseNo] = (int)(PubF.Int(UnityEngine.Random.value * 4f) + 1);
+		RunV.gRacHORRunningMethod[lHorseNo] = PubF.Int(UnityEngine.Random.value * 4f) + 1;
 		RunV.gRacHORRMPos[lHorseNo] = getRNDRMPos(4, RunV.gRacHORRunningMethod[lHorseNo]);
 		RunV.gRacHORDistance[lHorseNo] = RunV.gRacDistance;
 		RunV.gRacHORMaxPower[lHorseNo] = getDefaultMaxPower(RunV.gRacDistance);
@@ -2685,7 +2685,7 @@ public class RunF : MonoBehaviour
 		}
 		else
 		{
-			RunV.gRacRunGateDelate[lHorseNo] = (int)PubF.Int(UnityEngine.Random.value * (float)(100 - RunV.gRacHORStarting[lHorseNo]));
+			RunV.gRacRunGateDelate[lHorseNo] = PubF.Int(UnityEngine.Random.value * (100 - RunV.gRacHORStarting[lHorseNo]));
 		}
 		RunV.gRacRunStoreGateDelate[lHorseNo] = RunV.gRacRunGateDelate[lHorseNo];
 		RunV.gRacRunLeftBoom[lHorseNo] = 0;

@@ -23,59 +23,59 @@ public partial class StartupF : MonoBehaviour{
 		// 1010.
 		if (lLand == 1 ){
 			if (lRacDistance == 1000 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 10, 17, 4, 8, 10, 22, 8));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 10, 17, 4, 8, 10, 22, 8);
 			}
 			else if (lRacDistance == 1200 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 10, 20, 11, 11, 16, 24, 22));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 10, 20, 11, 11, 16, 24, 22);
 			}
 			else if (lRacDistance == 1400 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 7, 17, 15, 15, 18, 21, 23));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 7, 17, 15, 15, 18, 21, 23);
 			}
 			else if (lRacDistance == 1600 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 12, 25, 15, 12, 13, 24, 13));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 12, 25, 15, 12, 13, 24, 13);
 			}
 			else if (lRacDistance == 1800 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 1, 8, 4, 2, 8, 15, 12));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 1, 8, 4, 2, 8, 15, 12);
 			}
 			else if (lRacDistance == 2000 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 19, 25, 20, 21, 25, 34, 17));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 19, 25, 20, 21, 25, 34, 17);
 			}
 			else if (lRacDistance == 2200 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 6, 6, 9, 11, 7, 19, 17));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 6, 6, 9, 11, 7, 19, 17);
 			}
 			else if (lRacDistance == 2400 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 9, 9, 9, 11, 17, 19, 17));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 9, 9, 9, 11, 17, 19, 17);
 			}
 		}
 		else if (lLand == 2 ){
 			if (lRacDistance == 1000 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 1, 1, 3, 5, 3));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 1, 1, 3, 5, 3);
 			}
 			else if (lRacDistance == 1200 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 4, 4, 4, 5, 7, 9, 7));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 4, 4, 4, 5, 7, 9, 7);
 			}
 			else if (lRacDistance == 1650 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 12, 12, 12, 18, 22, 25, 18));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 12, 12, 12, 18, 22, 25, 18);
 			}
 			else if (lRacDistance == 1800 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 5, 5, 4, 9, 11, 15, 11));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 5, 5, 4, 9, 11, 15, 11);
 			}
 			else if (lRacDistance == 2200 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 0, 0, 5, 8, 5));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 0, 0, 5, 8, 5);
 			}
 		}
 		else if (lLand == 3 ){
 			if (lRacDistance == 1200 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 17, 17, 11, 14, 21, 31, 15));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 17, 17, 11, 14, 21, 31, 15);
 			}
 			else if (lRacDistance == 1650 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 20, 20, 16, 16, 17, 33, 11));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 20, 20, 16, 16, 17, 33, 11);
 			}
 			else if (lRacDistance == 1800 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 3, 8, 11, 18, 11));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 3, 8, 11, 18, 11);
 			}
 			else if (lRacDistance == 2000 ){
-				lMaxSpeed = (int)(StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 3, 6, 11, 14, 11));
+				lMaxSpeed = StartupF.Set_AbilitytoSpeedTopPower(StartupF.gSRacClass[lRacNo], lMaxSpeed, 0, 0, 3, 6, 11, 14, 11);
 			}
 		}
 		// Above 100 the bonus keeps growing. (lRetDisplayAbility - 96) / 5 is integer division and
@@ -168,8 +168,8 @@ public partial class StartupF : MonoBehaviour{
 			lTopPower -= 9;
 			lMaxSpeed = (int)(lMaxSpeed - (18 - PubF.Round((lRetDisplayAbility - 4) / 5, 0)));
 		}
-		StartupF.gSRunMaxSpeed[lRacNo, lHorseNo] = (int)(lMaxSpeed);
-		StartupF.gSRunTopPower[lRacNo, lHorseNo] = (int)(lTopPower);
+		StartupF.gSRunMaxSpeed[lRacNo, lHorseNo] = lMaxSpeed;
+		StartupF.gSRunTopPower[lRacNo, lHorseNo] = lTopPower;
 	}
 	/// <summary>
 	/// Returns lRetMaxSpeed minus the factor for the class. All graded classes (G1 to G3 and HKG1
@@ -232,27 +232,27 @@ public partial class StartupF : MonoBehaviour{
 		// box does not leak into later drawing.
 		Color lDefaultColor = GUI.color;
 		GUI.color = Color.white;
-		GUI.DrawTexture(new Rect(PubF.ALeft((int)((960 - StartupF.Texmsg_box.width) / 2)), PubF.ATop((int)((640 - StartupF.Texmsg_box.height) / 2)), PubF.AWidth((int)(StartupF.Texmsg_box.width)), PubF.AHeight((int)(StartupF.Texmsg_box.height))), StartupF.Texmsg_box, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+		GUI.DrawTexture(new Rect(PubF.ALeft((960 - StartupF.Texmsg_box.width) / 2), PubF.ATop((640 - StartupF.Texmsg_box.height) / 2), PubF.AWidth(Texmsg_box.width), PubF.AHeight(Texmsg_box.height)), StartupF.Texmsg_box, ScaleMode.StretchToFill, true, 0);
 		if (RunV.gLang == 1 ){
 			// An empty second line means one wrapped message spanning the whole box height.
 			// Otherwise each line gets half the box, pulled 35 units toward the centre.
 			if (lEMsg2 == string.Empty ){
-				PubF.DrawTextWrap(lEMsg1, (int)((960 - (StartupF.Texmsg_box.width - 30)) / 2), (int)((640 - StartupF.Texmsg_box.height) / 2), (int)(StartupF.Texmsg_box.width - 30), (int)(StartupF.Texmsg_box.height), (float)(1.4), (float)(1.5), Color.yellow, lDefaultColor, 4);
+				PubF.DrawTextWrap(lEMsg1, (960 - (StartupF.Texmsg_box.width - 30)) / 2, (640 - StartupF.Texmsg_box.height) / 2, StartupF.Texmsg_box.width - 30, Texmsg_box.height, (float)(1.4), (float)(1.5), Color.yellow, lDefaultColor, 4);
 			}
 			else {
-				PubF.DrawText(lEMsg1, (int)((960 - (StartupF.Texmsg_box.width - 30)) / 2), (int)((640 - StartupF.Texmsg_box.height) / 2 + 35), (int)(StartupF.Texmsg_box.width - 30), (int)(StartupF.Texmsg_box.height / 2), (float)(1.4), (float)(1.5), Color.yellow, lDefaultColor, 4);
-				PubF.DrawText(lEMsg2, (int)((960 - (StartupF.Texmsg_box.width - 30)) / 2), (int)((640 - StartupF.Texmsg_box.height) / 2 + StartupF.Texmsg_box.height / 2 - 35), (int)(StartupF.Texmsg_box.width - 30), (int)(StartupF.Texmsg_box.height / 2), (float)(1.4), (float)(1.5), Color.yellow, lDefaultColor, 4);
+				PubF.DrawText(lEMsg1, (960 - (StartupF.Texmsg_box.width - 30)) / 2, (640 - StartupF.Texmsg_box.height) / 2 + 35, StartupF.Texmsg_box.width - 30, StartupF.Texmsg_box.height / 2, (float)(1.4), (float)(1.5), Color.yellow, lDefaultColor, 4);
+				PubF.DrawText(lEMsg2, (960 - (StartupF.Texmsg_box.width - 30)) / 2, (640 - StartupF.Texmsg_box.height) / 2 + StartupF.Texmsg_box.height / 2 - 35, StartupF.Texmsg_box.width - 30, StartupF.Texmsg_box.height / 2, (float)(1.4), (float)(1.5), Color.yellow, lDefaultColor, 4);
 			}
 		}
 		else {
 			if (lCMsg2 == string.Empty ){
 				// The Chinese text uses slightly larger scale factors (1.5/1.6) than the English
 				// (1.4/1.5).
-				PubF.DrawTextWrap(lCMsg1, (int)((960 - (StartupF.Texmsg_box.width - 30)) / 2), (int)((640 - StartupF.Texmsg_box.height) / 2), (int)(StartupF.Texmsg_box.width - 30), (int)(StartupF.Texmsg_box.height), (float)(1.5), (float)(1.6), Color.yellow, lDefaultColor, 4);
+				PubF.DrawTextWrap(lCMsg1, (960 - (StartupF.Texmsg_box.width - 30)) / 2, (640 - StartupF.Texmsg_box.height) / 2, StartupF.Texmsg_box.width - 30, Texmsg_box.height, (float)(1.5), (float)(1.6), Color.yellow, lDefaultColor, 4);
 			}
 			else {
-				PubF.DrawText(lCMsg1, (int)((960 - (StartupF.Texmsg_box.width - 30)) / 2), (int)((640 - StartupF.Texmsg_box.height) / 2 + 35), (int)(StartupF.Texmsg_box.width - 30), (int)(StartupF.Texmsg_box.height / 2), (float)(1.5), (float)(1.6), Color.yellow, lDefaultColor, 4);
-				PubF.DrawText(lCMsg2, (int)((960 - (StartupF.Texmsg_box.width - 30)) / 2), (int)((640 - StartupF.Texmsg_box.height) / 2 + StartupF.Texmsg_box.height / 2 - 35), (int)(StartupF.Texmsg_box.width - 30), (int)(StartupF.Texmsg_box.height / 2), (float)(1.5), (float)(1.6), Color.yellow, lDefaultColor, 4);
+				PubF.DrawText(lCMsg1, (960 - (StartupF.Texmsg_box.width - 30)) / 2, (640 - StartupF.Texmsg_box.height) / 2 + 35, StartupF.Texmsg_box.width - 30, StartupF.Texmsg_box.height / 2, (float)(1.5), (float)(1.6), Color.yellow, lDefaultColor, 4);
+				PubF.DrawText(lCMsg2, (960 - (StartupF.Texmsg_box.width - 30)) / 2, (640 - StartupF.Texmsg_box.height) / 2 + StartupF.Texmsg_box.height / 2 - 35, StartupF.Texmsg_box.width - 30, StartupF.Texmsg_box.height / 2, (float)(1.5), (float)(1.6), Color.yellow, lDefaultColor, 4);
 			}
 		}
 		GUI.color = lDefaultColor;
@@ -266,28 +266,28 @@ public partial class StartupF : MonoBehaviour{
 		int lPos = default(int);
 		bool lRetOK = default(bool);
 		int lReqCount = default(int);
-		lRetOK = (bool)(true);
+		lRetOK = true;
 		lReqCount = 0;
-		for (lPos = 1; lPos < ((StartupF.gSRacNo) as Array).Length; lPos++){
+		for (lPos = 1; lPos < StartupF.gSRacNo.Length; lPos++){
 			if (StartupF.gSRacNo[lPos] > 0 ){
 				lReqCount++;
 				// The loop stops at the first incomplete race, because one gap is enough to fail
 				// the card.
 				if ((int)(StartupF.gSRunStrNo[lPos, 1]) == 0 ){
-					lRetOK = (bool)(false);
+					lRetOK = false;
 					break;
 				}
 				if (StartupF.gSHorNo[lPos, 1] == string.Empty ){
-					lRetOK = (bool)(false);
+					lRetOK = false;
 					break;
 				}
 			}
 		}
 		// An empty card (no race number above 0) counts as incomplete.
 		if (lReqCount == 0 ){
-			lRetOK = (bool)(false);
+			lRetOK = false;
 		}
-		return (bool)(lRetOK);
+		return lRetOK;
 	}
 	/// <summary>
 	/// Pausing and quitting do the same work: they close the network, force auto-loading on the
@@ -296,14 +296,14 @@ public partial class StartupF : MonoBehaviour{
 	/// </summary>
 	public virtual void OnApplicationPause(){
 		NetF.NetClose();
-		StartupF.gFirstTimeAutoLoading = (bool)(true);
+		StartupF.gFirstTimeAutoLoading = true;
 		StartupF.gFBGetTipsStatus = 1;
 		StartupF.gPressInfoRefresh = false;
 		Init();
 	}
 	public virtual void OnApplicationQuit(){
 		NetF.NetClose();
-		StartupF.gFirstTimeAutoLoading = (bool)(true);
+		StartupF.gFirstTimeAutoLoading = true;
 		StartupF.gFBGetTipsStatus = 1;
 		StartupF.gPressInfoRefresh = false;
 		Init();
@@ -318,14 +318,14 @@ public partial class StartupF : MonoBehaviour{
 		GUI.color = Color.white;
 		switch (StartupF.gHowToPlayStep){
 			case 1:{
-				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth((int)(StartupF.Textutorial_part1_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part1_light_bg.height))), StartupF.Textutorial_part1_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part1.width)), PubF.ATop(0), PubF.AWidth((int)(StartupF.Textutorial_part1.width)), PubF.ATop((int)(StartupF.Textutorial_part1.height))), StartupF.Textutorial_part1, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth(Textutorial_part1_light_bg.width), PubF.ATop(Textutorial_part1_light_bg.height)), StartupF.Textutorial_part1_light_bg, ScaleMode.StretchToFill, true, 0);
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part1.width), PubF.ATop(0), PubF.AWidth(Textutorial_part1.width), PubF.ATop(Textutorial_part1.height)), StartupF.Textutorial_part1, ScaleMode.StretchToFill, true, 0);
 				// The don't-show option appears only while gDefaultHowToPlay is 0.
 				if (StartupF.gDefaultHowToPlay == 0 ){
-					GUI.DrawTexture(PubF.ARect(567, 209, (int)(StartupF.Texdont_show_click.width), (int)(StartupF.Texdont_show_click.height)), StartupF.Texdont_show_click, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+					GUI.DrawTexture(PubF.ARect(567, 209, Texdont_show_click.width, Texdont_show_click.height), StartupF.Texdont_show_click, ScaleMode.StretchToFill, true, 0);
 				}
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft(41), PubF.ATop(336), PubF.AWidth((int)(StartupF.Texarrow_light_part1_5b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part1_5b2.height))), StartupF.Texarrow_light_part1_5b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(41), PubF.ATop(336), PubF.AWidth(Texarrow_light_part1_5b2.width), PubF.ATop(Texarrow_light_part1_5b2.height)), StartupF.Texarrow_light_part1_5b2, ScaleMode.StretchToFill, true, 0);
 				GUI.color = Color.white;
 				break;
 			}
@@ -333,85 +333,85 @@ public partial class StartupF : MonoBehaviour{
 				// Panels are anchored to the right or bottom edge of the 960x640 layout by
 				// subtracting their own size, so a panel texture of a different size stays flush
 				// with that edge.
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part2a.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part2a.height)), PubF.AWidth((int)(StartupF.Textutorial_part2a.width)), PubF.ATop((int)(StartupF.Textutorial_part2a.height))), StartupF.Textutorial_part2a, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part2a.width), PubF.ATop(640 - StartupF.Textutorial_part2a.height), PubF.AWidth(Textutorial_part2a.width), PubF.ATop(Textutorial_part2a.height)), StartupF.Textutorial_part2a, ScaleMode.StretchToFill, true, 0);
 				StartupF.getHowToPlayLightShrinkColor();
 				StartupF.DrawSkipLight(798, 582);
 				GUI.color = Color.white;
 				break;
 			}
 			case 3:{
-				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth((int)(StartupF.Textutorial_part5b_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part5b_light_bg.height))), StartupF.Textutorial_part5b_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part2b.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part2b.height)), PubF.AWidth((int)(StartupF.Textutorial_part2b.width)), PubF.ATop((int)(StartupF.Textutorial_part2b.height))), StartupF.Textutorial_part2b, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth(Textutorial_part5b_light_bg.width), PubF.ATop(Textutorial_part5b_light_bg.height)), StartupF.Textutorial_part5b_light_bg, ScaleMode.StretchToFill, true, 0);
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part2b.width), PubF.ATop(640 - StartupF.Textutorial_part2b.height), PubF.AWidth(Textutorial_part2b.width), PubF.ATop(Textutorial_part2b.height)), StartupF.Textutorial_part2b, ScaleMode.StretchToFill, true, 0);
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft(782), PubF.ATop(-13), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(782), PubF.ATop(-13), PubF.AWidth(Texarrow_light_part2b_4c.width), PubF.ATop(Texarrow_light_part2b_4c.height)), StartupF.Texarrow_light_part2b_4c, ScaleMode.StretchToFill, true, 0);
 				GUI.color = Color.white;
 				break;
 			}
 			case 4:{
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part3a.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part3a.height)), PubF.AWidth((int)(StartupF.Textutorial_part3a.width)), PubF.ATop((int)(StartupF.Textutorial_part3a.height))), StartupF.Textutorial_part3a, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part3a.width), PubF.ATop(640 - StartupF.Textutorial_part3a.height), PubF.AWidth(Textutorial_part3a.width), PubF.ATop(Textutorial_part3a.height)), StartupF.Textutorial_part3a, ScaleMode.StretchToFill, true, 0);
 				StartupF.getHowToPlayLightShrinkColor();
 				StartupF.DrawSkipLight(798, 582);
 				GUI.color = Color.white;
 				break;
 			}
 			case 5:{
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part3b.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part3b.height)), PubF.AWidth((int)(StartupF.Textutorial_part3b.width)), PubF.ATop((int)(StartupF.Textutorial_part3b.height))), StartupF.Textutorial_part3b, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part3b.width), PubF.ATop(640 - StartupF.Textutorial_part3b.height), PubF.AWidth(Textutorial_part3b.width), PubF.ATop(Textutorial_part3b.height)), StartupF.Textutorial_part3b, ScaleMode.StretchToFill, true, 0);
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft(860), PubF.ATop(-13), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(860), PubF.ATop(-13), PubF.AWidth(Texarrow_light_part2b_4c.width), PubF.ATop(Texarrow_light_part2b_4c.height)), StartupF.Texarrow_light_part2b_4c, ScaleMode.StretchToFill, true, 0);
 				GUI.color = Color.white;
 				break;
 			}
 			case 6:{
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part4a.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part4a.height)), PubF.AWidth((int)(StartupF.Textutorial_part4a.width)), PubF.ATop((int)(StartupF.Textutorial_part4a.height))), StartupF.Textutorial_part4a, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part4a.width), PubF.ATop(640 - StartupF.Textutorial_part4a.height), PubF.AWidth(Textutorial_part4a.width), PubF.ATop(Textutorial_part4a.height)), StartupF.Textutorial_part4a, ScaleMode.StretchToFill, true, 0);
 				StartupF.getHowToPlayLightShrinkColor();
 				StartupF.DrawSkipLight(798, 582);
 				GUI.color = Color.white;
 				break;
 			}
 			case 7:{
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part4b1.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part4b1.height)), PubF.AWidth((int)(StartupF.Textutorial_part4b1.width)), PubF.ATop((int)(StartupF.Textutorial_part4b1.height))), StartupF.Textutorial_part4b1, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part4b1.width), PubF.ATop(640 - StartupF.Textutorial_part4b1.height), PubF.AWidth(Textutorial_part4b1.width), PubF.ATop(Textutorial_part4b1.height)), StartupF.Textutorial_part4b1, ScaleMode.StretchToFill, true, 0);
 				StartupF.getHowToPlayLightShrinkColor();
 				StartupF.DrawSkipLight(798, 582);
-				GUI.DrawTexture(new Rect(PubF.ALeft(538), PubF.ATop(97), PubF.AWidth((int)(StartupF.Texarrow_light_part4b1_4b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part4b1_4b2.height))), StartupF.Texarrow_light_part4b1_4b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(538), PubF.ATop(97), PubF.AWidth(Texarrow_light_part4b1_4b2.width), PubF.ATop(Texarrow_light_part4b1_4b2.height)), StartupF.Texarrow_light_part4b1_4b2, ScaleMode.StretchToFill, true, 0);
 				GUI.color = Color.white;
 				break;
 			}
 			case 8:{
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part4b2.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part4b2.height)), PubF.AWidth((int)(StartupF.Textutorial_part4b2.width)), PubF.ATop((int)(StartupF.Textutorial_part4b2.height))), StartupF.Textutorial_part4b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part4b2.width), PubF.ATop(640 - StartupF.Textutorial_part4b2.height), PubF.AWidth(Textutorial_part4b2.width), PubF.ATop(Textutorial_part4b2.height)), StartupF.Textutorial_part4b2, ScaleMode.StretchToFill, true, 0);
 				StartupF.getHowToPlayLightShrinkColor();
 				StartupF.DrawSkipLight(798, 582);
-				GUI.DrawTexture(new Rect(PubF.ALeft(745), PubF.ATop(97), PubF.AWidth((int)(StartupF.Texarrow_light_part4b1_4b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part4b1_4b2.height))), StartupF.Texarrow_light_part4b1_4b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(745), PubF.ATop(97), PubF.AWidth(Texarrow_light_part4b1_4b2.width), PubF.ATop(Texarrow_light_part4b1_4b2.height)), StartupF.Texarrow_light_part4b1_4b2, ScaleMode.StretchToFill, true, 0);
 				GUI.color = Color.white;
 				break;
 			}
 			case 9:{
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part4b3.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part4b3.height)), PubF.AWidth((int)(StartupF.Textutorial_part4b3.width)), PubF.ATop((int)(StartupF.Textutorial_part4b3.height))), StartupF.Textutorial_part4b3, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part4b3.width), PubF.ATop(640 - StartupF.Textutorial_part4b3.height), PubF.AWidth(Textutorial_part4b3.width), PubF.ATop(Textutorial_part4b3.height)), StartupF.Textutorial_part4b3, ScaleMode.StretchToFill, true, 0);
 				StartupF.getHowToPlayLightShrinkColor();
 				StartupF.DrawSkipLight(798, 582);
-				GUI.DrawTexture(new Rect(PubF.ALeft(812), PubF.ATop(97), PubF.AWidth((int)(StartupF.Texarrow_light_part4b1_4b2.width)), PubF.ATop((int)(StartupF.Texarrow_light_part4b1_4b2.height))), StartupF.Texarrow_light_part4b1_4b2, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(812), PubF.ATop(97), PubF.AWidth(Texarrow_light_part4b1_4b2.width), PubF.ATop(Texarrow_light_part4b1_4b2.height)), StartupF.Texarrow_light_part4b1_4b2, ScaleMode.StretchToFill, true, 0);
 				GUI.color = Color.white;
 				break;
 			}
 			case 10:{
-				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth((int)(StartupF.Textutorial_part5b_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part5b_light_bg.height))), StartupF.Textutorial_part5b_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part4c.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part4c.height)), PubF.AWidth((int)(StartupF.Textutorial_part4c.width)), PubF.ATop((int)(StartupF.Textutorial_part4c.height))), StartupF.Textutorial_part4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth(Textutorial_part5b_light_bg.width), PubF.ATop(Textutorial_part5b_light_bg.height)), StartupF.Textutorial_part5b_light_bg, ScaleMode.StretchToFill, true, 0);
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part4c.width), PubF.ATop(640 - StartupF.Textutorial_part4c.height), PubF.AWidth(Textutorial_part4c.width), PubF.ATop(Textutorial_part4c.height)), StartupF.Textutorial_part4c, ScaleMode.StretchToFill, true, 0);
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft(782), PubF.ATop(-13), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(782), PubF.ATop(-13), PubF.AWidth(Texarrow_light_part2b_4c.width), PubF.ATop(Texarrow_light_part2b_4c.height)), StartupF.Texarrow_light_part2b_4c, ScaleMode.StretchToFill, true, 0);
 				GUI.color = Color.white;
 				break;
 			}
 			case 11:{
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part5a.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part5a.height)), PubF.AWidth((int)(StartupF.Textutorial_part5a.width)), PubF.ATop((int)(StartupF.Textutorial_part5a.height))), StartupF.Textutorial_part5a, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part5a.width), PubF.ATop(640 - StartupF.Textutorial_part5a.height), PubF.AWidth(Textutorial_part5a.width), PubF.ATop(Textutorial_part5a.height)), StartupF.Textutorial_part5a, ScaleMode.StretchToFill, true, 0);
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft(860), PubF.ATop(-13), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(860), PubF.ATop(-13), PubF.AWidth(Texarrow_light_part2b_4c.width), PubF.ATop(Texarrow_light_part2b_4c.height)), StartupF.Texarrow_light_part2b_4c, ScaleMode.StretchToFill, true, 0);
 				GUI.color = Color.white;
 				break;
 			}
 			case 12:{
-				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth((int)(StartupF.Textutorial_part2b_light_bg.width)), PubF.ATop((int)(StartupF.Textutorial_part2b_light_bg.height))), StartupF.Textutorial_part2b_light_bg, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
-				GUI.DrawTexture(new Rect(PubF.ALeft((int)(960 - StartupF.Textutorial_part5b.width)), PubF.ATop((int)(640 - StartupF.Textutorial_part5b.height)), PubF.AWidth((int)(StartupF.Textutorial_part5b.width)), PubF.ATop((int)(StartupF.Textutorial_part5b.height))), StartupF.Textutorial_part5b, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(0), PubF.ATop(0), PubF.AWidth(Textutorial_part2b_light_bg.width), PubF.ATop(Textutorial_part2b_light_bg.height)), StartupF.Textutorial_part2b_light_bg, ScaleMode.StretchToFill, true, 0);
+				GUI.DrawTexture(new Rect(PubF.ALeft(960 - StartupF.Textutorial_part5b.width), PubF.ATop(640 - StartupF.Textutorial_part5b.height), PubF.AWidth(Textutorial_part5b.width), PubF.ATop(Textutorial_part5b.height)), StartupF.Textutorial_part5b, ScaleMode.StretchToFill, true, 0);
 				StartupF.getHowToPlayLightShrinkColor();
-				GUI.DrawTexture(new Rect(PubF.ALeft(860), PubF.ATop(-13), PubF.AWidth((int)(StartupF.Texarrow_light_part2b_4c.width)), PubF.ATop((int)(StartupF.Texarrow_light_part2b_4c.height))), StartupF.Texarrow_light_part2b_4c, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+				GUI.DrawTexture(new Rect(PubF.ALeft(860), PubF.ATop(-13), PubF.AWidth(Texarrow_light_part2b_4c.width), PubF.ATop(Texarrow_light_part2b_4c.height)), StartupF.Texarrow_light_part2b_4c, ScaleMode.StretchToFill, true, 0);
 				GUI.color = Color.white;
 				break;
 			}
@@ -428,27 +428,27 @@ public partial class StartupF : MonoBehaviour{
 		if (StartupF.gHowToPlayLightShrinkUD == 0 ){
 			StartupF.gHowToPlayLightShrink +=  RunV.gTimeElapsed / 1500;
 			if (! (StartupF.gHowToPlayLightShrink < 1) ){
-				StartupF.gHowToPlayLightShrink = (float)(1);
+				StartupF.gHowToPlayLightShrink = 1;
 				StartupF.gHowToPlayLightShrinkUD = 1;
 			}
 		}
 		else {
 			StartupF.gHowToPlayLightShrink -=  RunV.gTimeElapsed / 1500;
 			if (! (StartupF.gHowToPlayLightShrink > 0.3f) ){
-				StartupF.gHowToPlayLightShrink = (float)(0.3f);
+				StartupF.gHowToPlayLightShrink = 0.3f;
 				StartupF.gHowToPlayLightShrinkUD = 0;
 			}
 		}
 		// This sets GUI.color and leaves it set. Callers must reset the colour after drawing the
 		// highlighted item.
-		GUI.color = new Color((float)(1), (float)(1), (float)(1), StartupF.gHowToPlayLightShrink);
+		GUI.color = new Color(1, 1, 1, StartupF.gHowToPlayLightShrink);
 	}
 	/// <summary>
 	/// Draws the next/skip highlight at a position on the 960x640 layout, using whatever GUI colour
 	/// is current (normally the pulsing alpha).
 	/// </summary>
 	public static void DrawSkipLight(int lLeft, int lTop){
-		GUI.DrawTexture(PubF.ARect((int)(lLeft), (int)(lTop), (int)(StartupF.Texnext_light.width), (int)(StartupF.Texnext_light.height)), StartupF.Texnext_light, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+		GUI.DrawTexture(PubF.ARect(lLeft, lTop, Texnext_light.width, Texnext_light.height), StartupF.Texnext_light, ScaleMode.StretchToFill, true, 0);
 	}
 	/// <summary>
 	/// Centres the loading image on the 960x640 layout drawn in white, then restores the stored
@@ -456,7 +456,7 @@ public partial class StartupF : MonoBehaviour{
 	/// </summary>
 	public static void DrawLoadingBar(){
 		GUI.color = Color.white;
-		GUI.DrawTexture(PubF.ARect((int)((960 - StartupF.Texloading.width) / 2), (int)((640 - StartupF.Texloading.height) / 2), (int)(StartupF.Texloading.width), (int)(StartupF.Texloading.height)), StartupF.Texloading, (ScaleMode)(ScaleMode.StretchToFill), (bool)(true), (float)(0));
+		GUI.DrawTexture(PubF.ARect((960 - StartupF.Texloading.width) / 2, (640 - StartupF.Texloading.height) / 2, Texloading.width, Texloading.height), StartupF.Texloading, ScaleMode.StretchToFill, true, 0);
 		GUI.color = StartupF.lDefaultColor;
 	}
 	public virtual void Main(){

@@ -87,8 +87,8 @@ public partial class StartupF : MonoBehaviour
 	{
 		int x;
 		int y;
-		x = (int) (default(int));
-		y = (int) (default(int));
+		x = default(int);
+		y = default(int);
 		x = 1;
 		for (; x <= lDownloadMaxRace; x++)
 		{
@@ -296,11 +296,11 @@ public partial class StartupF : MonoBehaviour
 	public virtual void getFBTipsFromPP()
 	{
 		int x;
-		x = (int) (default(int));
+		x = default(int);
 		string strTemp;
 		strTemp = null;
 		int z;
-		z = (int) (default(int));
+		z = default(int);
 		gFBStatus = UnityEngine.PlayerPrefs.GetInt("FBLoginStatus", 0);
 		if (gFBStatus >= 6)
 		{
@@ -318,7 +318,7 @@ public partial class StartupF : MonoBehaviour
 			// Reading starts at index 1, so entries 1 to z-1 are filled from "FBTip_1" onward and
 			// index 0 keeps its default value. For example, z = 4 reads FBTip_1 to FBTip_3.
 			x = 1;
-			for (; x < ((System.Array)gFBID).Length; x++)
+			for (; x < gFBID.Length; x++)
 			{
 				strTemp = UnityEngine.PlayerPrefs.GetString(RuntimeServices.op_Addition("FBTip_", x.ToString()), string.Empty);
 				// Each getData call splits off the leading field into element 0 and the remainder

@@ -305,7 +305,7 @@ public partial class StartupF : MonoBehaviour
 						// Random.value lies in 0..1, so the live port is picked from a small
 						// window starting at 11001. This spreads connections over several ports,
 						// while development mode always uses port 2001.
-						lPortNo = (int)(11001 + PubF.Int(UnityEngine.Random.value * 5));
+						lPortNo = 11001 + PubF.Int(UnityEngine.Random.value * 5);
 					}
 					getDataFromServer();
 				}
