@@ -23,9 +23,9 @@ public partial class RaceCard : MonoBehaviour
                 // gaps can appear in the column.
                 if ((StartupF.gSRunStrNo[RunV.gRacNo, num1] > 0) && (StartupF.gSRunScratch[RunV.gRacNo, num1] == 0))
                 {
-                    this.DrawPopMenuBar(num1, 0x169, 1);
+                    this.DrawPopMenuBar(num1, 361, 1);
                     // Row y = 108 + (row - 1) * 38; row 3 sits at 108 + 2 * 38 = 184.
-                    PubF.DrawText(num1.ToString(), 0x169, 0x6c + ((num1 - 1) * 0x26), 0x5d, 0x26, 1f, 1f, Color.yellow, this.lDefaultColor, 4);
+                    PubF.DrawText(num1.ToString(), 361, 108 + ((num1 - 1) * 38), 93, 38, 1f, 1f, Color.yellow, this.lDefaultColor, 4);
                 }
                 num1++;
             }
@@ -33,7 +33,7 @@ public partial class RaceCard : MonoBehaviour
         else if (this.lSelWeightPopMenu)
         {
             int i = 1;
-            while (i <= 0x1c)
+            while (i <= 28)
             {
                 int num3;
                 int num4;
@@ -46,16 +46,16 @@ public partial class RaceCard : MonoBehaviour
                 }
                 else
                 {
-                    num4 = 0x1f7;
+                    num4 = 503;
                     num3 = i - 14;
                 }
                 this.DrawPopMenuBar(num3, num4, 1);
                 // Only 21 of the 28 bars get a label; bars 22 to 28 stay blank.
-                if (i <= 0x15)
+                if (i <= 21)
                 {
                     // Weights count down from the top: item 1 shows 133 and item 21 shows 113. The
                     // hover tag uses the same 134 - x rule, so the two must change together.
-                    PubF.DrawText((134 - i).ToString(), num4, 0x6c + ((num3 - 1) * 0x26), 0x5d, 0x26, 1f, 1f, Color.yellow, this.lDefaultColor, 4);
+                    PubF.DrawText((134 - i).ToString(), num4, 108 + ((num3 - 1) * 38), 93, 38, 1f, 1f, Color.yellow, this.lDefaultColor, 4);
                 }
                 i++;
             }
@@ -79,18 +79,18 @@ public partial class RaceCard : MonoBehaviour
         else if (this.lSelJockeyPopMenu)
         {
             int j = 1;
-            while (j <= 0x1c)
+            while (j <= 28)
             {
                 int num6;
                 int num7;
                 if (j <= 14)
                 {
-                    num7 = 0x240;
+                    num7 = 576;
                     num6 = j;
                 }
                 else
                 {
-                    num7 = 0x2f0;
+                    num7 = 752;
                     num6 = j - 14;
                 }
                 this.DrawPopMenuBar(num6, num7, 2);
@@ -108,11 +108,11 @@ public partial class RaceCard : MonoBehaviour
                     // with a larger text scale.
                     if (RunV.gLang == 1)
                     {
-                        PubF.DrawText(StartupF.gSelectJockeyEName[j] + str, num7, 0x6c + ((num6 - 1) * 0x26), 0xb0, 0x26, 0.9f, 1.1f, Color.yellow, this.lDefaultColor, 4);
+                        PubF.DrawText(StartupF.gSelectJockeyEName[j] + str, num7, 108 + ((num6 - 1) * 38), 176, 38, 0.9f, 1.1f, Color.yellow, this.lDefaultColor, 4);
                     }
                     else
                     {
-                        PubF.DrawText(StartupF.gSelectJockeyCName[j] + str, num7, 0x6c + ((num6 - 1) * 0x26), 0xb0, 0x26, 1.3f, 1.2f, Color.yellow, this.lDefaultColor, 4);
+                        PubF.DrawText(StartupF.gSelectJockeyCName[j] + str, num7, 108 + ((num6 - 1) * 38), 176, 38, 1.3f, 1.2f, Color.yellow, this.lDefaultColor, 4);
                     }
                 }
                 j++;
@@ -139,23 +139,23 @@ public partial class RaceCard : MonoBehaviour
                 // at y 108.
                 int num10 = k + 2;
                 this.DrawPopMenuBar(num10, num9, 4);
-                PubF.DrawText(this.lSelAbilityList[k].ToString(), num9, 0x6c + ((num10 - 1) * 0x26), 0x85, 0x26, 1f, 1f, Color.yellow, this.lDefaultColor, 4);
+                PubF.DrawText(this.lSelAbilityList[k].ToString(), num9, 108 + ((num10 - 1) * 38), 133, 38, 1f, 1f, Color.yellow, this.lDefaultColor, 4);
                 k++;
             }
-            GUI.DrawTexture(PubF.ARect(0x28a, 0x6c, Texbutton_bar_H_bg01.width, Texbutton_bar_H_bg01.height), Texbutton_bar_H_bg01, ScaleMode.StretchToFill, true);
-            GUI.DrawTexture(PubF.ARect(650, 0x234, Texbutton_bar_H_bg02.width, Texbutton_bar_H_bg02.height), Texbutton_bar_H_bg02, ScaleMode.StretchToFill, true);
+            GUI.DrawTexture(PubF.ARect(650, 108, Texbutton_bar_H_bg01.width, Texbutton_bar_H_bg01.height), Texbutton_bar_H_bg01, ScaleMode.StretchToFill, true);
+            GUI.DrawTexture(PubF.ARect(650, 564, Texbutton_bar_H_bg02.width, Texbutton_bar_H_bg02.height), Texbutton_bar_H_bg02, ScaleMode.StretchToFill, true);
             // The upper label shows the previous block of ten: a start of 21 shows "11...20". It
             // is hidden below 11, so the first page has no earlier block.
             if (this.lSelectAbilityStart >= 11)
             {
-                PubF.DrawText(((this.lSelectAbilityStart - 10).ToString() + "...") + (this.lSelectAbilityStart - 1).ToString(), 0x288, 0x6c, 0x85, 0x4c, 1.1f, 1.2f, Color.yellow, this.lDefaultColor, 4);
+                PubF.DrawText(((this.lSelectAbilityStart - 10).ToString() + "...") + (this.lSelectAbilityStart - 1).ToString(), 648, 108, 133, 76, 1.1f, 1.2f, Color.yellow, this.lDefaultColor, 4);
             }
             // The lower label shows the next block, start + 10 to start + 19: a start of 21 shows
             // "31...40". It is hidden once the start passes 131. Both range bars are drawn even
             // when their labels are hidden.
-            if (this.lSelectAbilityStart <= 0x83)
+            if (this.lSelectAbilityStart <= 131)
             {
-                PubF.DrawText(((this.lSelectAbilityStart + 10).ToString() + "...") + (this.lSelectAbilityStart + 0x13).ToString(), 0x288, 0x234, 0x85, 0x4c, 1.1f, 1.2f, Color.yellow, this.lDefaultColor, 4);
+                PubF.DrawText(((this.lSelectAbilityStart + 10).ToString() + "...") + (this.lSelectAbilityStart + 19).ToString(), 648, 564, 133, 76, 1.1f, 1.2f, Color.yellow, this.lDefaultColor, 4);
             }
             this.lSelectAllButtonStatus = 2;
             k = 1;
@@ -176,12 +176,12 @@ public partial class RaceCard : MonoBehaviour
             // same height as the 38-pixel rows of the other pickers.
             while (m <= 7)
             {
-                this.DrawPopMenuBar(m, 0x206, 3);
+                this.DrawPopMenuBar(m, 518, 3);
                 // The seven bars are always drawn; a label is drawn only when the list has that
                 // index.
                 if (m < this.lSelDistanceList.Length)
                 {
-                    PubF.DrawText(this.lSelDistanceList[m].ToString() + "m", 0x206, 0x6c + ((m - 1) * 0x4c), 0x83, 0x4c, 1.2f, 1.2f, Color.yellow, this.lDefaultColor, 4);
+                    PubF.DrawText(this.lSelDistanceList[m].ToString() + "m", 518, 108 + ((m - 1) * 76), 131, 76, 1.2f, 1.2f, Color.yellow, this.lDefaultColor, 4);
                 }
                 m++;
             }
@@ -202,10 +202,10 @@ public partial class RaceCard : MonoBehaviour
             int n = 1;
             while (n <= 7)
             {
-                this.DrawPopMenuBar(n, 0x310, 3);
+                this.DrawPopMenuBar(n, 784, 3);
                 if (n < this.lSelDistanceList.Length)
                 {
-                    PubF.DrawText(this.lSelDistanceList[n].ToString() + "m", 0x310, 0x6c + ((n - 1) * 0x4c), 0x83, 0x4c, 1.2f, 1.2f, Color.yellow, this.lDefaultColor, 4);
+                    PubF.DrawText(this.lSelDistanceList[n].ToString() + "m", 784, 108 + ((n - 1) * 76), 131, 76, 1.2f, 1.2f, Color.yellow, this.lDefaultColor, 4);
                 }
                 n++;
             }
@@ -228,8 +228,8 @@ public partial class RaceCard : MonoBehaviour
             // Index 0 is never drawn.
             while (num11 < this.lSelConditionList.Length)
             {
-                this.DrawPopMenuBar(num11, 0x35f, 1);
-                PubF.DrawText(this.getCondition(this.lSelConditionList[num11]), 0x35f, 0x6c + ((num11 - 1) * 0x26), 0x5d, 0x26, 1f, 1f, Color.yellow, this.lDefaultColor, 4);
+                this.DrawPopMenuBar(num11, 863, 1);
+                PubF.DrawText(this.getCondition(this.lSelConditionList[num11]), 863, 108 + ((num11 - 1) * 38), 93, 38, 1f, 1f, Color.yellow, this.lDefaultColor, 4);
                 num11++;
             }
             this.lSelectAllButtonStatus = 2;
@@ -249,7 +249,7 @@ public partial class RaceCard : MonoBehaviour
             int num12 = 1;
             while (num12 <= 7)
             {
-                this.DrawPopMenuBar(num12, 0x2db, 3);
+                this.DrawPopMenuBar(num12, 731, 3);
                 num12++;
             }
             int num13 = 1;
@@ -257,7 +257,7 @@ public partial class RaceCard : MonoBehaviour
             // bars; they start 8 pixels right of and 16 pixels below each bar.
             while (num13 <= 4)
             {
-                GUI.DrawTexture(PubF.ARect(0x2e3, 0x7c + ((num13 - 1) * 0x4c), (int) (Texbig_bar_style[num13].width * 1.1f), (int) (Texbig_bar_style[num13].height * 1.1f)), Texbig_bar_style[num13], ScaleMode.StretchToFill, true);
+                GUI.DrawTexture(PubF.ARect(739, 124 + ((num13 - 1) * 76), (int) (Texbig_bar_style[num13].width * 1.1f), (int) (Texbig_bar_style[num13].height * 1.1f)), Texbig_bar_style[num13], ScaleMode.StretchToFill, true);
                 num13++;
             }
             this.lSelectAllButtonStatus = 2;
@@ -275,11 +275,11 @@ public partial class RaceCard : MonoBehaviour
         // Status 1 (some runner unselected) draws no "select all" image here.
         if (this.lSelectAllButtonStatus == 0)
         {
-            GUI.DrawTexture(PubF.ARect(0x28b, 4, Texselect_all_dark.width, Texselect_all_dark.height), Texselect_all_dark, ScaleMode.StretchToFill, true);
+            GUI.DrawTexture(PubF.ARect(651, 4, Texselect_all_dark.width, Texselect_all_dark.height), Texselect_all_dark, ScaleMode.StretchToFill, true);
         }
         else if (this.lSelectAllButtonStatus == 2)
         {
-            GUI.DrawTexture(PubF.ARect(0x28b, 4, Texselect_all_non.width, Texselect_all_non.height), Texselect_all_non, ScaleMode.StretchToFill, true);
+            GUI.DrawTexture(PubF.ARect(651, 4, Texselect_all_non.width, Texselect_all_non.height), Texselect_all_non, ScaleMode.StretchToFill, true);
         }
     }
 
@@ -302,57 +302,57 @@ public partial class RaceCard : MonoBehaviour
             case 11:
             case 13:
             case 15:
-            case 0x11:
-            case 0x13:
-            case 0x15:
-            case 0x17:
-            case 0x19:
-            case 0x1b:
-            case 0x1d:
+            case 17:
+            case 19:
+            case 21:
+            case 23:
+            case 25:
+            case 27:
+            case 29:
             {
                 if (lBarSize == 1)
                 {
-                    GUI.DrawTexture(PubF.ARect(lLeft, 0x6c + ((x - 1) * 0x26), Texbutton_bar_S_bg01.width, Texbutton_bar_S_bg01.height), Texbutton_bar_S_bg01, ScaleMode.StretchToFill, true);
+                    GUI.DrawTexture(PubF.ARect(lLeft, 108 + ((x - 1) * 38), Texbutton_bar_S_bg01.width, Texbutton_bar_S_bg01.height), Texbutton_bar_S_bg01, ScaleMode.StretchToFill, true);
                     return;
                 }
                 if (lBarSize == 2)
                 {
-                    GUI.DrawTexture(PubF.ARect(lLeft, 0x6c + ((x - 1) * 0x26), Texbutton_bar_L_bg01.width, Texbutton_bar_L_bg01.height), Texbutton_bar_L_bg01, ScaleMode.StretchToFill, true);
+                    GUI.DrawTexture(PubF.ARect(lLeft, 108 + ((x - 1) * 38), Texbutton_bar_L_bg01.width, Texbutton_bar_L_bg01.height), Texbutton_bar_L_bg01, ScaleMode.StretchToFill, true);
                     return;
                 }
                 if (lBarSize == 3)
                 {
-                    GUI.DrawTexture(PubF.ARect(lLeft, 0x6c + ((x - 1) * 0x4c), Texbutton_bar_H_bg01.width, Texbutton_bar_H_bg01.height), Texbutton_bar_H_bg01, ScaleMode.StretchToFill, true);
+                    GUI.DrawTexture(PubF.ARect(lLeft, 108 + ((x - 1) * 76), Texbutton_bar_H_bg01.width, Texbutton_bar_H_bg01.height), Texbutton_bar_H_bg01, ScaleMode.StretchToFill, true);
                     return;
                 }
-                GUI.DrawTexture(PubF.ARect(lLeft, 0x6c + ((x - 1) * 0x26), Texbutton_bar_H_half_01.width, Texbutton_bar_H_half_01.height), Texbutton_bar_H_half_01, ScaleMode.StretchToFill, true);
+                GUI.DrawTexture(PubF.ARect(lLeft, 108 + ((x - 1) * 38), Texbutton_bar_H_half_01.width, Texbutton_bar_H_half_01.height), Texbutton_bar_H_half_01, ScaleMode.StretchToFill, true);
                 return;
             }
             default:
             {
                 if (lBarSize == 1)
                 {
-                    GUI.DrawTexture(PubF.ARect(lLeft, 0x6c + ((x - 1) * 0x26), Texbutton_bar_S_bg02.width, Texbutton_bar_S_bg02.height), Texbutton_bar_S_bg02, ScaleMode.StretchToFill, true);
+                    GUI.DrawTexture(PubF.ARect(lLeft, 108 + ((x - 1) * 38), Texbutton_bar_S_bg02.width, Texbutton_bar_S_bg02.height), Texbutton_bar_S_bg02, ScaleMode.StretchToFill, true);
                     return;
                 }
                 if (lBarSize == 2)
                 {
-                    GUI.DrawTexture(PubF.ARect(lLeft, 0x6c + ((x - 1) * 0x26), Texbutton_bar_L_bg02.width, Texbutton_bar_L_bg02.height), Texbutton_bar_L_bg02, ScaleMode.StretchToFill, true);
+                    GUI.DrawTexture(PubF.ARect(lLeft, 108 + ((x - 1) * 38), Texbutton_bar_L_bg02.width, Texbutton_bar_L_bg02.height), Texbutton_bar_L_bg02, ScaleMode.StretchToFill, true);
                     return;
                 }
                 if (lBarSize == 3)
                 {
-                    GUI.DrawTexture(PubF.ARect(lLeft, 0x6c + ((x - 1) * 0x4c), Texbutton_bar_H_bg02.width, Texbutton_bar_H_bg02.height), Texbutton_bar_H_bg02, ScaleMode.StretchToFill, true);
+                    GUI.DrawTexture(PubF.ARect(lLeft, 108 + ((x - 1) * 76), Texbutton_bar_H_bg02.width, Texbutton_bar_H_bg02.height), Texbutton_bar_H_bg02, ScaleMode.StretchToFill, true);
                     return;
                 }
-                GUI.DrawTexture(PubF.ARect(lLeft, 0x6c + ((x - 1) * 0x26), Texbutton_bar_H_half_02.width, Texbutton_bar_H_half_02.height), Texbutton_bar_H_half_02, ScaleMode.StretchToFill, true);
+                GUI.DrawTexture(PubF.ARect(lLeft, 108 + ((x - 1) * 38), Texbutton_bar_H_half_02.width, Texbutton_bar_H_half_02.height), Texbutton_bar_H_half_02, ScaleMode.StretchToFill, true);
                 return;
             }
         }
     }
 
     /// <summary>
-    /// lSelGrid selects the picker (1 to 8, or 0x29 and 0x2a for the ability paging bars) and x is
+    /// lSelGrid selects the picker (1 to 8, or 41 and 42 for the ability paging bars) and x is
     /// the hovered item. The highlight is always drawn; the enlarged tag appears only once the
     /// hover interval reaches 1000.
     /// </summary>
@@ -374,7 +374,7 @@ public partial class RaceCard : MonoBehaviour
             GUI.DrawTexture(new Rect(this.ButPopDraw[x].xMin, this.ButPopDraw[x].yMin, PubF.AWidth(Texbutton_bar_S_light.width), PubF.ATop(Texbutton_bar_S_light.height)), Texbutton_bar_S_light, ScaleMode.StretchToFill, true);
             if (flag2)
             {
-                this.DrawTag(x, this.ButPopDraw[x], Texbutton_bar_S_ZOOM, x.ToString(), 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
+                this.DrawTag(x, this.ButPopDraw[x], Texbutton_bar_S_ZOOM, x.ToString(), 170, 115, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
             }
         }
         else
@@ -387,7 +387,7 @@ public partial class RaceCard : MonoBehaviour
                     if (flag2)
                     {
                         // This label must use the same 134 - x rule as the weight picker.
-                        this.DrawTag(x, this.ButPopWeight[x], Texbutton_bar_S_ZOOM, (134 - x).ToString(), 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
+                        this.DrawTag(x, this.ButPopWeight[x], Texbutton_bar_S_ZOOM, (134 - x).ToString(), 170, 115, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }
                     break;
 
@@ -402,11 +402,11 @@ public partial class RaceCard : MonoBehaviour
                         }
                         if (RunV.gLang == 1)
                         {
-                            this.DrawTag(x, this.ButPopJockey[x], Texbutton_bar_L_ZOOM, StartupF.gSelectJockeyEName[x] + str.ToString(), 0x152, 0x73, 356, 150, this.lYellowColor, this.lDefaultColor, 1.35f, 1.95f);
+                            this.DrawTag(x, this.ButPopJockey[x], Texbutton_bar_L_ZOOM, StartupF.gSelectJockeyEName[x] + str.ToString(), 338, 115, 356, 150, this.lYellowColor, this.lDefaultColor, 1.35f, 1.95f);
                         }
                         else
                         {
-                            this.DrawTag(x, this.ButPopJockey[x], Texbutton_bar_L_ZOOM, StartupF.gSelectJockeyCName[x] + str.ToString(), 0x152, 0x73, 356, 150, this.lYellowColor, this.lDefaultColor, 1.95f, 1.8f);
+                            this.DrawTag(x, this.ButPopJockey[x], Texbutton_bar_L_ZOOM, StartupF.gSelectJockeyCName[x] + str.ToString(), 338, 115, 356, 150, this.lYellowColor, this.lDefaultColor, 1.95f, 1.8f);
                         }
                     }
                     break;
@@ -415,7 +415,7 @@ public partial class RaceCard : MonoBehaviour
                     GUI.DrawTexture(new Rect(this.ButPopAbility[x].xMin, this.ButPopAbility[x].yMin, PubF.AWidth(Texbutton_bar_H_half_light.width), PubF.ATop(Texbutton_bar_H_half_light.height)), Texbutton_bar_H_half_light, ScaleMode.StretchToFill, true);
                     if (flag2)
                     {
-                        this.DrawTag(x, this.ButPopAbility[x], Texbutton_bar_S_ZOOM, this.lSelAbilityList[x].ToString(), 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
+                        this.DrawTag(x, this.ButPopAbility[x], Texbutton_bar_S_ZOOM, this.lSelAbilityList[x].ToString(), 170, 115, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }
                     break;
 
@@ -423,7 +423,7 @@ public partial class RaceCard : MonoBehaviour
                     GUI.DrawTexture(new Rect(this.ButPopMinDistance[x].xMin, this.ButPopMinDistance[x].yMin, PubF.AWidth(Texbutton_bar_H_light.width), PubF.ATop(Texbutton_bar_H_light.height)), Texbutton_bar_H_light, ScaleMode.StretchToFill, true);
                     if (flag2)
                     {
-                        this.DrawTag(x, this.ButPopMinDistance[x], Texbutton_bar_S_ZOOM, this.lSelDistanceList[x] + "m", 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
+                        this.DrawTag(x, this.ButPopMinDistance[x], Texbutton_bar_S_ZOOM, this.lSelDistanceList[x] + "m", 170, 115, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }
                     break;
 
@@ -431,7 +431,7 @@ public partial class RaceCard : MonoBehaviour
                     GUI.DrawTexture(new Rect(this.ButPopMaxDistance[x].xMin, this.ButPopMaxDistance[x].yMin, PubF.AWidth(Texbutton_bar_H_light.width), PubF.ATop(Texbutton_bar_H_light.height)), Texbutton_bar_H_light, ScaleMode.StretchToFill, true);
                     if (flag2)
                     {
-                        this.DrawTag(x, this.ButPopMaxDistance[x], Texbutton_bar_S_ZOOM, this.lSelDistanceList[x] + "m", 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
+                        this.DrawTag(x, this.ButPopMaxDistance[x], Texbutton_bar_S_ZOOM, this.lSelDistanceList[x] + "m", 170, 115, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }
                     break;
 
@@ -439,7 +439,7 @@ public partial class RaceCard : MonoBehaviour
                     GUI.DrawTexture(new Rect(this.ButPopCondition[x].xMin, this.ButPopCondition[x].yMin, PubF.AWidth(Texbutton_bar_S_light.width), PubF.ATop(Texbutton_bar_S_light.height)), Texbutton_bar_S_light, ScaleMode.StretchToFill, true);
                     if (flag2)
                     {
-                        this.DrawTag(x, this.ButPopCondition[x], Texbutton_bar_S_ZOOM, this.getCondition(this.lSelConditionList[x]), 170, 0x73, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
+                        this.DrawTag(x, this.ButPopCondition[x], Texbutton_bar_S_ZOOM, this.getCondition(this.lSelConditionList[x]), 170, 115, 190, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }
                     break;
 
@@ -448,24 +448,24 @@ public partial class RaceCard : MonoBehaviour
                     if (flag2)
                     {
                         // The tag image is the hovered entry's own style image.
-                        this.DrawTagRunningMethod(x, this.ButPopRunningMethod[x], Texbutton_bar_S_ZOOM, Texbig_bar_style[x], 0xac, 0x73, 190, 150);
+                        this.DrawTagRunningMethod(x, this.ButPopRunningMethod[x], Texbutton_bar_S_ZOOM, Texbig_bar_style[x], 172, 115, 190, 150);
                     }
                     break;
 
-                case 0x29:
+                case 41:
                     GUI.DrawTexture(new Rect(this.ButPopAbilityUp.xMin, this.ButPopAbilityUp.yMin, PubF.AWidth(Texbutton_bar_H_light.width), PubF.ATop(Texbutton_bar_H_light.height)), Texbutton_bar_H_light, ScaleMode.StretchToFill, true);
                     if (flag2)
                     {
                         // Same text as the upper ability paging label, shown enlarged.
-                        this.DrawTag(x, this.ButPopAbilityUp, Texbutton_bar_L_ZOOM, ((this.lSelectAbilityStart - 10).ToString() + "...") + (this.lSelectAbilityStart - 1), 0x152, 0x73, 356, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
+                        this.DrawTag(x, this.ButPopAbilityUp, Texbutton_bar_L_ZOOM, ((this.lSelectAbilityStart - 10).ToString() + "...") + (this.lSelectAbilityStart - 1), 338, 115, 356, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }
                     break;
 
-                case 0x2a:
+                case 42:
                     GUI.DrawTexture(new Rect(this.ButPopAbilityDown.xMin, this.ButPopAbilityDown.yMin, PubF.AWidth(Texbutton_bar_H_light.width), PubF.ATop(Texbutton_bar_H_light.height)), Texbutton_bar_H_light, ScaleMode.StretchToFill, true);
                     if (flag2)
                     {
-                        this.DrawTag(x, this.ButPopAbilityDown, Texbutton_bar_L_ZOOM, ((this.lSelectAbilityStart + 10).ToString() + "...") + (this.lSelectAbilityStart + 0x13), 0x152, 0x73, 356, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
+                        this.DrawTag(x, this.ButPopAbilityDown, Texbutton_bar_L_ZOOM, ((this.lSelectAbilityStart + 10).ToString() + "...") + (this.lSelectAbilityStart + 19), 338, 115, 356, 150, this.lYellowColor, this.lDefaultColor, 2f, 2f);
                     }
                     break;
             }
@@ -496,6 +496,6 @@ public partial class RaceCard : MonoBehaviour
         GUI.DrawTexture(new Rect(ButRect.xMin - PubF.ALeft(lLeft), ButRect.yMin - PubF.ATop(lTop), PubF.AWidth(Tex1.width), PubF.AHeight(Tex1.height)), Tex1, ScaleMode.StretchToFill, true);
         // The style image is drawn at 1.3 times its size, 27 units right of and 20 units below the
         // tag's corner.
-        GUI.DrawTexture(new Rect(ButRect.xMin - PubF.ALeft(lLeft - 0x1b), ButRect.yMin - PubF.ATop(lTop - 20), PubF.AWidth(Tex2.width * 1.3f), PubF.AHeight(Tex2.height * 1.3f)), Tex2, ScaleMode.StretchToFill, true);
+        GUI.DrawTexture(new Rect(ButRect.xMin - PubF.ALeft(lLeft - 27), ButRect.yMin - PubF.ATop(lTop - 20), PubF.AWidth(Tex2.width * 1.3f), PubF.AHeight(Tex2.height * 1.3f)), Tex2, ScaleMode.StretchToFill, true);
     }
 }
