@@ -381,7 +381,7 @@ public class RaceTests : SceneTest
 		// Runners 1 and 2 alike but for the preferred maximum: 200 short of the race for runner 1,
 		// the race's own for runner 2. Both minima are 1000 short.
 		Practice(false, () => {
-			foreach (var f in typeof(StartupF).GetFields().Where(f => f.Name.StartsWith("gSRun") && f.Name != "gSRunDraw" && f.FieldType == typeof(int[,]))) {
+			foreach (var f in typeof(StartupF).GetFields().Where(field => field.Name.StartsWith("gSRun") && field.Name != "gSRunDraw" && field.FieldType == typeof(int[,]))) {
 				var a = (int[,])f.GetValue(null);
 				a[RunV.gRacNo, 2] = a[RunV.gRacNo, 1];
 			}
