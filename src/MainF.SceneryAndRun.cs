@@ -419,8 +419,6 @@ public partial class MainF : MonoBehaviour
 	
 	public virtual void  StartCalRunning()
 	{
-		bool lTrue = new bool();
-		lTrue = true;
 		int i;
 		float lTmpv0;
 		int lCount;
@@ -530,14 +528,14 @@ public partial class MainF : MonoBehaviour
 						{
 							if (lCount != i && RunV.gRacRunTempResult[i] > 0 && RunV.gRacRunTempActTime[RunV.gRacRunTempResult[i]] == RunV.gRacRunTempActTime[lHorse])
 							{
-								lTimeSame = lTrue;
+								lTimeSame = true;
 								break;
 							}
 						}
 						// -110 means no margin has been found yet. If it is still -110 later, the
 						// stored margin is left unchanged.
 						lTmpv0 = -110;
-						if (lTimeSame == lTrue)
+						if (lTimeSame)
 						{
 							lTmpv0 = 0;
 						}
@@ -575,7 +573,7 @@ public partial class MainF : MonoBehaviour
 						{
 							Debug.Log("RunV.gRacRunTime[5]=" + Convert.ToString(RunV.gRacRunTime[lHorse]));
 						}
-						RunV.gRacRunFinish[lHorse] = lTrue;
+						RunV.gRacRunFinish[lHorse] = true;
 						if (lTmpv0 != -110)
 						{
 							RunV.gRacRunWinDistance[lHorse] = (long) lTmpv0;
@@ -624,7 +622,7 @@ public partial class MainF : MonoBehaviour
 						// relies on lRacePos being at least 2, meaning the first place is already
 						// filled.
 						RunV.gRacRunWinDistance[RunV.gRacRunResult[lRacePos - 1]] = 9999;
-						RunV.gRacRunFinish[i] = lTrue;
+						RunV.gRacRunFinish[i] = true;
 						lRacePos = lRacePos + 1;
 					}
 				}
